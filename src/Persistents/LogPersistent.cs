@@ -1,0 +1,71 @@
+using System;
+using System.Data;
+using ZenviLor.Global;
+using ZenviLor.Global.Settings;
+
+namespace ZenviLor.Persistents
+{
+    public static class LogPersistent
+    {
+        public static DataTable GetData()
+        {
+            var sql = @"SELECT * FROM `fiscal_log` ORDER BY `id` DESC";
+            var db = new DBConnect(null)
+            {
+                SQL = sql,
+            };
+            var tab = db.Select();
+            if (tab != null && tab.Rows.Count > 0)
+            {
+                return tab;
+            }
+
+            return null;
+        }
+
+        public static void AddLog(string description)
+        {
+            var db = new DBConnect(null);
+            var lastMicroseconds = (long)ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds;
+            var ct = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(lastMicroseconds);
+            db.SQL = "INSERT INTO `fiscal_log`(`action_datetime`,`description`)" +
+                     "VALUES(" +
+                     "'" + ct.ToString(Setting.t_date_format) + "'," +
+                     "'" + description?.Replace("'", "''") + "'" +
+                     ");";
+            if (db.StartTransact())
+            {
+                db.Execute();
+                var lastId = db.GetLastInsertId();
+                var hash_value = string.Format("{0}|{1}|{2}|{3}"
+                    , lastId
+                    , ct.ToString(Setting.t_date_format)
+                    , description
+                    , HashPersistent.data_key
+                );
+
+                db.SQL = string.Format(
+                    "UPDATE `fiscal_log` SET `data_hash`='{0}' WHERE `id`={1};",
+                    hash_value.MD5Hash(),
+                    lastId
+                );
+                db.Execute();
+                db.Commit();
+            }
+        }
+
+        public static bool CheckHashData()
+        {
+            var res = false;
+            var db = new DBConnect(null)
+            { SQL = "SELECT GroupConcat(id) FROM fiscal_log WHERE data_hash != '" + HashPersistent.data_key + "';" };
+            var tab = db.Select();
+            if (db.ErrorNo == 0 && tab != null && tab.Rows.Count == 0)
+            {
+                res = true;
+            }
+
+            return res;
+        }
+    }
+}

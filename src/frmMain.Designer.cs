@@ -1,0 +1,6 @@
+namespace ZenviLor
+{
+    partial class frmMain
+    {
+    }
+}
