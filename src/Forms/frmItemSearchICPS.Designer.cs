@@ -150,7 +150,7 @@ namespace ZenviLor.Forms
             this.grItems.AllowUserToDeleteRows = false;
             this.grItems.AllowUserToOrderColumns = true;
             this.grItems.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            this.grItems.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeader;
+            this.grItems.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
             this.grItems.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.grItems.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.itm_name,

@@ -109,7 +109,7 @@ namespace ZenviLor.Forms
             this.Enabled = false;
             OFDPersistent op = new OFDPersistent();
             List<ICPSDataTable> datasource = new List<ICPSDataTable>();
-            OFDItemData[] OFDItems = op.Search(search, barcode, icps, wz.aY());
+            OFDItemData[] OFDItems = op.Search(string.IsNullOrWhiteSpace(icps) ? search : icps, barcode, wz.aY());
             if (OFDItems != null && OFDItems.Length > 0)
             {
                 foreach (var OFDItem in OFDItems)

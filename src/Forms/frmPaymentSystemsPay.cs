@@ -1,3 +1,4 @@
+using _reg = vm.wz;
 using System;
 using System.Windows.Forms;
 using ZenviLor.Global.Settings;

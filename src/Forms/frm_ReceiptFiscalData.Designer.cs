@@ -1,3 +1,4 @@
+using _reg = vm.wz;
 namespace ZenviLor.Forms
 {
     partial class frm_ReceiptFiscalData

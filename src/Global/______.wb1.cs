@@ -1,3 +1,4 @@
+using System;
 using System.Data.SQLite;
 using System.Reflection;
 using System.IO;

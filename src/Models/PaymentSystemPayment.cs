@@ -15,6 +15,9 @@ namespace ZenviLor.Models
         public long amount { get; set; }
         public string receipt_id { get; set; }
         public string phone { get; set; }
+        public int card_type_id { get; set; }
+        public string rrn { get; set; }
+        public string slip { get; set; }
     }
 
     public class PaymentSystemPaymentResponse 
@@ -63,6 +66,9 @@ namespace ZenviLor.Models
         //Необходимо указать
         [Newtonsoft.Json.JsonIgnore]
         public string transaction_id { get; set; } = "";
+
+        //Тип карты
+        public int card_type { get; set; }
     }
 
     public class PaymentSystemPaymentId 

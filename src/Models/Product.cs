@@ -58,6 +58,7 @@ namespace ZenviLor.Models
     {
         public bool success { get; set; }
         public string reason { get; set; }
+        public ICPSDataTable[] data { get; set; }
     }
 
     /// <summary>

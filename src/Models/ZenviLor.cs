@@ -20,7 +20,10 @@ namespace ZenviLor.Models
 
         Hold = 6,
 
-        PartialCancel = 7
+        PartialCancel = 7,
+
+        Successful = 8,
+        ReFundCancel = 9
     }
 
     public enum PrinterStatusEnum : long
@@ -28,6 +31,8 @@ namespace ZenviLor.Models
         NotFound = 0,
         Online = 1,
         OffLine = 2,
+        NoDevice = NotFound,
+        Unknown = NotFound,
     }
 
     public enum PaymentSystemsEnum
@@ -38,6 +43,13 @@ namespace ZenviLor.Models
         ClickPass = 2,
         UzumPay = 3,
         AnorCheck = 4,
+        ApplePay = 5,
+        GooglePay = 6,
+        MirPay = 7,
+        SumsungPay = 8,
+
+        Ingenico = -1,
+        PAX = -2,
     }
 
     public enum ClickPassActionEnum : long
@@ -112,6 +124,9 @@ namespace ZenviLor.Models
         BuyingAndSelling = 0,
         Produced = 1,
         Service = 2,
+        Commission = 3,
+
+        Company = BuyingAndSelling,
     }
 
     namespace FM

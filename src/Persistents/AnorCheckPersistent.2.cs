@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using ZenviLor.Global.Settings;
-using ZenviLor.Global.TransactionData;
 using ZenviLor.Models;
-using ZenviLor.Services;
 using System;
 using System.IO;
 using System.Net;

@@ -13,7 +13,7 @@ namespace ZenviLor.Persistents
         #endregion
 
         #region tables
-        protected string tbl_items { get; } = "`items`";
+        protected static string tbl_items { get; } = "`items`";
         protected string tbl_units { get; } = "`units`";
         protected string tbl_packages { get; } = "`packages`";
         protected string tbl_users { get; } = "`users`";

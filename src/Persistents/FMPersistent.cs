@@ -221,7 +221,7 @@ namespace ZenviLor.Persistents
                 this.ErrorNo = 705020;
                 return null;
             }
-            DBConnect db = new DBConnect((GlobalData) null) {
+            DBConnect db = new DBConnect(null) {
                 SQL = "SELECT is_open FROM " + tbl_zreport + " ORDER BY id DESC LIMIT 1"
             };
             DataTable _zreport = db.Select();
@@ -271,7 +271,7 @@ namespace ZenviLor.Persistents
                 this.ErrorNo = 705020;
                 return null;
             }
-            DBConnect db = new DBConnect((GlobalData) null) {
+            DBConnect db = new DBConnect(null) {
                 SQL = "SELECT is_open FROM " + tbl_zreport + " ORDER BY id DESC LIMIT 1"
             };
             DataTable _zreport = db.Select();
@@ -442,7 +442,7 @@ namespace ZenviLor.Persistents
             receiptModel.print_receipt.qr_code_url = result.QRCodeURL;
             receiptModel.print_receipt.fiscal_sign = result.FiscalSign;
             receiptModel.print_receipt.seq = result.ReceiptSeq;
-            DBConnect db = new DBConnect((GlobalData) null);
+            DBConnect db = new DBConnect(null);
             string str4 = JsonConvert.SerializeObject((object) receiptModel.client_receipt);
             string str5 = JsonConvert.SerializeObject((object) receiptModel.fm_receipt);
             string str6 = JsonConvert.SerializeObject((object) receiptModel.print_receipt);
@@ -559,7 +559,7 @@ namespace ZenviLor.Persistents
             receiptModel.print_receipt.fiscal_sign = result.FiscalSign;
             receiptModel.print_receipt.seq = result.ReceiptSeq;
             receiptModel.print_receipt.is_return = true;
-            DBConnect db = new DBConnect((GlobalData) null);
+            DBConnect db = new DBConnect(null);
             string str1 = JsonConvert.SerializeObject((object) receiptModel.client_receipt);
             string str2 = JsonConvert.SerializeObject((object)receiptFM);
             string str3 = JsonConvert.SerializeObject((object) receiptModel.print_receipt);
@@ -651,7 +651,7 @@ namespace ZenviLor.Persistents
             string guid = Guid.NewGuid().ToString();
             receiptModel.print_receipt.terminal_id = result.TerminalID;
             receiptModel.print_receipt.type_int = 1;
-            DBConnect db = new DBConnect((GlobalData) null);
+            DBConnect db = new DBConnect(null);
             string str1 = JsonConvert.SerializeObject((object) receiptModel.client_receipt);
             string str2 = JsonConvert.SerializeObject((object) receiptModel.fm_receipt);
             string str3 = JsonConvert.SerializeObject((object) receiptModel.print_receipt);
@@ -743,7 +743,7 @@ namespace ZenviLor.Persistents
             string guid = Guid.NewGuid().ToString();
             receiptModel.print_receipt.terminal_id = result.TerminalID;
             receiptModel.print_receipt.type_int = 2;
-            DBConnect db = new DBConnect((GlobalData) null);
+            DBConnect db = new DBConnect(null);
             string str1 = JsonConvert.SerializeObject((object) receiptModel.client_receipt);
             string str2 = JsonConvert.SerializeObject((object) receiptModel.fm_receipt);
             string str3 = JsonConvert.SerializeObject((object) receiptModel.print_receipt);

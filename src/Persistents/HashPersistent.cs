@@ -26,6 +26,16 @@ namespace ZenviLor.Persistents
 
         public static string fda_version { get; private set; }
 
+        public static string data_table_name { get; } = "`hashes`";
+
+        /// <summary>
+        /// A Debug folder beside the program marks a test installation, as in Init.
+        /// </summary>
+        public static bool isTestPOFM()
+        {
+            return Directory.Exists(Setting.app_dir + "\\Debug");
+        }
+
         public static bool isAdmin()
         {
             var identity = WindowsIdentity.GetCurrent();

@@ -8,6 +8,9 @@ namespace ZenviLor.Persistents
 {
     public static class ParametersPersistent
     {
+        public static string key_auth_errors { get; } = "AUTH_ERRORS";
+        public static string key_block_auth_time { get; } = "BLOCK_AUTH_TIME";
+
         public static string GetParametr(string param)
         {
             var db = new DBConnect(null);

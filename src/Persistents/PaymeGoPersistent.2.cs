@@ -239,7 +239,7 @@ namespace ZenviLor.Persistents
             PaymeGoReceiptsCreate PaymeGoModel = new PaymeGoReceiptsCreate();
             //номер устройства самообслуживания
             PaymeGoModel.account = new PaymeGoAccount();
-            PaymeGoModel.account.document = "33";
+            ((PaymeGoAccount)PaymeGoModel.account).document = "33";
             //сумма платежа в тийинах
             PaymeGoModel.amount = model.amount;
             //детализация платежа OFD

@@ -352,7 +352,7 @@ namespace ZenviLor.Persistents
                 return GetById(uniqueId);
             }
 
-            PaymentSystemPayment data = paymentSystemsInterface.PaymentAdd(model);
+            PaymentSystemPaymentResponse data = paymentSystemsInterface.PaymentAdd(model);
             // Every provider class must derive from PaymentSystemsBasePersistent, or this cast
             // throws InvalidCastException.
             PaymentSystemsBasePersistent persistent = (PaymentSystemsBasePersistent)paymentSystemsInterface;
@@ -368,12 +368,12 @@ namespace ZenviLor.Persistents
             // returned by the insert.
             if (model.payment_system_id == PaymentSystemsEnum.AnorCheck)
             {
-                PaymentAddToDataBase(data.id, data.payment_system_id, model.amount, data.phone, PaymentSystemsPaymentStatusEnum.Paid, model.transaction_id);
+                PaymentAddToDataBase(data.id, data.paymentsystem_id, model.amount, data.phone, PaymentSystemsPaymentStatusEnum.Paid, model.transaction_id);
                 data.id = model.transaction_id;
             }
             else
             {
-                unique_id = PaymentAddToDataBase(data.id, data.payment_system_id, model.amount, data.phone, PaymentSystemsPaymentStatusEnum.Paid);
+                unique_id = PaymentAddToDataBase(data.id, data.paymentsystem_id, model.amount, data.phone, PaymentSystemsPaymentStatusEnum.Paid);
                 data.id = unique_id;
             }
             // Re-read so the caller gets the stored datetime and the local id.

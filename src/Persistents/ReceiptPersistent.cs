@@ -16,6 +16,8 @@ using ZenviLor.Models.OFD;
 using Receipt = ZenviLor.Models.FM_Client.Receipt;
 using ReceiptPosition = ZenviLor.Models.FM_Client.ReceiptPosition;
 using ReceiptPayment = ZenviLor.Models.FM_Client.ReceiptPayment;
+using ReceiptPaymentType = ZenviLor.Models.FM_Client.ReceiptPaymentType;
+using ReceiptRefund = ZenviLor.Models.FM_Client.ReceiptRefund;
 
 namespace ZenviLor.Persistents
 {
@@ -303,7 +305,7 @@ namespace ZenviLor.Persistents
                     item.label = item.label.Replace("=", "");
 
                     string fm_label = "";
-                    var validateLabelError = ItemsPersistent.CheckLabel(item.barcode, item.label, out fm_label);
+                    var validateLabelError = ItemsPersistent.CheckLabel(item.barcode, item.label, ref fm_label);
                     if (validateLabelError != null)
                     {
                         ErrorNo = validateLabelError.error;

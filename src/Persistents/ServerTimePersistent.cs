@@ -65,7 +65,7 @@ namespace ZenviLor.Persistents
         private static bool _canConnectToServer = true;
 
         public static System.Diagnostics.Stopwatch timeSinceLastValue { get; private set; } = new System.Diagnostics.Stopwatch();
-        public static ulong lastMilliseconds { get; private set; } = 0;
+        public static long lastMilliseconds { get; private set; } = 0;
 
         private static DateTime _currentServerTime;
         
@@ -131,7 +131,7 @@ namespace ZenviLor.Persistents
                         _currentServerTime = currentServerTime;
                         timeSinceLastValue = new System.Diagnostics.Stopwatch();
                         timeSinceLastValue.Start();
-                        lastMilliseconds = milliseconds;
+                        lastMilliseconds = (long)milliseconds;
                         _countdown.PulseAll();
                     }
                 }

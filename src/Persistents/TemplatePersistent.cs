@@ -465,7 +465,7 @@ namespace ZenviLor.Persistents
         public static void MakeHashData()
         {
             DBConnect dBConnect = new DBConnect(null);
-            string data_key = (Settings.Setting.GetSysConfig("COMPANY_ASSIGN_CODE") + Settings.Setting.GetSysConfig("TERMINAL_ID")).MD5Hash();
+            string data_key = (Global.Settings.Setting.GetSysConfig("COMPANY_ASSIGN_CODE") + Global.Settings.Setting.GetSysConfig("TERMINAL_ID")).MD5Hash();
 
             dBConnect.SQL = @"UPDATE " + HashPersistent.data_table_name + @" SET data_key = '" + data_key + @"' WHERE id = 1";
             dBConnect.StartTransact();

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
+using System;
 using System.Data;
-using ua = System.UserAppData;
 
 using ZenviLor.Global.Settings;
 using ZenviLor.Global;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ua = System.UserAppData;
+using System;
 using System.Data;
 
 using ZenviLor.Models;

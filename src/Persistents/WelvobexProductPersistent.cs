@@ -127,7 +127,7 @@ namespace ZenviLor.Persistents
         /// Returns true only when the service reports success; a service rejection and a parse
         /// failure both use 705511, while transport errors keep 705510.
         /// </summary>
-        public bool ValidateICPS(string[] icps)
+        public ProductICPSValidationResponse ValidateICPS(string[] icps)
         {
             ClearErrorInfo();
 
@@ -137,7 +137,7 @@ namespace ZenviLor.Persistents
                 {
                     ProductICPSValidationResponse res = JsonConvert.DeserializeObject<ProductICPSValidationResponse>(o.ToString());
                     if (res.success)
-                        return true;
+                        return res;
                     else
                     {
                         ErrorNo = 705511;
@@ -149,7 +149,7 @@ namespace ZenviLor.Persistents
                     ErrorNo = 705511;
                     ErrorDescription = ex.Message;
                 }
-            return false;
+            return null;
         }
 
         public ItemSyncResponse SyncItem(ItemSyncGet model)

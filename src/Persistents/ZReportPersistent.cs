@@ -1,5 +1,4 @@
 using System;
-using ua = System.UserAppData;
 using System.Data;
 
 using ZenviLor.Models;

@@ -10,5 +10,13 @@ namespace System
         {
             return System.Text.Encoding.ASCII.GetBytes(s);
         }
+
+        /// <summary>
+        /// Marks a literal in the source; the text is returned as it is.
+        /// </summary>
+        public static string escape(this string s)
+        {
+            return s;
+        }
     }
 }

@@ -279,6 +279,17 @@ namespace System
 
     public static class ArrayOpr
     {
+        /// <summary>
+        /// Returns a new array with item appended; the source array is left as it is.
+        /// </summary>
+        public static T[] Add<T>(this T[] array, T item)
+        {
+            T[] result = new T[array.Length + 1];
+            array.CopyTo(result, 0);
+            result[array.Length] = item;
+            return result;
+        }
+
         public static bool NotNullAndHasLength(this Array array)
         {
             if (array == null)

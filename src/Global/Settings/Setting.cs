@@ -130,6 +130,8 @@ namespace ZenviLor.Global.Settings
 
         public static long user_id { get; set; } = 0;
 
+        public static string default_device_name { get; } = Environment.MachineName;
+
         public static bool system_work { get; set; } = false;
 
         /// <summary>

@@ -155,6 +155,8 @@ public class ExtraInfo
 	public string TIN { get; set; }
 	public string PINFL { get; set; }
 	public string CarNumber { get; set; }
+	public uint CardType { get; set; }
+	public string PPTID { get; set; }
 }
 public class CommissionInfo
 {
@@ -300,36 +302,4 @@ public class FM_Parametrs_Ping
 public class FM_Parametrs_Session_Number
 {
 	public long Number { get; set; }
-}
-/// <summary>
-/// JSON-RPC reply: result is filled on success and error on failure.
-/// </summary>
-public class Recv_Model
-{
-	public string jsonrpc { get; set; } = "2.0";
-	public object result { get; set; }
-	public Recv_Error error { get; set; }
-	public long id { get; set; }
-}
-public class Recv_Result_Base
-{
-	public string AppletVersion { get; set; }
-}
-public class Recv_Result_SaleReceipt : Recv_Result_Base
-{
-	public string QRCodeURL { get; set; }
-	public string TerminalID { get; set; }
-	public string ReceiptSeq { get; set; }
-	public string DateTime { get; set; }
-	public string FiscalSign { get; set; }
-}
-public class Recv_Result_AdvanceReceipt : Recv_Result_Base
-{
-	public string TerminalID { get; set; }
-	public string DateTime { get; set; }
-}
-public class Recv_Result_CreditReceipt : Recv_Result_Base
-{
-	public string TerminalID { get; set; }
-	public string DateTime { get; set; }
 }

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using System;
 
 namespace ZenviLor.Models.FM_Client;
 
@@ -20,6 +21,8 @@ public class Receipt
 	public string terminal_slip { get; set; }
 
 	public string phone { get; set; }
+
+	public int? card_type { get; set; }
 
 	/// <summary>
 	/// Amounts are whole minor units; quantity goes through ToDecimal3, so it holds thousandths.

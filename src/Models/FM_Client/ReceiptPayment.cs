@@ -1,3 +1,4 @@
+using System;
 namespace ZenviLor.Models.FM_Client;
 
 /// <summary>
@@ -49,6 +50,10 @@ public class ReceiptPayment
 	public long value { get; set; }
 
 	public string payment_id { get; set; }
+
+	public string RRN { get; set; }
+
+	public int? card_type { get; set; }
 
 	internal FM_Print.ReceiptPayment GetPrintValues
 	{

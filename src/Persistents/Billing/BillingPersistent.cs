@@ -115,7 +115,7 @@ namespace ZenviLor.Persistents.Billing
         {
             var receipts = new List<BillingReceipt>();
 
-            string _sql = $@"SELECT * from {tbl_receipt} where `is_sync`=0 order by id limit {limit}";
+            string _sql = $@"SELECT * from {this.tbl_receipt} where `is_sync`=0 order by id limit {limit}";
             DataTable tbl_receipt = new DBConnect { SQL = _sql }.Select();
             if (tbl_receipt != null && tbl_receipt.Rows.Count > 0)
             {

@@ -19,7 +19,7 @@ namespace Welvobex.Wrappers.Arcus
         /// <summary>
         /// Zero means the library is not loaded; Ping and the finalizer both check this.
         /// </summary>
-        private nint dllHandle { get; set; } = nint.Zero;
+        private nint dllHandle { get; set; } = IntPtr.Zero;
 
         [UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
         private delegate nint ArcusITPosCreate();
@@ -93,7 +93,7 @@ namespace Welvobex.Wrappers.Arcus
             }
             dllPath = dll_path;
             dllHandle = NativeLibraryWrapper.LoadLibrary(dllPath);
-            if (dllHandle == nint.Zero)
+            if (dllHandle == IntPtr.Zero)
             {
                 throw new InvalidOperationException(ua.vf.B());
             }
@@ -108,7 +108,7 @@ namespace Welvobex.Wrappers.Arcus
         /// </summary>
         ~ArcusWrapper()
         {
-            if (dllHandle != nint.Zero)
+            if (dllHandle != IntPtr.Zero)
             {
                 NativeLibraryWrapper.FreeLibrary(dllHandle);
             }
@@ -122,7 +122,7 @@ namespace Welvobex.Wrappers.Arcus
         private ArcusITPosCreate GetITPosCreate()
         {
             nint funcPtr = NativeLibraryWrapper.GetProcAddress(dllHandle, ua.vf.b());
-            if (funcPtr != nint.Zero)
+            if (funcPtr != IntPtr.Zero)
             {
                 return Marshal.GetDelegateForFunctionPointer(funcPtr, typeof(ArcusITPosCreate)) as ArcusITPosCreate;
             }
@@ -132,7 +132,7 @@ namespace Welvobex.Wrappers.Arcus
         private ArcusITPosClear GetITPosClear()
         {
             nint funcPtr = NativeLibraryWrapper.GetProcAddress(dllHandle, ua.vf.C());
-            if (funcPtr != nint.Zero)
+            if (funcPtr != IntPtr.Zero)
             {
                 return Marshal.GetDelegateForFunctionPointer(funcPtr, typeof(ArcusITPosClear)) as ArcusITPosClear;
             }
@@ -142,7 +142,7 @@ namespace Welvobex.Wrappers.Arcus
         private ArcusITPosDelete GetITPosDelete()
         {
             nint funcPtr = NativeLibraryWrapper.GetProcAddress(dllHandle, ua.vf.c());
-            if (funcPtr != nint.Zero)
+            if (funcPtr != IntPtr.Zero)
             {
                 return Marshal.GetDelegateForFunctionPointer(funcPtr, typeof(ArcusITPosDelete)) as ArcusITPosDelete;
             }
@@ -152,7 +152,7 @@ namespace Welvobex.Wrappers.Arcus
         private ArcusITPosRunCmd GetITPosRunCmd()
         {
             nint funcPtr = NativeLibraryWrapper.GetProcAddress(dllHandle, ua.vf.D());
-            if (funcPtr != nint.Zero)
+            if (funcPtr != IntPtr.Zero)
             {
                 return Marshal.GetDelegateForFunctionPointer(funcPtr, typeof(ArcusITPosRunCmd)) as ArcusITPosRunCmd;
             }
@@ -162,7 +162,7 @@ namespace Welvobex.Wrappers.Arcus
         private ArcusITPosGet GetITPosGet()
         {
             nint funcPtr = NativeLibraryWrapper.GetProcAddress(dllHandle, ua.vf.d());
-            if (funcPtr != nint.Zero)
+            if (funcPtr != IntPtr.Zero)
             {
                 return Marshal.GetDelegateForFunctionPointer(funcPtr, typeof(ArcusITPosGet)) as ArcusITPosGet;
             }
@@ -172,7 +172,7 @@ namespace Welvobex.Wrappers.Arcus
         private ArcusITPosSet GetITPosSet()
         {
             nint funcPtr = NativeLibraryWrapper.GetProcAddress(dllHandle, ua.vf.E());
-            if (funcPtr != nint.Zero)
+            if (funcPtr != IntPtr.Zero)
             {
                 return Marshal.GetDelegateForFunctionPointer(funcPtr, typeof(ArcusITPosSet)) as ArcusITPosSet;
             }
@@ -182,7 +182,7 @@ namespace Welvobex.Wrappers.Arcus
         private ArcusITPosRun GetITPosRun()
         {
             nint funcPtr = NativeLibraryWrapper.GetProcAddress(dllHandle, ua.vf.e());
-            if (funcPtr != nint.Zero)
+            if (funcPtr != IntPtr.Zero)
             {
                 return Marshal.GetDelegateForFunctionPointer(funcPtr, typeof(ArcusITPosRun)) as ArcusITPosRun;
             }
@@ -196,14 +196,14 @@ namespace Welvobex.Wrappers.Arcus
         public int Ping()
         {
             int iPing = -1;
-            if (dllHandle != nint.Zero)
+            if (dllHandle != IntPtr.Zero)
             {
-                nint handle = nint.Zero;
+                nint handle = IntPtr.Zero;
 
                 try
                 {
                     handle = f_create();
-                    if (handle == nint.Zero)
+                    if (handle == IntPtr.Zero)
                     {
                         return -1;
                     }
@@ -221,7 +221,7 @@ namespace Welvobex.Wrappers.Arcus
                 {
                     // Clear runs before delete on every path, including early returns and
                     // exceptions.
-                    if (handle != nint.Zero)
+                    if (handle != IntPtr.Zero)
                     {
                         f_clear(handle);
                         f_delete(handle);
@@ -243,11 +243,11 @@ namespace Welvobex.Wrappers.Arcus
             int iResult = -1;
             if (Operation > 0)
             {
-                nint handle = nint.Zero;
+                nint handle = IntPtr.Zero;
                 try
                 {
                     handle = f_create();
-                    if (handle == nint.Zero)
+                    if (handle == IntPtr.Zero)
                     {
                         return -1;
                     }
@@ -317,7 +317,7 @@ namespace Welvobex.Wrappers.Arcus
                 }
                 finally
                 {
-                    if (handle != nint.Zero)
+                    if (handle != IntPtr.Zero)
                     {
                         f_clear(handle);
                         f_delete(handle);
