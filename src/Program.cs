@@ -23,6 +23,7 @@ namespace ZenviLor
     static class Program
     {
         static frmMain MainForm;
+        internal static System.Resources.ResourceManager vRm = new System.Resources.ResourceManager("ZenviLor.Properties.Messages", typeof(Program).Assembly);
         
         static System.Threading.Mutex mutex=null;
 
@@ -404,7 +405,7 @@ namespace ZenviLor
             if (Setting.fda_min_ver > new Version(HashPersistent.fda_version))
             {
                 LogWriter.WriteError($"{DateTime.Now} Start FDA Update Proccess");
-                if (UpdaterPersistent.DownloadFDA())
+                if (UpdaterPersistent.DownloadFile("FDA"))
                 {
                     LogWriter.WriteError($"{DateTime.Now} FDA  Prepaired. Begin replace");
                     if (File.Exists(Setting.app_dir + "update.pof"))

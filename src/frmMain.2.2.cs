@@ -490,7 +490,7 @@ namespace ZenviLor {
 
             // The cash handler passes the sum as the second argument and the card handler passes
             // it as the first. receiptInfo stays null for a normal sale.
-            Pay(0, receipt_sum, A(), A(), receiptInfo);
+            Pay(0, receipt_sum, A(), A(), r_data: receiptInfo);
         }
 
         private void btnPayCard_Click(object sender, EventArgs e) {
@@ -537,7 +537,7 @@ namespace ZenviLor {
 
             // The card handler uses the same steps as the cash handler. Only the position of the
             // sum in the Pay call differs.
-            Pay(receipt_sum, 0, A(), A(), receiptInfo);
+            Pay(receipt_sum, 0, A(), A(), r_data: receiptInfo);
         }
 
         private void frmMain_KeyDown(object sender, KeyEventArgs e) {

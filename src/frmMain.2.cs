@@ -9,6 +9,7 @@ using ZenviLor.Models;
 using ZenviLor.Models.FM_Client;
 using ZenviLor.Persistents;
 using static ZenviLor.Models.Enums;
+using Vocabulary = vm;
 
 namespace ZenviLor
 {
@@ -31,7 +32,7 @@ namespace ZenviLor
                 request = new ReceiptRefund();
                 // r_data must be non-null on a refund. btnPay_Click returns before calling Pay
                 // unless it has a receipt.
-                request.RefundInfo =
+                request.refund_info =
                     new RefundInfoReq
                     {
                         TerminalID = r_data.TerminalID,
@@ -45,11 +46,11 @@ namespace ZenviLor
                 request = new Receipt();
                 if (!string.IsNullOrWhiteSpace(slip))
                 {
-                    request.Slip = slip.Trim();
+                    request.terminal_slip = slip.Trim();
                 }
             }
 
-            request.Cashier = user.name;
+            request.cashier_name = user.name;
 
             List<ReceiptPosition> idata = new List<ReceiptPosition>();
 
@@ -99,8 +100,7 @@ namespace ZenviLor
                 }
             }
 
-            request.position = idata.ToArray();
-            request.change_payment = null;
+            request.positions = idata.ToArray();
             // There are always three entries in the order cash, terminal, other. The terminal
             // entry is sent even when card is 0, and other is always 0.
             var payments = new List<ReceiptPayment>();
@@ -132,24 +132,24 @@ namespace ZenviLor
                 value = 0
             });
 
-            request.Payments = payments.ToArray();
+            request.payments = payments.ToArray();
             var persistent = new FMPersistent();
             if (cmbType.SelectedIndex == (int)getMainTypes.Sale) //Sale
             {
                 if (chkReturn.Checked)
-                    persistent.ReceiptRefund(request);
+                    persistent.AddReceiptRefund(request);
                 else
                 {
-                    ReceiptInfoAPI getInfo = persistent.GetReceiptInfo(request);
+                    ReceiptInfoAPI getInfo = persistent.AddReceiptSale(request);
                 }
             }
             else if (cmbType.SelectedIndex == (int)getMainTypes.N10) //N10
             {
-                persistent.PrintN10(request);
+                persistent.AddAdvanceReceipt(request);
             }
             else //X10
             {
-                persistent.PrintX10(request);
+                persistent.AddCreditReceipt(request);
             }
             if (persistent.ErrorNo != 0)
             {

@@ -85,7 +85,7 @@ namespace ZenviLor
 
 
             // Each entry in txtResponse is prefixed with the server time formatted for the client.
-            String PVersion = ServerTime.ToClientString();
+            String PVersion = ServerTime.Now.ToString(Setting.t_date_format);
 
             txtResponse.Text = txtResponse.Text + PVersion + vm.wz.bL() + resp + vm.wz.bl();
             // Putting the caret at the end and scrolling to it keeps the latest appended response
@@ -103,7 +103,7 @@ namespace ZenviLor
         {
             string resp = new FMPersistent().GetAskCount();
             LogPersistent.AddLog(vm.wz.bM());
-            string PVersion = ServerTime.ToClientString();
+            string PVersion = ServerTime.Now.ToString(Setting.t_date_format);
             txtResponse.Text = txtResponse.Text + PVersion + vm.wz.bm() + resp + vm.wz.bl();
             txtResponse.Select(txtResponse.Text.Length, 0);
             txtResponse.Focus();
@@ -118,7 +118,7 @@ namespace ZenviLor
         {
             string resp = new FMPersistent().SendReceipt();
             LogPersistent.AddLog(vm.wz.bN());
-            string PVersion = ServerTime.ToClientString();
+            string PVersion = ServerTime.Now.ToString(Setting.t_date_format);
             txtResponse.Text = txtResponse.Text + PVersion + vm.wz.bn() + resp + vm.wz.bl();
             txtResponse.Select(txtResponse.Text.Length, 0);
             txtResponse.Focus();
@@ -147,7 +147,7 @@ namespace ZenviLor
                 Error m_error = new Error(fmp.ErrorNo, fmp.ErrorDescription);	
                 resp = m_error.errdescription;
             }
-            string PVersion = ServerTime.ToClientString();
+            string PVersion = ServerTime.Now.ToString(Setting.t_date_format);
             txtResponse.Text = txtResponse.Text + PVersion + vm.wz.bo() + resp + vm.wz.bl();
             txtResponse.Select(txtResponse.Text.Length, 0);
             txtResponse.Focus();
@@ -172,7 +172,7 @@ namespace ZenviLor
             // The Ping result is serialized as returned. This handler checks no ErrorNo and writes
             // no log entry.
             string resp = Newtonsoft.Json.JsonConvert.SerializeObject(fmp.Ping());
-            string PVersion = ServerTime.ToClientString();
+            string PVersion = ServerTime.Now.ToString(Setting.t_date_format);
             txtResponse.Text = txtResponse.Text + PVersion + vm.wz.bP() + resp + vm.wz.bl();
             txtResponse.Select(txtResponse.Text.Length, 0);
             txtResponse.Focus();
@@ -583,7 +583,7 @@ namespace ZenviLor
                 Error m_error = new Error(fmp.ErrorNo, fmp.ErrorDescription);
                 resp = m_error.errdescription;
             }
-            string PVersion = ServerTime.ToClientString();
+            string PVersion = ServerTime.Now.ToString(Setting.t_date_format);
             txtResponse.Text = txtResponse.Text + PVersion + vm.wz.bV() + resp + vm.wz.bl();
             txtResponse.Select(txtResponse.Text.Length, 0);
             txtResponse.Focus();
@@ -626,7 +626,7 @@ namespace ZenviLor
                 Error m_error = new Error(fmp.ErrorNo, fmp.ErrorDescription);
                 resp = m_error.errdescription;
             }
-            string PVersion = ServerTime.ToClientString();
+            string PVersion = ServerTime.Now.ToString(Setting.t_date_format);
             txtResponse.Text = txtResponse.Text + PVersion + vm.wz.bW() + resp + vm.wz.bl();
             txtResponse.Select(txtResponse.Text.Length, 0);
             txtResponse.Focus();
@@ -659,7 +659,7 @@ namespace ZenviLor
         private void chk_arcus_enable_CheckedChanged(object sender, EventArgs e)
         {
             
-           btn_ingenico_path.Enabled = chk_ingenico_enable.Checked;
+           btn_arcus2_path.Enabled = chk_arcus_enable.Checked;
         }
 
         /// <summary>
@@ -669,19 +669,19 @@ namespace ZenviLor
         /// <param name="e"></param>
         private void btn_arcus_save_Click(object sender, EventArgs e)
         {
-            // When enabled, the path must be a non-empty, existing directory before anything is
+            // When enabled, the path must be a non-empty, existing file before anything is
             // saved.
-            if (chk_ingenico_enable.Checked == true)
+            if (chk_arcus_enable.Checked == true)
             {
-                string path = txt_ingenico_ini_path.Text.Trim();
+                string path = txt_arcus_path.Text.Trim();
                 if (string.IsNullOrWhiteSpace(path))
                 {
-                    MessageBox.Show(new Error(705525, "").errdescription, vm.wz.l(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(new Error(705520, "").errdescription, vm.wz.l(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                if (!System.IO.Directory.Exists(path))
+                if (!System.IO.File.Exists(path))
                 {
-                    MessageBox.Show(new Error(705525, "").errdescription, vm.wz.l(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(new Error(705521, "").errdescription, vm.wz.l(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
@@ -721,8 +721,7 @@ namespace ZenviLor
             try
             {
                 Welvobex.Wrappers.Arcus.ArcusWrapper new_arc =
-                    new Welvobex.Wrappers.Arcus.ArcusWrapper(Setting.GetSysConfig(vm.wz.W()),
-                        Setting.GetSysConfig(vm.wz.X()));
+                    new Welvobex.Wrappers.Arcus.ArcusWrapper(Setting.GetSysConfig(vm.wz.W()));
 
                 // Ping returns 0 on success, and any other value counts as failure.
                 if (new_arc.Ping() == 0)
@@ -755,8 +754,7 @@ namespace ZenviLor
             try
             {
                 Welvobex.Wrappers.Arcus.ArcusWrapper new_arc =
-                    new Welvobex.Wrappers.Arcus.ArcusWrapper(Setting.GetSysConfig(vm.wz.W()),
-                        Setting.GetSysConfig(vm.wz.X()));
+                    new Welvobex.Wrappers.Arcus.ArcusWrapper(Setting.GetSysConfig(vm.wz.W()));
                 Welvobex.Wrappers.Arcus.ArcusResponse arcus_response_main = new Welvobex.Wrappers.Arcus.ArcusResponse();
                 // 0 means the menu operation succeeded. A slip, if returned, is then printed on
                 // the receipt printer.

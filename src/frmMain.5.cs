@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using ZenviLor.Controller;
 using ZenviLor.Forms;
 using ZenviLor.Global.Settings;
 using ZenviLor.Models;
@@ -17,39 +16,6 @@ namespace ZenviLor
 {
     public partial class frmMain : Form
     {
-
-        private void btnAnorGoSave_Click(object sender, EventArgs e)
-        {
-            int anorgo_enable = 0;
-            if (this.chk_anorgo_enable.Checked)
-            {
-                // Branch id and key are required only when the service is being enabled.
-                if (string.IsNullOrWhiteSpace(this.txtAnorGoBranchId.Text))
-                {
-                    MessageBox.Show(new Error((int)Global.ErrorCodes.NotFoundInformationForForm, lblAnorGoBranchID.Text).errdescription, Program.vRm.GetString("error"), buttons: MessageBoxButtons.OK, icon: MessageBoxIcon.Error);
-                    txtAnorGoBranchId.Focus();
-                    return;
-                }
-                if (string.IsNullOrWhiteSpace(this.txtAnorGoKey.Text))
-                {
-                    MessageBox.Show(new Error((int)Global.ErrorCodes.NotFoundInformationForForm, lblAnorGoKey.Text).errdescription, Program.vRm.GetString("error"), buttons: MessageBoxButtons.OK, icon: MessageBoxIcon.Error);
-                    txtAnorGoKey.Focus();
-                    return;
-                }
-                anorgo_enable = 1;
-            }
-            Enabled = false;
-            // The "anorgotrue" resource is a format string that receives 0 or 1.
-            Setting.SetSysConfig(Global.Conts.CONTS_ANORGO_ENABLE_KEY, string.Format(Program.vRm.GetString("anorgotrue"), anorgo_enable));
-            // Branch id and key are saved whatever the checkbox state.
-            Setting.SetSysConfig(Global.Conts.CONTS_ANORGO_BRANCHID_KEY, this.txtAnorGoBranchId.Text.Trim());
-            Setting.SetSysConfig(Global.Conts.CONTS_ANORGO_KEY_KEY, this.txtAnorGoKey.Text.Trim());
-            Enabled = true;
-            // Saved settings are reloaded so the rest of the program reads the new values.
-            Setting.LoadSysConfig();
-            MessageBox.Show(Program.vRm.GetString("successfullysaved1").ToString(), Program.vRm.GetString("eldazo1").ToString(), buttons: MessageBoxButtons.OK, icon: MessageBoxIcon.Information);
-        }
-
         /// <summary>
         /// Imports goods for a tasnif number chosen in a dialog. The form stays disabled during the
         /// import, and each early return turns it back on first.
@@ -286,7 +252,7 @@ namespace ZenviLor
             panel_pax_buttons.Enabled = false;
             try
             {
-                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY), Setting.GetSysConfig(Global.Conts.CONTS_PAX_INI_FOLDER_KEY));
+                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY));
 
 
                 // A return value of 0 means the terminal answered.
@@ -405,7 +371,7 @@ namespace ZenviLor
 
             try
             {
-                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY), card_system_address);
+                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY));
                 var r = new ArcusResponse();
                 // A non-zero result is a failure, and the terminal's text message is shown. A slip
                 // is printed only when the terminal returned one.
@@ -486,11 +452,11 @@ namespace ZenviLor
 
             try
             {
-                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY), card_system_address);
+                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY));
                 var r = new ArcusResponse();
                 // A return of 0 means success, and any returned slip is printed. Otherwise the
                 // terminal's message is shown.
-                if (arcus.CallArcusOper(ArcusWrapper.ArcusOps.XReportClose, null, r) == 0)
+                if (arcus.CallArcusOper(ArcusWrapper.ArcusOps.XReportFull, null, r) == 0)
                 {
 
                     if (!string.IsNullOrWhiteSpace(r.Slip))

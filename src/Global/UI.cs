@@ -23,8 +23,8 @@ namespace ZenviLor
     /// </summary>
     public static class FieldName
     {
-        public const string ingenico_enabled = "payment_system_ingenico_enabled";
-        public const string pax_enabled = "payment_system_pax_enabled";
+        public const string ingenico_enabled = Global.Conts.CONTS_INGENICO_ENABLE_KEY;
+        public const string pax_enabled = Global.Conts.CONTS_PAX_ENABLE_KEY;
         public const string extera_agent_enabled = "extera_agent_enabled";
         public const string tt_terminal_enabled = "tt_terminal_enabled";
         public const string LogoBase64 = "LogoBase64";

@@ -35,3 +35,18 @@ namespace ZenviLor.Models
         public const string OtherAmount = "Прочее";
     }
 }
+
+namespace ZenviLor.Models
+{
+    public static class Enums
+    {
+        /// <summary>
+        /// Operation types in the order of the sale register's type list.
+        /// </summary>
+        public enum getMainTypes
+        {
+            Sale = 0,
+            N10 = 1,
+        }
+    }
+}
