@@ -556,7 +556,7 @@ namespace ZenviLor.Persistents
             }
             else if (payment_system_id == (int)PaymentSystemsEnum.UzumPay)
             {
-                paymentSystemsInterface = new PaymeGoPersistent();
+                paymentSystemsInterface = new UzumPayPersistent();
             }
             else
             {
