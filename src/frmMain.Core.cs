@@ -56,6 +56,8 @@ namespace ZenviLor
             rdt.Columns.Add("commission_inn", typeof(string));
             rdt.Columns.Add("package_code", typeof(string));
             rdt.Columns.Add("owner_type", typeof(int));
+            // The grid shows the receipt through its own columns, named as the cells are read.
+            grSale.AutoGenerateColumns = false;
             grSale.DataSource = rdt;
             c_tab = tcMain.SelectedTab;
             is_sale_register = c_tab == tbSaleRegister;
@@ -140,11 +142,21 @@ namespace ZenviLor
         }
 
         /// <summary>
-        /// Runs once, when the window is first shown: the settings page gets the stored values (the
-        /// same keys btnSettingSave_Click writes), then the catalogue and an empty receipt.
+        /// Runs once, when the window is first shown: an empty receipt, the list of template types,
+        /// the settings page with the stored values (the same keys btnSettingSave_Click writes),
+        /// then the catalogue.
         /// </summary>
         private void Init()
         {
+            newReceipt();
+            DataTable templates = new DataTable();
+            templates.Columns.Add("type", typeof(long));
+            templates.Columns.Add("name", typeof(string));
+            foreach (TemplateType type in Enum.GetValues(typeof(TemplateType)))
+            {
+                templates.Rows.Add((long)type, type.ToString());
+            }
+            grTemplate.DataSource = templates;
             cmbPrinter.Items.Clear();
             foreach (string printer in PrinterSettings.InstalledPrinters)
             {
@@ -172,7 +184,6 @@ namespace ZenviLor
             chk_use_additional_receipt_type.Checked = Setting.GetSysConfig(wz.s()) == wz.h();
             cmbOwnerType.SelectedIndex = Math.Min(Setting.GetSysConfig(wz.v()).ToInt(), cmbOwnerType.Items.Count - 1);
             loadItems();
-            newReceipt();
         }
     }
 }

@@ -21,6 +21,17 @@ namespace ZenviLor
             this.tbReports = new System.Windows.Forms.TabPage();
             this.tbSettings = new System.Windows.Forms.TabPage();
             this.grSale = new System.Windows.Forms.DataGridView();
+            this.grSale_name = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.grSale_barcode = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.grSale_pcount = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.grSale_price = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.grSale_discount = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.grSale_sum = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.grSale_vatcode = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.grSale_vat_summ = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.grSale_label = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.grSale_label_flag = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.grSale_item_inn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.pnButtons = new System.Windows.Forms.Panel();
             this.pnSaleButtons = new System.Windows.Forms.Panel();
             this.pnSaleTop = new System.Windows.Forms.Panel();
@@ -303,6 +314,18 @@ namespace ZenviLor
             this.grSale.AllowUserToAddRows = false;
             this.grSale.AllowUserToDeleteRows = false;
             this.grSale.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grSale.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.grSale_name,
+            this.grSale_barcode,
+            this.grSale_pcount,
+            this.grSale_price,
+            this.grSale_discount,
+            this.grSale_sum,
+            this.grSale_vatcode,
+            this.grSale_vat_summ,
+            this.grSale_label,
+            this.grSale_label_flag,
+            this.grSale_item_inn});
             this.grSale.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grSale.Location = new System.Drawing.Point(3, 123);
             this.grSale.MultiSelect = false;
@@ -311,6 +334,83 @@ namespace ZenviLor
             this.grSale.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.grSale.Size = new System.Drawing.Size(830, 418);
             this.grSale.TabIndex = 0;
+            // 
+            // grSale_name
+            // 
+            this.grSale_name.DataPropertyName = "name";
+            this.grSale_name.HeaderText = "Наименование";
+            this.grSale_name.Name = "name";
+            this.grSale_name.ReadOnly = true;
+            // 
+            // grSale_barcode
+            // 
+            this.grSale_barcode.DataPropertyName = "barcode";
+            this.grSale_barcode.HeaderText = "Штрихкод";
+            this.grSale_barcode.Name = "barcode";
+            this.grSale_barcode.ReadOnly = true;
+            // 
+            // grSale_pcount
+            // 
+            this.grSale_pcount.DataPropertyName = "quantity";
+            this.grSale_pcount.HeaderText = "Кол-во";
+            this.grSale_pcount.Name = "pcount";
+            this.grSale_pcount.ReadOnly = true;
+            // 
+            // grSale_price
+            // 
+            this.grSale_price.DataPropertyName = "price";
+            this.grSale_price.HeaderText = "Цена";
+            this.grSale_price.Name = "price";
+            this.grSale_price.ReadOnly = true;
+            // 
+            // grSale_discount
+            // 
+            this.grSale_discount.DataPropertyName = "discount";
+            this.grSale_discount.HeaderText = "Скидка";
+            this.grSale_discount.Name = "discount";
+            this.grSale_discount.ReadOnly = true;
+            // 
+            // grSale_sum
+            // 
+            this.grSale_sum.DataPropertyName = "sum";
+            this.grSale_sum.HeaderText = "Сумма";
+            this.grSale_sum.Name = "sum";
+            this.grSale_sum.ReadOnly = true;
+            // 
+            // grSale_vatcode
+            // 
+            this.grSale_vatcode.DataPropertyName = "vatcode";
+            this.grSale_vatcode.HeaderText = "НДС";
+            this.grSale_vatcode.Name = "vatcode";
+            this.grSale_vatcode.ReadOnly = true;
+            // 
+            // grSale_vat_summ
+            // 
+            this.grSale_vat_summ.DataPropertyName = "vat_value";
+            this.grSale_vat_summ.HeaderText = "Сумма НДС";
+            this.grSale_vat_summ.Name = "vat_summ";
+            this.grSale_vat_summ.ReadOnly = true;
+            // 
+            // grSale_label
+            // 
+            this.grSale_label.DataPropertyName = "remark";
+            this.grSale_label.HeaderText = "Маркировка";
+            this.grSale_label.Name = "label";
+            this.grSale_label.ReadOnly = true;
+            // 
+            // grSale_label_flag
+            // 
+            this.grSale_label_flag.DataPropertyName = "label_flag";
+            this.grSale_label_flag.HeaderText = "С маркировкой";
+            this.grSale_label_flag.Name = "label_flag";
+            this.grSale_label_flag.ReadOnly = true;
+            // 
+            // grSale_item_inn
+            // 
+            this.grSale_item_inn.DataPropertyName = "commission_inn";
+            this.grSale_item_inn.HeaderText = "ИНН/ПИНФЛ";
+            this.grSale_item_inn.Name = "item_inn";
+            this.grSale_item_inn.ReadOnly = true;
             // 
             // pnButtons
             // 
@@ -2429,6 +2529,17 @@ namespace ZenviLor
         private System.Windows.Forms.TabPage tbReports;
         private System.Windows.Forms.TabPage tbSettings;
         private System.Windows.Forms.DataGridView grSale;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_name;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_barcode;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_pcount;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_price;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_discount;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_sum;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_vatcode;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_vat_summ;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_label;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn grSale_label_flag;
+        private System.Windows.Forms.DataGridViewTextBoxColumn grSale_item_inn;
         private System.Windows.Forms.Panel pnButtons;
         private System.Windows.Forms.Panel pnSaleButtons;
         private System.Windows.Forms.Panel pnSaleTop;

@@ -48,6 +48,22 @@ namespace ZenviLor.Tests
         }
 
         [Fact]
+        public void SaleGrid_ShowsThePositionsUnderTheCellNamesTheEditorReads()
+        {
+            using (var form = new frmMain())
+            {
+                var grid = Get<DataGridView>(form, "grSale");
+                Assert.NotEqual(System.IntPtr.Zero, grid.Handle);
+                Get<DataTable>(form, "rdt").Rows.Add(1L, "1", "Хлеб", "", "4780000000017", "", "", "", 0L, 3m, 0.5m, 2m, 5.5m, 0m, "", false, "", 1L, "", "123", "", 0);
+                var cells = grid.Rows[0].Cells;
+                Assert.Equal(2m, cells["pcount"].Value);
+                Assert.Equal(0.5m, cells["discount"].Value);
+                Assert.Equal(5.5m, cells["sum"].Value);
+                Assert.Equal("123", cells["item_inn"].Value);
+            }
+        }
+
+        [Fact]
         public void SaleRegisterKeys_FollowTheSelectedTab()
         {
             using (var form = new frmMain())
