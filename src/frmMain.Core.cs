@@ -59,8 +59,7 @@ namespace ZenviLor
             // The grid shows the receipt through its own columns, named as the cells are read.
             grSale.AutoGenerateColumns = false;
             grSale.DataSource = rdt;
-            c_tab = tcMain.SelectedTab;
-            is_sale_register = c_tab == tbSaleRegister;
+            tcMain_SelectedIndexChanged(tcMain, EventArgs.Empty);
         }
 
         protected override void SetVisibleCore(bool value)

@@ -34,10 +34,7 @@ namespace ZenviLor.Models
         public const string CardAmount = "Безналичная оплата";
         public const string OtherAmount = "Прочее";
     }
-}
 
-namespace ZenviLor.Models
-{
     public static class Enums
     {
         /// <summary>

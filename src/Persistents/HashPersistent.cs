@@ -112,7 +112,7 @@ namespace ZenviLor.Persistents
         {
             ClearErrorInfo();
 
-            var debuged = System.IO.Directory.Exists(Setting.app_dir + "\\Debug");
+            var debuged = isTestPOFM();
 
             var fm = new FMPersistent();
 
