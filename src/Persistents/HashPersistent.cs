@@ -29,11 +29,12 @@ namespace ZenviLor.Persistents
         public static string data_table_name { get; } = "`hashes`";
 
         /// <summary>
-        /// A Debug folder beside the program marks a test installation, as in Init.
+        /// The till works with the test fiscal module when the module's address (REV_API_URL, the
+        /// one FMPersistent talks to) is the test address the licence gives (app_test_pofm).
         /// </summary>
         public static bool isTestPOFM()
         {
-            return Directory.Exists(Setting.app_dir + "\\Debug");
+            return Setting.GetSysConfig("REV_API_URL") == Setting.app_test_pofm;
         }
 
         public static bool isAdmin()
@@ -112,7 +113,7 @@ namespace ZenviLor.Persistents
         {
             ClearErrorInfo();
 
-            var debuged = isTestPOFM();
+            var debuged = System.IO.Directory.Exists(Setting.app_dir + "\\Debug");
 
             var fm = new FMPersistent();
 

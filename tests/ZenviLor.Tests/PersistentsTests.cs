@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -94,6 +95,24 @@ namespace ZenviLor.Tests
             {
                 Assert.Null(ps.PaymentAdd(new PaymentSystemPaymentAdd { payment_system_id = system, amount = 100, token = "t" }));
                 Assert.Equal(704038, ps.ErrorNo);
+            }
+        }
+
+        [Fact]
+        public void TestMode_FollowsTheFiscalModulesAddressAndNotADebugFolder()
+        {
+            string debug = Setting.app_dir + "\\Debug";
+            Directory.CreateDirectory(debug);
+            try
+            {
+                Setting.sys_config = new Dictionary<string, string> { { "REV_API_URL", "https://fm.example/api" } };
+                Assert.False(HashPersistent.isTestPOFM());
+                Setting.sys_config["REV_API_URL"] = Setting.app_test_pofm;
+                Assert.True(HashPersistent.isTestPOFM());
+            }
+            finally
+            {
+                Directory.Delete(debug);
             }
         }
 
