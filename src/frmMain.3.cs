@@ -659,7 +659,7 @@ namespace ZenviLor
         private void chk_arcus_enable_CheckedChanged(object sender, EventArgs e)
         {
             
-           btn_arcus2_path.Enabled = chk_arcus_enable.Checked;
+           btn_ingenico_path.Enabled = chk_ingenico_enable.Checked;
         }
 
         /// <summary>
@@ -669,19 +669,19 @@ namespace ZenviLor
         /// <param name="e"></param>
         private void btn_arcus_save_Click(object sender, EventArgs e)
         {
-            // When enabled, the path must be a non-empty, existing file before anything is
+            // When enabled, the path must be a non-empty, existing directory before anything is
             // saved.
-            if (chk_arcus_enable.Checked == true)
+            if (chk_ingenico_enable.Checked == true)
             {
-                string path = txt_arcus_path.Text.Trim();
+                string path = txt_ingenico_ini_path.Text.Trim();
                 if (string.IsNullOrWhiteSpace(path))
                 {
-                    MessageBox.Show(new Error(705520, "").errdescription, vm.wz.l(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(new Error(705525, "").errdescription, vm.wz.l(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                if (!System.IO.File.Exists(path))
+                if (!System.IO.Directory.Exists(path))
                 {
-                    MessageBox.Show(new Error(705521, "").errdescription, vm.wz.l(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(new Error(705525, "").errdescription, vm.wz.l(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
@@ -721,7 +721,8 @@ namespace ZenviLor
             try
             {
                 Welvobex.Wrappers.Arcus.ArcusWrapper new_arc =
-                    new Welvobex.Wrappers.Arcus.ArcusWrapper(Setting.GetSysConfig(vm.wz.W()));
+                    new Welvobex.Wrappers.Arcus.ArcusWrapper(Setting.GetSysConfig(vm.wz.W()),
+                        Setting.GetSysConfig(vm.wz.X()));
 
                 // Ping returns 0 on success, and any other value counts as failure.
                 if (new_arc.Ping() == 0)
@@ -754,7 +755,8 @@ namespace ZenviLor
             try
             {
                 Welvobex.Wrappers.Arcus.ArcusWrapper new_arc =
-                    new Welvobex.Wrappers.Arcus.ArcusWrapper(Setting.GetSysConfig(vm.wz.W()));
+                    new Welvobex.Wrappers.Arcus.ArcusWrapper(Setting.GetSysConfig(vm.wz.W()),
+                        Setting.GetSysConfig(vm.wz.X()));
                 Welvobex.Wrappers.Arcus.ArcusResponse arcus_response_main = new Welvobex.Wrappers.Arcus.ArcusResponse();
                 // 0 means the menu operation succeeded. A slip, if returned, is then printed on
                 // the receipt printer.

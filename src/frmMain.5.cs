@@ -252,7 +252,7 @@ namespace ZenviLor
             panel_pax_buttons.Enabled = false;
             try
             {
-                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY));
+                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY), Setting.GetSysConfig(Global.Conts.CONTS_PAX_INI_FOLDER_KEY));
 
 
                 // A return value of 0 means the terminal answered.
@@ -371,7 +371,7 @@ namespace ZenviLor
 
             try
             {
-                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY));
+                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY), card_system_address);
                 var r = new ArcusResponse();
                 // A non-zero result is a failure, and the terminal's text message is shown. A slip
                 // is printed only when the terminal returned one.
@@ -452,7 +452,7 @@ namespace ZenviLor
 
             try
             {
-                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY));
+                ArcusWrapper arcus = new ArcusWrapper(Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY), card_system_address);
                 var r = new ArcusResponse();
                 // A return of 0 means success, and any returned slip is printed. Otherwise the
                 // terminal's message is shown.

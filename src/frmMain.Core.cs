@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ZenviLor.Global.Settings;
 using ZenviLor.Models;
 using ZenviLor.Persistents;
+using ua;
 using vm;
 
 namespace ZenviLor
@@ -142,7 +143,7 @@ namespace ZenviLor
 
         /// <summary>
         /// Runs once, when the window is first shown: an empty receipt, the list of template types,
-        /// the settings page with the stored values (the same keys btnSettingSave_Click writes),
+        /// the settings pages with the stored values (the same keys their save handlers write),
         /// then the catalogue.
         /// </summary>
         private void Init()
@@ -182,7 +183,44 @@ namespace ZenviLor
             chkStoreICPSDatabaseLocally.Checked = Setting.GetSysConfig(wz.t()) == wz.h();
             chk_use_additional_receipt_type.Checked = Setting.GetSysConfig(wz.s()) == wz.h();
             cmbOwnerType.SelectedIndex = Math.Min(Setting.GetSysConfig(wz.v()).ToInt(), cmbOwnerType.Items.Count - 1);
+            // The payment-system pages, from the keys their save handlers write (frmMain.2.2.cs).
+            // A service is on unless its flag reads 0, as the persistents' CheckEnabled reads it.
+            chk_payme_enable.Checked = Setting.GetSysConfig(vf.V()).ToInt() != 0;
+            txtPaymeId.Text = Setting.GetSysConfig(vf.v());
+            txtPaymeKey.Text = Setting.GetSysConfig(vf.W());
+            chk_click_enable.Checked = Setting.GetSysConfig(vf.w()).ToInt() != 0;
+            txtClickMerchantId.Text = Setting.GetSysConfig(vf.X());
+            txtClickKey.Text = Setting.GetSysConfig(vf.x());
+            txtClickServiceId.Text = Setting.GetSysConfig(vf.Y());
+            txtClickUserId.Text = Setting.GetSysConfig(vf.y());
+            chk_uzum_enable.Checked = Setting.GetSysConfig(vf.Z()).ToInt() != 0;
+            txtUzumMerchantId.Text = Setting.GetSysConfig(vf.z());
+            txtUzumSecretKey.Text = Setting.GetSysConfig(vf.aA());
+            txtUzumServiceID.Text = Setting.GetSysConfig(vf.aa());
+            txtUzumUserID.Text = Setting.GetSysConfig(vf.aB());
+            chk_anorgo_enable.Checked = Setting.GetSysConfig(vf.ab()).ToInt() != 0;
+            txtAnorGoBranchId.Text = Setting.GetSysConfig(vf.aC());
+            txtAnorGoKey.Text = Setting.GetSysConfig(vf.ac());
+            // The Ingenico page, from btn_arcus_save_Click's keys; on only when its flag reads 1,
+            // as frmMain_Load reads it.
+            chk_ingenico_enable.Checked = Setting.GetSysConfig(wz.w()).ToInt() == 1;
+            txt_ingenico_ini_path.Text = Setting.GetSysConfig(wz.X());
+            loadTerminalSettings();
             loadItems();
+        }
+
+        /// <summary>
+        /// The PAX page and the terminal library's path, from the keys btn_save_pax_Click and
+        /// btn_arcus2_save_Click write. PAX is on only when its flag reads 1, as
+        /// TerminalPersistent.CheckEnabled reads it; the terminal pages open once a library path
+        /// is set, as after its save.
+        /// </summary>
+        private void loadTerminalSettings()
+        {
+            chk_pax_enable.Checked = Setting.GetSysConfig(Global.Conts.CONTS_PAX_ENABLE_KEY).ToInt() == 1;
+            txt_pax_ini_path.Text = Setting.GetSysConfig(Global.Conts.CONTS_PAX_INI_FOLDER_KEY);
+            txt_arcus_path.Text = Setting.GetSysConfig(Global.Conts.CONTS_ARCUS_PATH_KEY);
+            pcAcquire.Enabled = !string.IsNullOrWhiteSpace(txt_arcus_path.Text);
         }
     }
 }

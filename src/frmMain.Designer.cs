@@ -201,10 +201,8 @@ namespace ZenviLor
             this.txt_arcus_path = new System.Windows.Forms.TextBox();
             this.btn_arcus2_path = new System.Windows.Forms.Button();
             this.btn_arcus2_save = new System.Windows.Forms.Button();
-            this.tbArcus = new System.Windows.Forms.TabPage();
             this.tbPax = new System.Windows.Forms.TabPage();
             this.tbIngenico = new System.Windows.Forms.TabPage();
-            this.chk_arcus_enable = new System.Windows.Forms.CheckBox();
             this.btn_arcus_save = new System.Windows.Forms.Button();
             this.panel_arcus_buttons = new System.Windows.Forms.Panel();
             this.btn_terminal_ping = new System.Windows.Forms.Button();
@@ -273,7 +271,6 @@ namespace ZenviLor
             this.grpAnorGo.SuspendLayout();
             this.pcAcquire.SuspendLayout();
             this.pnArcusPath.SuspendLayout();
-            this.tbArcus.SuspendLayout();
             this.tbPax.SuspendLayout();
             this.tbIngenico.SuspendLayout();
             this.panel_arcus_buttons.SuspendLayout();
@@ -2132,7 +2129,6 @@ namespace ZenviLor
             // 
             // pcAcquire
             // 
-            this.pcAcquire.Controls.Add(this.tbArcus);
             this.pcAcquire.Controls.Add(this.tbPax);
             this.pcAcquire.Controls.Add(this.tbIngenico);
             this.pcAcquire.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -2142,36 +2138,12 @@ namespace ZenviLor
             this.pcAcquire.Size = new System.Drawing.Size(996, 576);
             this.pcAcquire.TabIndex = 0;
             // 
-            // tbArcus
-            // 
-            this.tbArcus.Controls.Add(this.chk_arcus_enable);
-            this.tbArcus.Controls.Add(this.btn_arcus_save);
-            this.tbArcus.Controls.Add(this.panel_arcus_buttons);
-            this.tbArcus.Location = new System.Drawing.Point(4, 22);
-            this.tbArcus.Name = "tbArcus";
-            this.tbArcus.Padding = new System.Windows.Forms.Padding(3);
-            this.tbArcus.Size = new System.Drawing.Size(988, 550);
-            this.tbArcus.TabIndex = 0;
-            this.tbArcus.Text = "Arcus";
-            this.tbArcus.UseVisualStyleBackColor = true;
-            // 
-            // chk_arcus_enable
-            // 
-            this.chk_arcus_enable.AutoSize = true;
-            this.chk_arcus_enable.Location = new System.Drawing.Point(15, 15);
-            this.chk_arcus_enable.Name = "chk_arcus_enable";
-            this.chk_arcus_enable.Size = new System.Drawing.Size(71, 17);
-            this.chk_arcus_enable.TabIndex = 0;
-            this.chk_arcus_enable.Text = "Включить";
-            this.chk_arcus_enable.UseVisualStyleBackColor = true;
-            this.chk_arcus_enable.CheckedChanged += new System.EventHandler(this.chk_arcus_enable_CheckedChanged);
-            // 
             // btn_arcus_save
             // 
-            this.btn_arcus_save.Location = new System.Drawing.Point(15, 45);
+            this.btn_arcus_save.Location = new System.Drawing.Point(100, 80);
             this.btn_arcus_save.Name = "btn_arcus_save";
             this.btn_arcus_save.Size = new System.Drawing.Size(130, 30);
-            this.btn_arcus_save.TabIndex = 1;
+            this.btn_arcus_save.TabIndex = 4;
             this.btn_arcus_save.Text = "Сохранить";
             this.btn_arcus_save.UseVisualStyleBackColor = true;
             this.btn_arcus_save.Click += new System.EventHandler(this.btn_arcus_save_Click);
@@ -2183,10 +2155,10 @@ namespace ZenviLor
             this.panel_arcus_buttons.Controls.Add(this.btn_terminal_balance);
             this.panel_arcus_buttons.Controls.Add(this.button2);
             this.panel_arcus_buttons.Controls.Add(this.button1);
-            this.panel_arcus_buttons.Location = new System.Drawing.Point(15, 90);
+            this.panel_arcus_buttons.Location = new System.Drawing.Point(15, 125);
             this.panel_arcus_buttons.Name = "panel_arcus_buttons";
             this.panel_arcus_buttons.Size = new System.Drawing.Size(700, 50);
-            this.panel_arcus_buttons.TabIndex = 2;
+            this.panel_arcus_buttons.TabIndex = 5;
             // 
             // btn_terminal_ping
             // 
@@ -2250,7 +2222,7 @@ namespace ZenviLor
             this.tbPax.Name = "tbPax";
             this.tbPax.Padding = new System.Windows.Forms.Padding(3);
             this.tbPax.Size = new System.Drawing.Size(988, 550);
-            this.tbPax.TabIndex = 1;
+            this.tbPax.TabIndex = 0;
             this.tbPax.Text = "PAX";
             this.tbPax.UseVisualStyleBackColor = true;
             // 
@@ -2325,11 +2297,13 @@ namespace ZenviLor
             this.tbIngenico.Controls.Add(this.lblIngenicoIniPath);
             this.tbIngenico.Controls.Add(this.txt_ingenico_ini_path);
             this.tbIngenico.Controls.Add(this.btn_ingenico_path);
+            this.tbIngenico.Controls.Add(this.btn_arcus_save);
+            this.tbIngenico.Controls.Add(this.panel_arcus_buttons);
             this.tbIngenico.Location = new System.Drawing.Point(4, 22);
             this.tbIngenico.Name = "tbIngenico";
             this.tbIngenico.Padding = new System.Windows.Forms.Padding(3);
             this.tbIngenico.Size = new System.Drawing.Size(988, 550);
-            this.tbIngenico.TabIndex = 2;
+            this.tbIngenico.TabIndex = 1;
             this.tbIngenico.Text = "Ingenico";
             this.tbIngenico.UseVisualStyleBackColor = true;
             // 
@@ -2342,6 +2316,7 @@ namespace ZenviLor
             this.chk_ingenico_enable.TabIndex = 0;
             this.chk_ingenico_enable.Text = "Включить";
             this.chk_ingenico_enable.UseVisualStyleBackColor = true;
+            this.chk_ingenico_enable.CheckedChanged += new System.EventHandler(this.chk_arcus_enable_CheckedChanged);
             // 
             // lblIngenicoIniPath
             // 
@@ -2509,8 +2484,6 @@ namespace ZenviLor
             this.pcAcquire.ResumeLayout(false);
             this.pnArcusPath.ResumeLayout(false);
             this.pnArcusPath.PerformLayout();
-            this.tbArcus.ResumeLayout(false);
-            this.tbArcus.PerformLayout();
             this.tbPax.ResumeLayout(false);
             this.tbPax.PerformLayout();
             this.tbIngenico.ResumeLayout(false);
@@ -2709,10 +2682,8 @@ namespace ZenviLor
         private System.Windows.Forms.TextBox txt_arcus_path;
         private System.Windows.Forms.Button btn_arcus2_path;
         private System.Windows.Forms.Button btn_arcus2_save;
-        private System.Windows.Forms.TabPage tbArcus;
         private System.Windows.Forms.TabPage tbPax;
         private System.Windows.Forms.TabPage tbIngenico;
-        private System.Windows.Forms.CheckBox chk_arcus_enable;
         private System.Windows.Forms.Button btn_arcus_save;
         private System.Windows.Forms.Panel panel_arcus_buttons;
         private System.Windows.Forms.Button btn_terminal_ping;

@@ -150,11 +150,11 @@ namespace ZenviLor.Persistents
 
             try
             {
-                ArcusWrapper pOS = new ArcusWrapper(Setting.GetSysConfig("payment_systems_com".escape()));
+                ArcusWrapper pOS = new ArcusWrapper(Setting.GetSysConfig("payment_systems_com".escape()), host_ip);
                 // The terminal request takes an int, so the amount must fit in int.
                 ArcusRequest request = new ArcusRequest { Amount = (int)model.amount, Currency = currency };
                 ArcusResponse response = new ArcusResponse();
-                int result = pOS.CallArcusOper(ArcusWrapper.ArcusOps.Pay, request, response);
+                int result = pOS.CallArcusOperAsync(ArcusWrapper.ArcusOps.Pay, request, response).Result;
                 if (result == 0)
                 {
                     // A null RRN throws here and is reported as 704040 by the catch below.
@@ -229,7 +229,7 @@ namespace ZenviLor.Persistents
 
             try
             {
-                ArcusWrapper pOS = new ArcusWrapper(Setting.GetSysConfig("payment_systems_com".escape()));
+                ArcusWrapper pOS = new ArcusWrapper(Setting.GetSysConfig("payment_systems_com".escape()), host_ip);
                 ArcusResponse response = new ArcusResponse();
                 int result = pOS.CallArcusOper(ArcusWrapper.ArcusOps.Balance, null, response);
                 // The balance slip is printed only when the terminal returns non-blank text.
@@ -274,7 +274,7 @@ namespace ZenviLor.Persistents
 
             try
             {
-                ArcusWrapper pOS = new ArcusWrapper(Setting.GetSysConfig("payment_systems_com".escape()));
+                ArcusWrapper pOS = new ArcusWrapper(Setting.GetSysConfig("payment_systems_com".escape()), host_ip);
                 ArcusResponse response = new ArcusResponse();
                 // The XReportFull result is handled the same way as Balance: 705526 for a
                 // non-zero return, 705524 for an exception.

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using ZenviLor.Global;
 using ZenviLor.Global.Settings;
 
 namespace ZenviLor.Tests
@@ -94,6 +96,48 @@ namespace ZenviLor.Tests
                 typeof(frmMain).GetField("can_close", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
                 Call(form, "frmMain_FormClosing", form, byProgram);
                 Assert.False(byProgram.Cancel);
+            }
+        }
+
+        [Fact]
+        public void Init_FillsThePaxPageAndTheLibraryPathFromTheKeysTheirSavesWrite()
+        {
+            Setting.sys_config = new Dictionary<string, string>
+            {
+                { Conts.CONTS_PAX_ENABLE_KEY.ToUpper(), "1" },
+                { Conts.CONTS_PAX_INI_FOLDER_KEY.ToUpper(), "/srv/pax" },
+                { Conts.CONTS_ARCUS_PATH_KEY.ToUpper(), "" },
+            };
+            using (var form = new frmMain())
+            {
+                Call(form, "loadTerminalSettings");
+                Assert.True(Get<CheckBox>(form, "chk_pax_enable").Checked);
+                Assert.Equal("/srv/pax", Get<TextBox>(form, "txt_pax_ini_path").Text);
+                Assert.False(Get<TabControl>(form, "pcAcquire").Enabled);
+
+                // Only a flag of 1 switches the terminal on, as TerminalPersistent reads it.
+                Setting.sys_config[Conts.CONTS_PAX_ENABLE_KEY.ToUpper()] = "2";
+                Setting.sys_config[Conts.CONTS_ARCUS_PATH_KEY.ToUpper()] = "/srv/arcus.dll";
+                Call(form, "loadTerminalSettings");
+                Assert.False(Get<CheckBox>(form, "chk_pax_enable").Checked);
+                Assert.Equal("/srv/arcus.dll", Get<TextBox>(form, "txt_arcus_path").Text);
+                Assert.True(Get<TabControl>(form, "pcAcquire").Enabled);
+            }
+        }
+
+        [Fact]
+        public void IngenicoPage_ItsSwitchOpensTheFolderChoiceAndHoldsItsSaveAndTerminalButtons()
+        {
+            using (var form = new frmMain())
+            {
+                var page = Get<TabPage>(form, "tbIngenico");
+                var enable = Get<CheckBox>(form, "chk_ingenico_enable");
+                enable.Checked = true;
+                Assert.True(Get<Button>(form, "btn_ingenico_path").Enabled);
+                enable.Checked = false;
+                Assert.False(Get<Button>(form, "btn_ingenico_path").Enabled);
+                Assert.Same(page, Get<Button>(form, "btn_arcus_save").Parent);
+                Assert.Same(page, Get<Panel>(form, "panel_arcus_buttons").Parent);
             }
         }
     }

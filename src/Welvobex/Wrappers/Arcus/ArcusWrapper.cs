@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Threading.Tasks;
 using System.Reflection;
 using System.Management;
 using Newtonsoft.Json;
@@ -16,6 +17,11 @@ namespace Welvobex.Wrappers.Arcus
     {
         #region Properties
         private string dllPath { get; set; }
+        /// <summary>
+        /// The terminal's ini folder, where the library reads that terminal's settings. Blank
+        /// means the calls run in the current working folder.
+        /// </summary>
+        private string iniFolder { get; set; } = "";
         /// <summary>
         /// Zero means the library is not loaded; Ping and the finalizer both check this.
         /// </summary>
@@ -100,6 +106,16 @@ namespace Welvobex.Wrappers.Arcus
             f_create = GetITPosCreate();
             f_clear = GetITPosClear();
             f_delete = GetITPosDelete();
+        }
+
+        /// <summary>
+        /// As the one-argument form, for the terminal whose ini folder is given: the library's
+        /// calls run with that folder as the working folder. A folder that does not exist makes
+        /// them return -1.
+        /// </summary>
+        public ArcusWrapper(string dll_path, string ini_folder) : this(dll_path)
+        {
+            iniFolder = ini_folder;
         }
 
         /// <summary>
@@ -189,6 +205,32 @@ namespace Welvobex.Wrappers.Arcus
             return null;
         }
         #endregion
+
+        #region Working Folder
+        /// <summary>
+        /// Makes the ini folder the working folder and returns the one it replaces, or null when
+        /// no folder is set.
+        /// </summary>
+        private string EnterIniFolder()
+        {
+            if (string.IsNullOrWhiteSpace(iniFolder))
+            {
+                return null;
+            }
+            string previousFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = iniFolder;
+            return previousFolder;
+        }
+
+        private void LeaveIniFolder(string previousFolder)
+        {
+            if (previousFolder != null)
+            {
+                Environment.CurrentDirectory = previousFolder;
+            }
+        }
+        #endregion
+
         /// <summary>
         /// Returns the native result of the ping command. Returns -1 if the library is not loaded,
         /// no object could be created, or any call throws.
@@ -199,9 +241,11 @@ namespace Welvobex.Wrappers.Arcus
             if (dllHandle != IntPtr.Zero)
             {
                 nint handle = IntPtr.Zero;
+                string previousFolder = null;
 
                 try
                 {
+                    previousFolder = EnterIniFolder();
                     handle = f_create();
                     if (handle == IntPtr.Zero)
                     {
@@ -226,6 +270,7 @@ namespace Welvobex.Wrappers.Arcus
                         f_clear(handle);
                         f_delete(handle);
                     }
+                    LeaveIniFolder(previousFolder);
                 }
 
             }
@@ -244,8 +289,10 @@ namespace Welvobex.Wrappers.Arcus
             if (Operation > 0)
             {
                 nint handle = IntPtr.Zero;
+                string previousFolder = null;
                 try
                 {
+                    previousFolder = EnterIniFolder();
                     handle = f_create();
                     if (handle == IntPtr.Zero)
                     {
@@ -322,9 +369,18 @@ namespace Welvobex.Wrappers.Arcus
                         f_clear(handle);
                         f_delete(handle);
                     }
+                    LeaveIniFolder(previousFolder);
                 }
             }
             return iResult;
+        }
+
+        /// <summary>
+        /// CallArcusOper on a pool thread, with the same result.
+        /// </summary>
+        public Task<int> CallArcusOperAsync(ArcusOps Operation, ArcusRequest inParams, ArcusResponse outParams)
+        {
+            return Task.Run(() => CallArcusOper(Operation, inParams, outParams));
         }
     }
 }
