@@ -326,6 +326,20 @@ namespace ZenviLor
             }
         }
         /// <summary>
+        /// Starts WaitClientMessage on a background thread, on a pipe named as the program's
+        /// mutex. showForm, called from that thread, can only tell that it must go to the window's
+        /// thread once the window's handle exists, so the handle is made first: the window may
+        /// still be hidden, when the first login was refused.
+        /// </summary>
+        static void StartClientPipe()
+        {
+            IntPtr main_handle = MainForm.Handle;
+            Thread client_thread = new Thread(() => WaitClientMessage(new NamedPipeServerStream("ZenviLorCore")));
+            client_thread.IsBackground = true;
+            client_thread.Start();
+        }
+
+        /// <summary>
         /// Главная точка входа для приложения.
         /// </summary>
         [STAThread]
@@ -405,7 +419,7 @@ namespace ZenviLor
             if (Setting.fda_min_ver > new Version(HashPersistent.fda_version))
             {
                 LogWriter.WriteError($"{DateTime.Now} Start FDA Update Proccess");
-                if (UpdaterPersistent.DownloadFile("FDA"))
+                if (UpdaterPersistent.DownloadFDA())
                 {
                     LogWriter.WriteError($"{DateTime.Now} FDA  Prepaired. Begin replace");
                     if (File.Exists(Setting.app_dir + "update.pof"))
@@ -472,7 +486,7 @@ namespace ZenviLor
 
                     try
                     {
-                        fda.WaitForExit();
+                        helper.WaitForExit();
                     }
                     catch (Exception exc)
                     {
@@ -715,6 +729,8 @@ namespace ZenviLor
                 }
 
                 MainForm.showForm();
+
+                StartClientPipe();
 
                 Application.Run(MainForm);
             }

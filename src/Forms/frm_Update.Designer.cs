@@ -82,6 +82,8 @@ namespace ZenviLor.Forms
             this.Name = "frm_Update";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Обновление";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frm_Update_FormClosing);
+            this.Shown += new System.EventHandler(this.frm_Update_Shown);
             this.pnButtons.ResumeLayout(false);
             this.ResumeLayout(false);
 

@@ -168,5 +168,32 @@ namespace ZenviLor.Persistents.Updater
             }
         }
 
+        /// <summary>
+        /// Downloads the fiscal module's update (FDA.zip) to where the start moves it from
+        /// (Setting.app_dir + "FDA.zip").
+        /// </summary>
+        public static bool DownloadFDA()
+        {
+            ErrorMsg = string.Empty;
+            using (WebClient webClient = new WebClient())
+            {
+                string remote_file_url = $"{data_url}" + "FDA.zip";
+                string local_file_path = Setting.app_dir + "FDA.zip";
+                try
+                {
+                    webClient.DownloadFile(new Uri(remote_file_url), local_file_path);
+                    return true;
+                }
+                catch (Exception ex)
+                {
+                    string msg = $"DownloadFDA:{ex.Message}:{remote_file_url}:{local_file_path}";
+                    LogWriter.WriteIpdateError(msg);
+                    ErrorMsg = msg;
+                    return false;
+                }
+
+            }
+        }
+
     }
 }
