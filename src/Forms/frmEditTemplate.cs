@@ -93,7 +93,7 @@ namespace ZenviLor.Forms
             if (persistent.SaveImage(type, ""))
             {            
                 lblImage.Text = "没有图片!";
-                btnSave.Enabled = false;
+                btnSave.Enabled = true;
                 MessageBox.Show("删除成功!", "成功", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
