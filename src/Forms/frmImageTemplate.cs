@@ -35,8 +35,8 @@ namespace ZenviLor.Forms
             else
             {
                 Image image;
-                using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(source)))
-                    image = Image.FromStream(stream);
+                MemoryStream stream = new MemoryStream(Convert.FromBase64String(source));
+                image = Image.FromStream(stream);
                 imgMain.Image = image;
                 is_image = true;
             }
