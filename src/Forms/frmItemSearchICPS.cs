@@ -182,6 +182,8 @@ namespace ZenviLor.Forms
 
         private void grItems_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (grItems.CurrentRow == null)
+                return;
             var itemsRow = grItems.CurrentRow.Index;
 
             ICPSDataTable ICPSDataTable = (ICPSDataTable)grItems.CurrentRow.DataBoundItem;
