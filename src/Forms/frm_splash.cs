@@ -27,7 +27,7 @@ namespace ZenviLor.Forms
                 // number is already set by this point.
                 try
                 {
-                    var data_for_base64 = Convert.FromBase64String(Setting.sys_config[FieldName.company_logo.ToUpper()]);
+                    var data_for_base64 = Convert.FromBase64String(Setting.sys_config[FieldName.LogoBase64.ToUpper()]);
 
                     var bmp = new Bitmap(new MemoryStream(data_for_base64));
                     imgLogo.Image = bmp;
