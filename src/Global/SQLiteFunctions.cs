@@ -26,7 +26,7 @@ namespace ZenviLor.Global
 
         public override int Compare(string x, string y)
         {
-            return String.Compare(x, y, false, _cultureInfo);
+            return String.Compare(x, y, true, _cultureInfo);
         }
     }
 }
