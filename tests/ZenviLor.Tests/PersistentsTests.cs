@@ -183,6 +183,8 @@ namespace ZenviLor.Tests
             var print = PrintValues<Print.ReceiptPayment>(card);
             Assert.Equal(123.45m, print.value);
             Assert.Equal(_ShortReceipts.CardAmount, print.name);
+            var unnamed = JsonConvert.DeserializeObject<Client.ReceiptPayment>("{\"type\":2,\"value\":500}");
+            Assert.Equal(_ShortReceipts.CardAmount, PrintValues<Print.ReceiptPayment>(unnamed).name);
             Assert.Equal(_ShortReceipts.CashAmount, new Client.ReceiptPayment { type = Client.ReceiptPaymentType.Cash, name = null }.name);
             Assert.Equal(_ShortReceipts.OtherAmount, new Client.ReceiptPayment { type = Client.ReceiptPaymentType.Other, name = "" }.name);
             Assert.Equal("Humo", new Client.ReceiptPayment { type = Client.ReceiptPaymentType.Terminal, name = "Humo" }.name);

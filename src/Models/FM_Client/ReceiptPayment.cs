@@ -61,7 +61,7 @@ public class ReceiptPayment
 		{
 			// Casting type between the two enums relies on their underlying numbers matching;
 			// value goes through ToDecimal2.
-			return new FM_Print.ReceiptPayment() { name = name, type = (FM_Print.ReceiptPaymentType)type, value = value.ToDecimal2() };
+			return new FM_Print.ReceiptPayment() { type = (FM_Print.ReceiptPaymentType)type, name = name, value = value.ToDecimal2() };
 		}
 	}
 }
