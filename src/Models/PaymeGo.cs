@@ -91,10 +91,10 @@ namespace ZenviLor.Models
     public class PaymeGoAccount 
     {
         /// <summary>
-        /// kkm_id defaults to this literal text, not a config lookup. device_id reads the
+        /// kkm_id reads the OFD_KKM_ID setting each time an instance is created. device_id reads the
         /// OFD_DEVICE_ID setting each time an instance is created.
         /// </summary>
-        public string kkm_id { get; set; } = "OFD_KKM_ID";
+        public string kkm_id { get; set; } = Setting.GetSysConfig("OFD_KKM_ID");
         public string document { get; set; }
         public string device_id { get; set; } = Setting.GetSysConfig("OFD_DEVICE_ID");
     }
