@@ -48,9 +48,8 @@ namespace ZenviLor.Persistents
             try
             {
                 string actionURL;
-                // Create and SetFiscalData POST a JSON body with Authorization on the content
-                // headers. Cancel and Status put the id into the query string and send
-                // Authorization as a default client header instead.
+                // Create and SetFiscalData POST a JSON body. Cancel and Status put the id into
+                // the query string. All of them send Authorization as a default client header.
                 if (action == AnorCheckActionEnum.Create || action == AnorCheckActionEnum.SetFiscalData)
                 {
                     if (action == AnorCheckActionEnum.Create)
@@ -69,7 +68,7 @@ namespace ZenviLor.Persistents
                     // parameter, which StringContent would otherwise add.
                     content.Headers.Clear();
                     content.Headers.Add("Content-Type", "application/json");
-                    content.Headers.Add("Authorization", auth);
+                    client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", auth);
                     if (isDebug)
                     {
                         File.AppendAllText(Setting.app_dir + "Debug\\OFDSendRequests.txt", "<newquery>=" + saveData + "\n");
@@ -80,7 +79,7 @@ namespace ZenviLor.Persistents
                 {
                     client.DefaultRequestHeaders.Accept.Clear();
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                    client.DefaultRequestHeaders.Add("Authorization", auth);
+                    client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", auth);
                     if (action == AnorCheckActionEnum.Cancel)
                     {
                         // data is the payment id string; it is formatted into "payment_id={0}"
