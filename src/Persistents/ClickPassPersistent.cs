@@ -61,14 +61,14 @@ namespace ZenviLor.Persistents
             HttpResponseMessage response = new HttpResponseMessage();
             try
             {
-                // Actions with a body send Authorization on the content headers. Cancel and Status
-                // have no body, so for them it goes on the client's default headers.
+                // Every action sends Authorization on the client's default headers. Cancel and
+                // Status have no body.
                 if (action == ClickPassActionEnum.Create || action == ClickPassActionEnum.Confirm || action == ClickPassActionEnum.SetFiscalData)
                 {
                     StringContent data_json = new StringContent(JsonConvert.SerializeObject(data) ?? "");
                     data_json.Headers.Clear();
-                    data_json.Headers.Add("ContentType", "application/json");
-                    data_json.Headers.Add("Authorization", authorization_header_value);
+                    data_json.Headers.Add("Content-Type", "application/json");
+                    client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", authorization_header_value);
 
                     // .Result blocks until the reply arrives or the 30-second timeout passes. A
                     // timeout or network failure ends up in the catch below.
@@ -79,7 +79,7 @@ namespace ZenviLor.Persistents
                     // Add an Accept header for JSON format
                     client.DefaultRequestHeaders.Accept.Clear();
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                    client.DefaultRequestHeaders.Add("Authorization", authorization_header_value);
+                    client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", authorization_header_value);
                     if (action == ClickPassActionEnum.Cancel)
                     {
                         response = client.DeleteAsync(method).Result;
