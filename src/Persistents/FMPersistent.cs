@@ -204,9 +204,9 @@ namespace ZenviLor.Persistents
             this.SendRequest((object) new FM_Parametrs_Session() {
                 Time = _timestamp
             }, FM_MethodsEnum.Api_OpenZReport);
-            new PrintPresistent().PrintZReportOpen(this.GetZReport());
             if (this.ErrorNo != 0)
                 return (FM_ZReport_Open_Close) null;
+            new PrintPresistent().PrintZReportOpen(this.GetZReport());
             long id = this.GetZReportCount() + 1L;
             return new FM_ZReport_Open_Close(){id = id, open_time = _timestamp, close_time = (string) null};
         }
@@ -222,7 +222,7 @@ namespace ZenviLor.Persistents
                 return null;
             }
             DBConnect db = new DBConnect(null) {
-                SQL = "SELECT is_open FROM " + tbl_zreport + " ORDER BY id DESC LIMIT 1"
+                SQL = "SELECT is_open, id FROM " + tbl_zreport + " ORDER BY id DESC LIMIT 1"
             };
             DataTable _zreport = db.Select();
             if (_zreport != null && _zreport.Rows.Count == 1) {
@@ -237,7 +237,7 @@ namespace ZenviLor.Persistents
                         long id = this.GetZReportCount();
                         string hash = StringExtension.MD5Hash(string.Format("{0}{1}{2}", (object)id, (object)_timestamp, (object)HashPersistent.data_key));
                         if (db.StartTransact()) {
-                            db.SQL = string.Format("UPDATE {0} SET is_open = 1, v1 = {1}, v2 = '{2}', v3 = '{3}';\r\n\r\n", (object)tbl_zreport, (object)id, (object)_timestamp, (object)hash);
+                            db.SQL = string.Format("UPDATE {0} SET is_open = 1, v1 = {1}, v2 = '{2}', v3 = '{3}' WHERE id = {4};\r\n\r\n", (object)tbl_zreport, (object)id, (object)_timestamp, (object)hash, _zreport.Rows[0]["id"]);
                             db.Execute();
                             if (db.Commit()) {
                                 new PrintPresistent().PrintZReportOpenById(id);
@@ -316,9 +316,13 @@ namespace ZenviLor.Persistents
             DateTime from1899_today = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds((double) (ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds));
             string _timestamp = from1899_today.ToString(Setting.t_date_format);
             FM_ReportInfo zReport = this.GetZReportById(0L);
+            if (this.ErrorNo != 0 || zReport == null)
+                return (FM_ZReport_Open_Close) null;
             this.SendRequest((object) new FM_Parametrs_Session() {
                 Time = _timestamp
             }, FM_MethodsEnum.Api_CloseZReport);
+            if (this.ErrorNo != 0)
+                return (FM_ZReport_Open_Close) null;
             new PrintPresistent().PrintZReportClose(zReport);
             return new FM_ZReport_Open_Close(){id = zReport.Number, open_time = zReport.OpenTime, close_time = zReport.CloseTime};
         }
