@@ -61,7 +61,7 @@ namespace ZenviLor.Persistents
             // vat is the value read from the VAT table, not vat_id. Unit fields come from a LEFT
             // JOIN.
             con.SQL = "SELECT i.id, i.name, i.code, i.barcode, i.articul, i.brand, i.producer, "
-                + "i.price, v.value AS vat, i.label, i.icps, i.owner_type, i.ofd_id, u.id as unit_id, u.name as unit_name"
+                + "i.price, v.value AS vat, i.label, i.icps, i.owner_type, i.ofd_id, i.package_id, u.id as unit_id, u.name as unit_name"
                 + " FROM " + tbl_items + " i"
                 + " LEFT JOIN " + tbl_vats + " v ON i.vat_id=v.id"
                 + " LEFT JOIN " + tbl_units + " u ON i.unit_id=u.id"
@@ -128,7 +128,7 @@ namespace ZenviLor.Persistents
             // returned and the caller must check deleted. owner_type is cast here without the
             // range check used in GetById.
             con.SQL = "SELECT i.id, i.name, i.code, i.barcode, i.articul, i.brand, i.producer, "
-                + "i.price, v.value AS vat, i.label, i.icps, i.owner_type, i.deleted, i.ofd_id, u.id as unit_id, u.name as unit_name"
+                + "i.price, v.value AS vat, i.label, i.icps, i.owner_type, i.deleted, i.ofd_id, i.package_id, u.id as unit_id, u.name as unit_name"
                 + " FROM " + tbl_items + " i"
                 + " LEFT JOIN " + tbl_vats + " v ON i.vat_id=v.id"
                 + " LEFT JOIN " + tbl_units + " u ON i.unit_id=u.id"
@@ -187,7 +187,7 @@ namespace ZenviLor.Persistents
             ClearErrorInfo();
             DBConnect con = new DBConnect();
             con.SQL = "SELECT i.id, i.name, i.code, i.barcode, i.articul, i.brand, i.producer, "
-                + "i.price, v.value AS vat, i.label, i.icps, i.owner_type, i.ofd_id, u.id as unit_id, u.name as unit_name"
+                + "i.price, v.value AS vat, i.label, i.icps, i.owner_type, i.ofd_id, i.package_id, u.id as unit_id, u.name as unit_name"
                 + " FROM " + tbl_items + " i"
                 + " LEFT JOIN " + tbl_vats + " v ON i.vat_id=v.id"
                 + " LEFT JOIN " + tbl_units + " u ON i.unit_id=u.id"
@@ -398,17 +398,16 @@ namespace ZenviLor.Persistents
 
                 // Обновляем MD5 хеш
                 string row = $"{model.id}" +
-                        $"{model.code.Trim().EscapeStr()}" +
-                        $"{model.articul.Trim().EscapeStr()}" +
-                        $"{model.name.Trim().EscapeStr()}" +
-                        $"{model.barcode.Trim().EscapeStr()}" +
-                        $"{model.brand.Trim().EscapeStr()}" +
-                        $"{model.producer.Trim().EscapeStr()}" +
+                        $"{model.code.Trim()}" +
+                        $"{model.articul.Trim()}" +
+                        $"{model.name.Trim()}" +
+                        $"{model.barcode.Trim()}" +
+                        $"{model.brand.Trim()}" +
+                        $"{model.producer.Trim()}" +
                         $"{model.price}" +
                         $"{model.vat}" +
                         $"{label}" +
                         $"{model.icps.Trim()}" +
-                        $"{model.deleted}" +
                         $"{HashPersistent.data_key}";
 
                 // Unlike Add, model.unit must be set here. deleted is written back from the model,
@@ -481,7 +480,7 @@ namespace ZenviLor.Persistents
                         $"{model.icps}" +
                         $"{HashPersistent.data_key}";
 
-                dbConnect.SQL = $"UPDATE {tbl_items} SET md5_check='{row.MD5Hash()}',deleted=1 WHERE id={model.id}";
+                dbConnect.SQL = $"UPDATE {tbl_items} SET md5_check=MD5(CONCAT(id,code,articul,name,barcode,brand,producer,price,vat_id,label,icps,'{HashPersistent.data_key}')),deleted=1 WHERE id={model.id}";
                 dbConnect.Execute();
 
                 if (dbConnect.ErrorNo == 0)
@@ -518,8 +517,7 @@ namespace ZenviLor.Persistents
             DBConnect dbConnect = new DBConnect();
             dbConnect.SQL = "SELECT i.*, v.value AS vat, u.name AS unit FROM " + tbl_items + " i"
                 + " LEFT JOIN " + tbl_vats + " v ON i.vat_id=v.id"
-                + " LEFT JOIN " + tbl_units + " u ON i.unit_id=u.id"
-                + " ORDER BY i.name ASC";
+                + " LEFT JOIN " + tbl_units + " u ON i.unit_id=u.id";
 
             // An empty or whitespace search returns every row, soft-deleted ones included. A
             // non-empty search is lowercased, trimmed and escaped, then compared for equality
@@ -527,12 +525,13 @@ namespace ZenviLor.Persistents
             if (!string.IsNullOrWhiteSpace(search))
             {
                 search = search.ToLower().Trim().EscapeStr();
-                dbConnect.SQL += " WHERE LOWER(i.code)='" + search + "'"
-                    + " OR LOWER(i.articul)='" + search + "'"
-                    + " OR LOWER(i.name)='" + search + "'"
-                    + " OR LOWER(i.barcode)='" + search + "'"
-                    + " OR LOWER(i.brand)='" + search + "'";
+                dbConnect.SQL += " WHERE LOWER(i.code)=" + search
+                    + " OR LOWER(i.articul)=" + search
+                    + " OR LOWER(i.name)=" + search
+                    + " OR LOWER(i.barcode)=" + search
+                    + " OR LOWER(i.brand)=" + search;
             }
+            dbConnect.SQL += " ORDER BY i.name ASC";
             return dbConnect.Select();
         }
 
@@ -974,7 +973,7 @@ namespace ZenviLor.Persistents
         public bool CheckIsLabel(string label)
         {
             // Length 29 counts as a label without any content check. The other listed lengths also
-            // need "91" at positions 0-1 and 16-17. An 18-character code, which CheckLabel
+            // need "01" at positions 0-1 and "91" at 16-17. An 18-character code, which CheckLabel
             // accepts, is not recognised here.
             int l = label.Length;
             bool result = false;
@@ -989,7 +988,7 @@ namespace ZenviLor.Persistents
                 case 37: // Кроме значения (AI=01) у данного типа кода действует правила SSCC
                 case 83: // Кроме значения (AI=01) у данного типа кода действует правила SSCC
                 case 90: // Кроме значения (AI=01) у данного типа кода действует правила SSCC
-                    if (label.Substring(0, 2) == "91" && label.Substring(16, 2) == "91")
+                    if (label.Substring(0, 2) == "01" && label.Substring(16, 2) == "91")
                         result = true;
                     break;
             }
