@@ -324,7 +324,7 @@ namespace ZenviLor.Persistents
 					model.id = cn.GetLastInsertId();
 
 					string row_text = string.Format(
-							"({0},'{1}','{2}','{3}','{4}','{5}','{6}',{7},{8},{9},'{10}','{11}')",
+							"({0}, '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', {7}, {8}, {9}, '{10}', '{11}')",
 							model.id,
 							model.code.Trim(),
 							model.articul.Trim(),
@@ -386,19 +386,18 @@ namespace ZenviLor.Persistents
 				long label = model.label ? 1 : 0;
 
 				string row_text = string.Format(
-							"({0},'{1}','{2}','{3}','{4}','{5}','{6}',{7},{8},{9},'{10}',{11},'{12}')",
+							"({0}, '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', {7}, {8}, {9}, '{10}', '{11}')",
 							model.id,
-							model.code.Trim().EscapeStr(),
-							model.articul.Trim().EscapeStr(),
-							model.name.Trim().EscapeStr(),
-							model.barcode.Trim().EscapeStr(),
-							model.brand.Trim().EscapeStr(),
-							model.producer.Trim().EscapeStr(),
+							model.code.Trim(),
+							model.articul.Trim(),
+							model.name.Trim(),
+							model.barcode.Trim(),
+							model.brand.Trim(),
+							model.producer.Trim(),
 							model.price,
 							model.vat,
 							label,
 							model.icps.Trim(),
-							model.deleted,
 							HashPersistent.data_key
 						);
 
@@ -719,7 +718,7 @@ namespace ZenviLor.Persistents
 			bool result = false;
 			DBConnect cn = new DBConnect();
 			cn.SQL = "SELECT id FROM " + tbl_items + " " +
-				"WHERE _hash NOT IN (" +
+				"WHERE deleted = 0 AND _hash NOT IN (" +
 				"SELECT MD5(CONCAT(" +
 				"'(', id, ', ', " +
 				"'''', IFNULL(production_code, ''), ''', ', " +
@@ -1001,14 +1000,14 @@ namespace ZenviLor.Persistents
 			if (!string.IsNullOrWhiteSpace(search))
 			{
 				search = search.Trim().EscapeStr();
-				sql += "WHERE mark_name LIKE '%" + search + "%' " +
-					"OR ops_id LIKE '%" + search + "%' ";
+				sql += "WHERE (mark_name LIKE '%" + search + "%' " +
+					"OR ops_id LIKE '%" + search + "%') ";
 			}
 
 			if (!string.IsNullOrWhiteSpace(barcode))
 			{
 				barcode = barcode.Trim().EscapeStr();
-				sql += "WHERE gtin = '" + barcode + "' ";
+				sql += (string.IsNullOrWhiteSpace(search) ? "WHERE " : "AND ") + "gtin = '" + barcode + "' ";
 			}
 
 			sql += "ORDER BY id DESC ";
