@@ -58,11 +58,26 @@ namespace ZenviLor.Persistents
         {
             var res = false;
             var db = new DBConnect(null)
-            { SQL = "SELECT GroupConcat(id) FROM fiscal_log WHERE data_hash != '" + HashPersistent.data_key + "';" };
+            { SQL = "SELECT id, action_datetime, description, data_hash FROM fiscal_log;" };
             var tab = db.Select();
-            if (db.ErrorNo == 0 && tab != null && tab.Rows.Count == 0)
+            if (db.ErrorNo == 0 && tab != null)
             {
                 res = true;
+                foreach (DataRow row in tab.Rows)
+                {
+                    var dt = row["action_datetime"];
+                    var hash_value = string.Format("{0}|{1}|{2}|{3}"
+                        , row["id"]
+                        , dt is DateTime ? ((DateTime)dt).ToString(Setting.t_date_format) : dt.ToString()
+                        , row["description"]
+                        , HashPersistent.data_key
+                    );
+                    if (hash_value.MD5Hash() != row["data_hash"].ToString())
+                    {
+                        res = false;
+                        break;
+                    }
+                }
             }
 
             return res;
