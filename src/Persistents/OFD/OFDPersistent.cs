@@ -54,7 +54,7 @@ namespace ZenviLor.Persistents.OFD
                 // Clearing the headers also removes the default text/plain content type, so the
                 // body goes out with no Content-Type.
                 content.Headers.Clear();
-                content.Headers.Add("Authorization", "YOUR_API_TOKEN");
+                hc.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", "YOUR_API_TOKEN");
 
 
                 HttpResponseMessage response = new HttpResponseMessage();                                
@@ -129,9 +129,9 @@ namespace ZenviLor.Persistents.OFD
                 HttpClient hc = null;
                 try
                 {
-                    // The URL built above is relative, and a relative string passed to new Uri
-                    // throws, so this path ends with 705750.
-                    hc = new HttpClient { BaseAddress = new Uri(getUrl) };
+                    // The URL built above is relative, so it is resolved against the service
+                    // address.
+                    hc = new HttpClient { BaseAddress = new Uri("https://api.example/") };
                 }
                 catch (Exception exx)
                 {
@@ -208,7 +208,7 @@ namespace ZenviLor.Persistents.OFD
                 HttpClient hc = null;
                 try
                 {
-                    hc = new HttpClient { BaseAddress = new Uri(getUrl) };
+                    hc = new HttpClient { BaseAddress = new Uri(new Uri("https://api.example/"), getUrl) };
                 }
                 catch (Exception exx)
                 {
@@ -272,7 +272,7 @@ namespace ZenviLor.Persistents.OFD
                 HttpClient hc = null;
                 try
                 {
-                    hc = new HttpClient { BaseAddress = new Uri(getUrl) };
+                    hc = new HttpClient { BaseAddress = new Uri("https://api.example/") };
                 }
                 catch (Exception exx)
                 {
@@ -337,7 +337,7 @@ namespace ZenviLor.Persistents.OFD
                 HttpClient hc = null;
                 try
                 {
-                    hc = new HttpClient { BaseAddress = new Uri(getUrl) };
+                    hc = new HttpClient { BaseAddress = new Uri("https://api.example/") };
                 }
                 catch (Exception exx)
                 {
