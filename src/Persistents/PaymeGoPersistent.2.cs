@@ -18,7 +18,7 @@ namespace ZenviLor.Persistents
     public class PaymeGoPersistent : PaymentSystemsBasePersistent, IPaymentSystemsInterface
     {
         //адрес сервера
-        private string url { get; } = "v2.payme.uz/api";
+        private string url { get; } = "https://v2.payme.uz/api";
         //название приходного документа
         private string act_create_receipt { get; } = "receipts.create";
         //название документа оплаты
