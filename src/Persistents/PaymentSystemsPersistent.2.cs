@@ -109,7 +109,7 @@ namespace ZenviLor.Persistents
                         row.Field<string>("payment_id"),
                         amount,
                         status_name,
-                        row.Field<string>("receipt_id")
+                        row.Field<string>("phone")
                     );
                 }
             }
@@ -266,6 +266,10 @@ namespace ZenviLor.Persistents
                     }
                 }
 
+                //запомним ошибку
+                ErrorNo = db_connect.ErrorNo != 0 ? db_connect.ErrorNo : -1;
+                ErrorDescription = db_connect.ErrorDescription;
+
                 //откатим транзакцию
                 db_connect.RollBack();
 
@@ -304,6 +308,10 @@ namespace ZenviLor.Persistents
                         return;
                     }
                 }
+
+                //запомним ошибку
+                ErrorNo = db_connect.ErrorNo != 0 ? db_connect.ErrorNo : -1;
+                ErrorDescription = db_connect.ErrorDescription;
 
                 //откатим транзакцию
                 db_connect.RollBack();
