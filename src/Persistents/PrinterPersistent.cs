@@ -167,7 +167,7 @@ namespace ZenviLor.Persistents
                     {
                         if (printer["Name"].ToString().ToLower().Equals(printerName.ToLower()))
                         {
-                            if (printer["PrinterState"].ToString().ToLower().Equals("paused") || (printer["ExtendedPrinterStatus"].Equals(7)))
+                            if (Convert.ToInt32(printer["PrinterState"]) == 1 || (Convert.ToInt32(printer["ExtendedPrinterStatus"]) == 7))
                             {
                                 res = PrinterStatusEnum.OffLine;
                             }
