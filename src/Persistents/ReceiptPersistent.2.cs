@@ -1114,7 +1114,7 @@ namespace ZenviLor.Persistents
         {
             DBConnect connect = new DBConnect();
             // Rewrites the check value of every row. Nothing is returned to the caller.
-            connect.SQL = $"UPDATE `{tbl_receipt_dublicate_count}` SET `{tbl_receipt_dublicate_count_check_column}` = MD5({tbl_receipt_dublicate_count_id_column} + '/' + {tbl_receipt_dublicate_count_receipt_count_column} + '/' + '{HashPersistent.data_key}')";
+            connect.SQL = $"UPDATE `{tbl_receipt_dublicate_count}` SET `{tbl_receipt_dublicate_count_check_column}` = MD5(CONCAT(`{tbl_receipt_dublicate_count_id_column}`, '/', `{tbl_receipt_dublicate_count_receipt_count_column}`, '/','{HashPersistent.data_key}'))";
             connect.StartTransact();
             connect.Execute();
             connect.Commit();
