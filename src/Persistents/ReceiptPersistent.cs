@@ -130,7 +130,7 @@ namespace ZenviLor.Persistents
                 return 0;
             }
 
-            return dt.Rows[0].Field<long>(0);
+            return dt.Rows[0].Field<long?>(0) ?? 0;
         }
 
         /// <summary>
