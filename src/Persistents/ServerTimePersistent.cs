@@ -73,6 +73,11 @@ namespace ZenviLor.Persistents
 
         static Countdown _countdown;
 
+        private static readonly object ResultLocker = new object();
+
+        [ThreadStatic]
+        static Countdown _threadCountdown;
+
         /// <summary>
         /// Reverses the byte order of the low 32 bits. NTP sends big-endian values, but
         /// BitConverter reads little-endian on x86.
@@ -94,7 +99,7 @@ namespace ZenviLor.Persistents
                     ntpData[0] = 0x1B; // LeapIndicator = 0 (no warning), VersionNum = 3 (IPv4 only), Mode = 3 (Client Mode)
 
                     var addresses = Dns.GetHostEntry(ntpServer).AddressList;
-                    var ipEndPoint = new IPEndPoint(addresses[0], 123);
+                    var ipEndPoint = new IPEndPoint(addresses.First(a => a.AddressFamily == AddressFamily.InterNetwork), 123);
 
                     ulong milliseconds, txTm;
 
@@ -126,13 +131,14 @@ namespace ZenviLor.Persistents
 
                     // Checked again after the network round trip, so the first reply wins;
                     // PulseAll releases Now without waiting for the slower servers.
-                    if (_currentServerTime == DateTime.MinValue)
+                    lock (ResultLocker)
+                    if (_currentServerTime == DateTime.MinValue && _threadCountdown == _countdown)
                     {
                         _currentServerTime = currentServerTime;
                         timeSinceLastValue = new System.Diagnostics.Stopwatch();
                         timeSinceLastValue.Start();
                         lastMilliseconds = (long)milliseconds;
-                        _countdown.PulseAll();
+                        _threadCountdown.PulseAll();
                     }
                 }
                 catch (Exception)
@@ -140,7 +146,7 @@ namespace ZenviLor.Persistents
                 }
             // Runs on both success and failure, so Wait returns once all four threads finish, even
             // if every server fails.
-            _countdown.Signal();
+            _threadCountdown.Signal();
         }
         public static DateTime Now
         {
@@ -149,8 +155,6 @@ namespace ZenviLor.Persistents
                 // Every read forces a fresh network query. A return value of DateTime.MinValue
                 // means no server answered, and each attempt waits up to the 10-second receive
                 // timeout.
-                _currentServerTime = DateTime.MinValue;
-
                 lock (Locker)
                 {
                     var ntpServers = new[] { GetSysConfig(vf.m()),
@@ -162,7 +166,11 @@ namespace ZenviLor.Persistents
 
                     // The count of 4 must match the number of threads started below, or Wait will
                     // hang or return early.
-                    _countdown = new Countdown(4);
+                    lock (ResultLocker)
+                    {
+                        _currentServerTime = DateTime.MinValue;
+                        _countdown = new Countdown(4);
+                    }
 
                     var ntpServersShuffled = from s in ntpServers
                                              orderby rnd.NextDouble()
@@ -171,17 +179,17 @@ namespace ZenviLor.Persistents
                     foreach (string s in ntpServersShuffled.Take(4))
                     {
                         string server = s;
-                        var t = new Thread(d => { GetDateTimeFromServer(server); });
+                        var t = new Thread(d => { _threadCountdown = (Countdown)d; GetDateTimeFromServer(server); });
                         t.SetApartmentState(ApartmentState.STA);
-                        t.Start();
+                        t.Start(_countdown);
                     }
 
                     _countdown.Wait();
 
                     if (_currentServerTime == DateTime.MinValue)
                         _canConnectToServer = false;
+                    return _currentServerTime;
                 }
-                return _currentServerTime;
             }
         }
     }
