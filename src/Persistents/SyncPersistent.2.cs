@@ -78,6 +78,7 @@ namespace ZenviLor.Persistents
             Int64 offset = 0;
             Int64 total = 0;
             Boolean can_break = false;
+            Boolean all_ok = true;
 
             WelvobexProductPersistent persistent = new WelvobexProductPersistent();
             do
@@ -140,6 +141,7 @@ namespace ZenviLor.Persistents
                         }
                         // The whole page runs as one batch in one transaction, so it is stored
                         // completely or not at all.
+                        Boolean page_ok = false;
                         Boolean t = conn.StartTransact();
                         if (t == true)
                         {
@@ -147,11 +149,16 @@ namespace ZenviLor.Persistents
                             if (conn.ErrorNo == 0)
                             {
                                 Boolean cm = conn.Commit();
+                                page_ok = cm;
                                 if (cm == false)
                                 {
                                     conn.RollBack();
                                 }
                             }
+                        }
+                        if (page_ok == false)
+                        {
+                            all_ok = false;
                         }
                         // Next iteration
                         offset += limit;
@@ -168,11 +175,12 @@ namespace ZenviLor.Persistents
                 else
                 {
                     can_break = true;
+                    all_ok = false;
                 }
             } while (can_break == false);
 
             // Ma'lumot bo'lsa oxirgi yuklash vaqti saqlanadi
-            if (total > 0)
+            if (total > 0 && all_ok == true)
             {
                 // Saved only when the server reported at least one record, so an empty sync leaves
                 // the previous mark in place.
@@ -203,6 +211,7 @@ namespace ZenviLor.Persistents
             Int64 offset = 0;
             Int64 total = 0;
             Boolean can_break = false;
+            Boolean all_ok = true;
 
             WelvobexProductPersistent persistent = new WelvobexProductPersistent();
             do
@@ -242,6 +251,7 @@ namespace ZenviLor.Persistents
                         }
                         // One batch and one transaction per page, so a page is stored completely
                         // or not at all.
+                        Boolean page_ok = false;
                         Boolean t = conn.StartTransact();
                         if (t == true)
                         {
@@ -249,11 +259,16 @@ namespace ZenviLor.Persistents
                             if (conn.ErrorNo == 0)
                             {
                                 Boolean cm = conn.Commit();
+                                page_ok = cm;
                                 if (cm == false)
                                 {
                                     conn.RollBack();
                                 }
                             }
+                        }
+                        if (page_ok == false)
+                        {
+                            all_ok = false;
                         }
                         // Next iteration
                         offset += limit;
@@ -270,11 +285,12 @@ namespace ZenviLor.Persistents
                 else
                 {
                     can_break = true;
+                    all_ok = false;
                 }
             } while (can_break == false);
 
             // Ma'lumot bo'lsa oxirgi yuklash vaqti saqlanadi
-            if (total > 0)
+            if (total > 0 && all_ok == true)
             {
                 SetSysConfig("LAST_PACKAGE_DATE", critical_date.ToString(Setting.t_date_format));
             }
