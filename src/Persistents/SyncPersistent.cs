@@ -61,6 +61,7 @@ namespace ZenviLor.Persistents
             long total = 0;
 
             bool completed = false;
+            bool synced = true;
             WelvobexProductPersistent persistent = new WelvobexProductPersistent();
             do
             {
@@ -102,6 +103,7 @@ namespace ZenviLor.Persistents
                             string updated_at = updatedAt.ToString(Setting.t_date_format);
                             dBConnect.SQL += String.Format(@"INSERT OR REPLACE INTO items (id, name_ru, name_uz, barcode, icps, is_deleted, label_id, updated_at) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, '{7}');", itemSync.id, name_ru, name_uz, barcode, icps, deleted, itemSync.label, updated_at);
                         }
+                        bool committed = String.IsNullOrEmpty(dBConnect.SQL);
                         if (dBConnect.StartTransact())
                         {
                             dBConnect.Execute();
@@ -111,7 +113,15 @@ namespace ZenviLor.Persistents
                                 {
                                     dBConnect.RollBack();
                                 }
+                                else
+                                {
+                                    committed = true;
+                                }
                             }
+                        }
+                        if (!committed || (offset < total && !response.data.Any()))
+                        {
+                            synced = false;
                         }
                         offset += limit;
                         if (offset > total)
@@ -121,15 +131,17 @@ namespace ZenviLor.Persistents
                     }
                     else
                     {
+                        if (offset < total) synced = false;
                         completed = true;
                     }
                 }
                 else
                 {
+                    if (offset < total) synced = false;
                     completed = true;
                 }
             } while (!completed);
-            if(total > 0)
+            if(total > 0 && synced)
             {
                 SetSysConfig("ITEM_SYNC_TIME", localNow.ToString(Setting.t_date_format));
             }
@@ -152,6 +164,7 @@ namespace ZenviLor.Persistents
             long total = 0;
 
             bool completed = false;
+            bool synced = true;
             WelvobexProductPersistent persistent = new WelvobexProductPersistent();
             do
             {
@@ -178,6 +191,7 @@ namespace ZenviLor.Persistents
                             string updated_at = updatedAt.ToString(Setting.t_date_format);
                             dBConnect.SQL += String.Format(@"INSERT OR REPLACE INTO packages (id, name_ru, name_uz, item_id, updated_at) VALUES ({0}, {1}, {2}, {3}, '{4}');", packageSync.id, name_ru, name_uz, packageSync.item_id, updated_at);
                         }
+                        bool committed = String.IsNullOrEmpty(dBConnect.SQL);
                         if (dBConnect.StartTransact())
                         {
                             dBConnect.Execute();
@@ -187,7 +201,15 @@ namespace ZenviLor.Persistents
                                 {
                                     dBConnect.RollBack();
                                 }
+                                else
+                                {
+                                    committed = true;
+                                }
                             }
+                        }
+                        if (!committed || (offset < total && !response.data.Any()))
+                        {
+                            synced = false;
                         }
                         offset += limit;
                         if (offset > total)
@@ -197,15 +219,17 @@ namespace ZenviLor.Persistents
                     }
                     else
                     {
+                        if (offset < total) synced = false;
                         completed = true;
                     }
                 }
                 else
                 {
+                    if (offset < total) synced = false;
                     completed = true;
                 }
             } while (!completed);
-            if (total > 0)
+            if (total > 0 && synced)
             {
                 SetSysConfig("PACKAGE_SYNC_TIME", localNow.ToString(Setting.t_date_format));
             }
