@@ -107,7 +107,7 @@ namespace ZenviLor.Persistents
                     DateTime dt0 = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc);
                     DateTime dt_lock = dt0.AddMilliseconds(ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds + Setting.max_sync_time_work_ms);
 
-                    ParametersPersistent.SetParametr(ParametersPersistent.key_block_auth_time, cur_errors.ToString());
+                    ParametersPersistent.SetParametr(ParametersPersistent.key_block_auth_time, dt_lock.ToString(Setting.t_date_format));
                     ErrorNo = 705010;
                     ErrorDescription = dt_lock.ToString(Setting.t_date_format);
                 }
