@@ -305,18 +305,25 @@ namespace ZenviLor.Persistents
             return ps;
         }
         /// <summary>
-        /// Only id and url are sent. The reply content is ignored, and only ErrorNo decides the
-        /// result, so a body with a non-zero error_code still returns true.
+        /// Only id and url are sent. A body with a non-zero error_code is reported as 705731 and
+        /// returns false.
         /// </summary>
         public bool SetFicalData(string id, long rec_id, string date, string fs, string url)
         {
+            ClearErrorInfo();
             UzumPaySetFiscalData uzumPaySetFiscalData = new UzumPaySetFiscalData
             {
                 payment_id = id,
                 fiscal_url = url
             };
-            SendRequest(uzumPaySetFiscalData, act_set_fiscal);
+            object uzumPayBaseResponse = SendRequest(uzumPaySetFiscalData, act_set_fiscal);
             if (ErrorNo != 0) { return false; }
+            if (uzumPayBaseResponse is UzumPayBaseResponse && ((UzumPayBaseResponse)uzumPayBaseResponse).error_code != 0)
+            {
+                ErrorNo = 705731;
+                ErrorDescription = string.Format("Код ошибки: {0}, {1}", ((UzumPayBaseResponse)uzumPayBaseResponse).error_code, ((UzumPayBaseResponse)uzumPayBaseResponse).error_message);
+                return false;
+            }
             return true;
         }
         /// <summary>
