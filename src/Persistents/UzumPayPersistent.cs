@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text;
 using Newtonsoft.Json;
 using ZenviLor.Global.Settings;
@@ -68,7 +69,7 @@ namespace ZenviLor.Persistents
             
             var data_json = new StringContent(data_string, Encoding.UTF8);
             data_json.Headers.Clear();
-            data_json.Headers.Add("ContentType", "application/json");
+            data_json.Headers.ContentType = new MediaTypeHeaderValue("application/json") { CharSet = "utf-8" };
 
             HttpResponseMessage response = new HttpResponseMessage();
             // Debug logging turns on whenever a Debug folder exists under app_dir. Each request
@@ -231,7 +232,7 @@ namespace ZenviLor.Persistents
             }
             else if (result.payment_status == UzumPayPaymentStatusEnum.Pending.ToString())
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.Error;
+                ModelResult.status = (int)PaymentSystemPaymentStatus.InProgress;
             }
             else if (result.payment_status == UzumPayPaymentStatusEnum.Requested.ToString())
             {
@@ -337,7 +338,7 @@ namespace ZenviLor.Persistents
             }
             else if (result.payment_status == UzumPayPaymentStatusEnum.Pending.ToString())
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.Error;
+                ModelResult.status = (int)PaymentSystemPaymentStatus.InProgress;
             }
             else if (result.payment_status == UzumPayPaymentStatusEnum.Requested.ToString())
             {
@@ -361,14 +362,31 @@ namespace ZenviLor.Persistents
 
         public bool SetFicalData(string id, long rec_id, string date, string fs,string url)
         {
+            ClearErrorInfo();
+
             var payment = new UzumPaySetFiscalData()
             {
                 payment_id = id,
                 fiscal_url = url
             };
-            SendRequest(payment, act_set_fiscal);
+            var result_request = SendRequest(payment, act_set_fiscal);
             if (ErrorNo != 0)
                 return false;
+
+            if (result_request == null)
+            {
+                ErrorNo = 705731;
+                ErrorDescription = "Ошибка в структуре ответа UzumPay";
+                return false;
+            }
+
+            var result = (UzumPayBaseResponse)result_request;
+            if (result.error_code != 0)
+            {
+                ErrorNo = 705731;
+                ErrorDescription = $"Ошибка UzumPay: {result.error_code}, {result.error_message}";
+                return false;
+            }
 
             return true;
         }
