@@ -86,7 +86,17 @@ namespace ZenviLor.Persistents
         public static void RequestCallback(IAsyncResult ar) 
         {
             HttpListener listener_current = (HttpListener)ar.AsyncState;
-            HttpListenerContext context = listener_current.EndGetContext(ar);
+            HttpListenerContext context;
+            try
+            {
+                context = listener_current.EndGetContext(ar);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            try
+            {
             string HttpMethod = context.Request.HttpMethod.ToUpper();
             string access_control_allow_origin;
             if (context.Request.Headers.AllKeys.Contains("Origin"))
@@ -701,7 +711,18 @@ namespace ZenviLor.Persistents
                 }
             }
 
-            listener_current.BeginGetContext(new AsyncCallback(RequestCallback), listener_current);
+            }
+            catch (Exception)
+            {
+            }
+
+            try
+            {
+                listener_current.BeginGetContext(new AsyncCallback(RequestCallback), listener_current);
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }
