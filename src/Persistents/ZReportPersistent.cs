@@ -223,12 +223,15 @@ namespace ZenviLor.Persistents
             }
 
             ZReport zr = GetLast();
+            if (ErrorNo != 0)
+                return;
             FMPersistent fm = new FMPersistent();
             ZenviLor.Models.FM_Client.FM_ReportInfo fmZr = fm.GetZReport();
             if (fm.ErrorNo != 0)
             {
                 ErrorNo = fm.ErrorNo;
                 ErrorDescription = fm.ErrorDescription;
+                return;
             }
 
             if (zr != null)
