@@ -148,9 +148,9 @@ namespace System
 
         public static decimal ToDecimal(this string input)
         {
-            // Dots become commas before the culture-dependent parse. Where ',' is the group
-            // separator, "1.5" becomes "1,5" and parses as 15. Failure returns 0.
-            if (decimal.TryParse(input.Replace('.', ','), out decimal output))
+            // Commas become dots before an invariant-culture parse, so "1.5" and "1,5" both give
+            // 1.5 under any culture. Failure returns 0.
+            if (decimal.TryParse(input?.Replace(',', '.'), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal output))
             {
                 return output;
             }
@@ -306,16 +306,16 @@ namespace System
     {
         public static decimal ToDecimal2(this long input)
         {
-            // Only positive values are scaled, so 1234 gives 12.34 while -250 stays -250 and zero
+            // Non-zero values are scaled, so 1234 gives 12.34 and -250 gives -2.50, while zero
             // stays 0; ToDecimal3 works the same way with 1000.
-            if (input > 0)
+            if (input != 0)
                 return Math.Round((decimal)(input) / 100, 2);
             return input;
         }
 
         public static decimal ToDecimal3(this long input)
         {
-            if (input > 0)
+            if (input != 0)
                 return Math.Round((decimal)(input) / 1000, 3);
             return input;
         }

@@ -42,7 +42,18 @@ namespace ZenviLor.Tests
             Assert.Equal(0UL, "-1".ToULong());
             Assert.Equal(1234.56m, 123456L.ToDecimal2());
             Assert.Equal(1.5m, 1500L.ToDecimal3());
-            Assert.Equal(-250m, (-250L).ToDecimal2());
+            Assert.Equal(-2.5m, (-250L).ToDecimal2());
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                Assert.Equal(1.5m, "1.5".ToDecimal());
+                Assert.Equal(1.5m, "1,5".ToDecimal());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
