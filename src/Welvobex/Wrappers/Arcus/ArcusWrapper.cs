@@ -342,13 +342,13 @@ namespace Welvobex.Wrappers.Arcus
                         try
                         {
                             // The first call with a null buffer returns the size. The second fills
-                            // a buffer one byte larger, so the decoded text ends with at least one
-                            // '\0'.
+                            // a buffer one byte larger, and trailing '\0' characters are trimmed
+                            // from the decoded text.
                             int iSize = f_get(handle, outProperty.GetArcusFieldName().GetASCIIBytes(), null, -1);
                             byte[] bytes = new byte[iSize + 1];
                             f_get(handle, outProperty.GetArcusFieldName().GetASCIIBytes(), bytes, bytes.Length);
                             // Encoding.Default is the system ANSI code page, not UTF-8.
-                            objText = Encoding.Default.GetString(bytes);
+                            objText = Encoding.Default.GetString(bytes).TrimEnd('\0');
                         }
                         catch (Exception error)
                         {
