@@ -100,6 +100,21 @@ namespace ZenviLor
                             page,
                             size
                         );
+                if (ofdPersistent.ErrorNo != 0)
+                {
+                    var error = new ZenviLor.Models.Error(ofdPersistent.ErrorNo, ofdPersistent.ErrorDescription);
+                    System.Windows.Forms.MessageBox.Show
+                    (
+                        Language.SYNCHRONIZATION_ERROR + error.errdescription,
+                        Language.ATTENTION,
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error
+                    );
+                    this.Enabled = true;
+                    return;
+                }
+                if (model.data == null)
+                    break;
                 foreach (var ofdItem in model.data)
                 {
                     // A record with id 0 cannot be matched later through GetByOfdId, so it is
