@@ -67,6 +67,13 @@ namespace ZenviLor
             do
             {
                 response = persistent.DoMethod232(tasnifNumber, Global.Settings.Setting.GetSysConfig(Global.Conts.CONTS_TERMINAL_KEY), imei, currentPage, count);
+                if (persistent.ErrorNo != 0)
+                {
+                    MessageBox.Show(new Error(persistent.ErrorNo, persistent.ErrorDescription).errdescription, Program.vRm.GetString("error").ToString(), buttons: MessageBoxButtons.OK, icon: MessageBoxIcon.Error);
+                    Enabled = true;
+                    return;
+                }
+                if (response?.data == null) break;
                 foreach (var item in response.data)
                 {
                     // Records with id 0 are skipped. The id is what GetByOfdId matches on, so such
