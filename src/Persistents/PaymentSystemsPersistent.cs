@@ -203,6 +203,8 @@ namespace ZenviLor.Persistents
                         return;
                     }
                 }
+                this.ErrorNo = dbConnect.ErrorNo;
+                this.ErrorDescription = dbConnect.ErrorDescription;
                 dbConnect.RollBack();
             }
         }
@@ -224,6 +226,8 @@ namespace ZenviLor.Persistents
                         return;
                     }
                 }
+                this.ErrorNo = dbConnect.ErrorNo;
+                this.ErrorDescription = dbConnect.ErrorDescription;
                 dbConnect.RollBack();
             }
         }
