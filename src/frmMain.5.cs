@@ -330,7 +330,7 @@ namespace ZenviLor
             this.btn_pax_path.Enabled = chk_pax_enable.Checked;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_terminal_reserve_Click(object sender, EventArgs e)
         {
         }
 
@@ -412,7 +412,7 @@ namespace ZenviLor
         /// Closes the X report on the selected card terminal and prints its slip. The terminal is
         /// chosen the same way as for the balance request.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void btn_terminal_xreport_Click(object sender, EventArgs e)
         {
             string card_system_address = Program.vRm.GetString("blank");
 

@@ -208,8 +208,8 @@ namespace ZenviLor
             this.btn_terminal_ping = new System.Windows.Forms.Button();
             this.btn_terminal_showmenu = new System.Windows.Forms.Button();
             this.btn_terminal_balance = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btn_terminal_xreport = new System.Windows.Forms.Button();
+            this.btn_terminal_reserve = new System.Windows.Forms.Button();
             this.chk_pax_enable = new System.Windows.Forms.CheckBox();
             this.lblPaxIniPath = new System.Windows.Forms.Label();
             this.txt_pax_ini_path = new System.Windows.Forms.TextBox();
@@ -2153,8 +2153,8 @@ namespace ZenviLor
             this.panel_arcus_buttons.Controls.Add(this.btn_terminal_ping);
             this.panel_arcus_buttons.Controls.Add(this.btn_terminal_showmenu);
             this.panel_arcus_buttons.Controls.Add(this.btn_terminal_balance);
-            this.panel_arcus_buttons.Controls.Add(this.button2);
-            this.panel_arcus_buttons.Controls.Add(this.button1);
+            this.panel_arcus_buttons.Controls.Add(this.btn_terminal_xreport);
+            this.panel_arcus_buttons.Controls.Add(this.btn_terminal_reserve);
             this.panel_arcus_buttons.Location = new System.Drawing.Point(15, 125);
             this.panel_arcus_buttons.Name = "panel_arcus_buttons";
             this.panel_arcus_buttons.Size = new System.Drawing.Size(700, 50);
@@ -2190,25 +2190,25 @@ namespace ZenviLor
             this.btn_terminal_balance.UseVisualStyleBackColor = true;
             this.btn_terminal_balance.Click += new System.EventHandler(this.btn_terminal_balance_Click);
             // 
-            // button2
+            // btn_terminal_xreport
             // 
-            this.button2.Location = new System.Drawing.Point(420, 10);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(130, 30);
-            this.button2.TabIndex = 3;
-            this.button2.Text = "Закрыть X-отчёт";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btn_terminal_xreport.Location = new System.Drawing.Point(420, 10);
+            this.btn_terminal_xreport.Name = "btn_terminal_xreport";
+            this.btn_terminal_xreport.Size = new System.Drawing.Size(130, 30);
+            this.btn_terminal_xreport.TabIndex = 3;
+            this.btn_terminal_xreport.Text = "Закрыть X-отчёт";
+            this.btn_terminal_xreport.UseVisualStyleBackColor = true;
+            this.btn_terminal_xreport.Click += new System.EventHandler(this.btn_terminal_xreport_Click);
             // 
-            // button1
+            // btn_terminal_reserve
             // 
-            this.button1.Location = new System.Drawing.Point(560, 10);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(130, 30);
-            this.button1.TabIndex = 4;
-            this.button1.Text = "Резерв";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btn_terminal_reserve.Location = new System.Drawing.Point(560, 10);
+            this.btn_terminal_reserve.Name = "btn_terminal_reserve";
+            this.btn_terminal_reserve.Size = new System.Drawing.Size(130, 30);
+            this.btn_terminal_reserve.TabIndex = 4;
+            this.btn_terminal_reserve.Text = "Резерв";
+            this.btn_terminal_reserve.UseVisualStyleBackColor = true;
+            this.btn_terminal_reserve.Click += new System.EventHandler(this.btn_terminal_reserve_Click);
             // 
             // tbPax
             // 
@@ -2689,8 +2689,8 @@ namespace ZenviLor
         private System.Windows.Forms.Button btn_terminal_ping;
         private System.Windows.Forms.Button btn_terminal_showmenu;
         private System.Windows.Forms.Button btn_terminal_balance;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btn_terminal_xreport;
+        private System.Windows.Forms.Button btn_terminal_reserve;
         private System.Windows.Forms.CheckBox chk_pax_enable;
         private System.Windows.Forms.Label lblPaxIniPath;
         private System.Windows.Forms.TextBox txt_pax_ini_path;
