@@ -183,7 +183,7 @@ namespace ZenviLor
             chkStoreICPSDatabaseLocally.Checked = Setting.GetSysConfig(wz.t()) == wz.h();
             chk_use_additional_receipt_type.Checked = Setting.GetSysConfig(wz.s()) == wz.h();
             cmbOwnerType.SelectedIndex = Math.Min(Setting.GetSysConfig(wz.v()).ToInt(), cmbOwnerType.Items.Count - 1);
-            // The payment-system pages, from the keys their save handlers write (frmMain.2.2.cs).
+            // The payment-system pages, from the keys their save handlers write (frmMain.PaymentSystemsAndCatalogue.cs).
             // A service is on unless its flag reads 0, as the persistents' CheckEnabled reads it.
             chk_payme_enable.Checked = Setting.GetSysConfig(vf.V()).ToInt() != 0;
             txtPaymeId.Text = Setting.GetSysConfig(vf.v());
