@@ -1,325 +1,329 @@
 using Newtonsoft.Json;
 using ZenviLor.Global.Settings;
-using ZenviLor.Interfaces;
 using ZenviLor.Models;
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Net.Security;
 
 namespace ZenviLor.Persistents
 {
-    /// <summary>
-    /// Client for the bank's one-time-code payment service. Every call goes through SendRequest,
-    /// which sets ErrorNo: 705740 for transport, HTTP or parsing failures, and 705741 when the
-    /// service reports a non-zero error_code.
-    /// </summary>
-    public class AnorCheckPersistent : PaymentSystemsBasePersistent, IPaymentSystemsInterface
+    public class AnorCheckPersistent : PaymentSystemsBasePersistent, Interfaces.IPaymentSystemsInterface
     {
-        public string url { get; } = "https://atdn.anorbank.az:2425/Integration/vcrtrans/".escape();
-        private string act_create { get; } = "create_payment".escape();
-        private string act_cancel { get; } = "cancel_payment/{0}".escape();//перевод задачи в статус отмена
-        private string act_status_get { get; } = "get_payment/{0}".escape();
-        private string act_set_fiscal { get; } = "set_fiscal_data".escape();
-
+        public string url { get; } = "https://anorcheck.aoa.uz/api-ofd/";
+        private string act_create { get; } = "ofdcreatepayment";
+        private string act_cancel { get; } = "ofdcancelpayment?payment_id={0}";
+        private string act_status_get { get; } = "ofdgetpayment?payment_id={0}";
+        private string act_set_fiscal { get; } = "ofdsetfiscaldata";
+        //
         public AnorCheckPersistent()
         {
-            ofd_id = "+<= [ TIN 1400619841 , SN CFV03DT00A00AEE002DW20003 , IM 408TRAT17994 , DT      26.02.2021 10:48 , NBL  138,80 , NSM    12440 , NPS   126360 , NMA     9640 ] FM 00431 !!".escape();
+            this.ofd_id = "4";
         }
-
+        //
         private AnorCheckGoResponse SendRequest(object data, AnorCheckActionEnum action)
         {
+            // Every exit path either returns a parsed response or sets ErrorNo. Callers test
+            // ErrorNo before they look at the result, so this reset must come first.
             ClearErrorInfo();
-
-            // A new HttpClient is built on each request, so the headers added below never carry
-            // over between calls.
-            var httpClient = new HttpClient();
-            // ServicePointManager settings apply to the whole process, so this also changes the
-            // allowed protocols for every other HTTPS call in the application.
-            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
-            // Also process-wide: a server certificate is accepted only when the chain reports no
-            // policy errors.
-            System.Net.ServicePointManager.ServerCertificateValidationCallback = (object a, System.Security.Cryptography.X509Certificates.X509Certificate b,
-              System.Security.Cryptography.X509Certificates.X509Chain c, System.Net.Security.SslPolicyErrors d) => d == System.Net.Security.SslPolicyErrors.None;
-            httpClient.BaseAddress = new Uri(url);
-
-            string cashbox_key_serial = Setting.GetSysConfig("payment_system_anor_cashbox_key_serial".escape());
-            string cashbox_key = Setting.GetSysConfig("payment_system_anor_cashbox_key".escape());
-            string timestamp = new CurrentTimeStampPersistent().GetCurrentUnixTime().ToString();
-            // Format is serial + "+" + keyed hash + "+" + timestamp. For example, serial "S1" at
-            // timestamp 1000 gives "S1+<SHA256Hash of "1000">+1000". A null key is hashed as "".
-            string cashbox_signature = cashbox_key_serial + "+" + timestamp.SHA256Hash(cashbox_key ?? "") + "+" + timestamp;
-
-            // Calls block on .Result below, so a slow service can hold the caller for up to 60
-            // seconds. A timeout arrives as an exception and ends as 705740.
-            httpClient.Timeout = new TimeSpan(0, 0, 60);
-            // Request and response logging is on only while an "anorcheck" folder exists in the
-            // application directory.
-            bool debug = Directory.Exists(Setting.app_dir + "\\anorcheck".escape());
-
-            HttpResponseMessage httpResponse = new HttpResponseMessage();
+            HttpClient client = new HttpClient();
+            //
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls;
+            client.BaseAddress = new Uri(url);
+            //
+            string login = Setting.GetSysConfig("system_login");
+            string password = Setting.GetSysConfig("system_password");
+            string time = new CurrentTimeStampPersistent().GetCurrentUnixTime().ToString();
+            // The signature hashes the Unix time with the password, and the same time is also sent
+            // in plain text after it. The service can then recompute the hash, so the header is
+            // only valid around the moment it is built.
+            string auth = login + ":" + (System.StringExtension.SHA256Hash(time, password ?? "")) + ":" + time;
+            client.Timeout = new TimeSpan(0, 0, 60);
+            // Debug logging is switched on just by the presence of a "Debug" folder under the app
+            // directory; both request bodies and raw responses are appended to the same file.
+            bool isDebug = Directory.Exists(Setting.app_dir + "Debug");
+            //
+            HttpResponseMessage response = new HttpResponseMessage();
             try
             {
-                if (action == AnorCheckActionEnum.Create
-                    || action == AnorCheckActionEnum.SetFiscalData)
+                string actionURL;
+                // Create and SetFiscalData POST a JSON body. Cancel and Status put the id into
+                // the query string. All of them send Authorization as a default client header.
+                if (action == AnorCheckActionEnum.Create || action == AnorCheckActionEnum.SetFiscalData)
                 {
-                    string httpAct = (action == AnorCheckActionEnum.Create) ? act_create : act_set_fiscal;
-                    string dataPost = JsonConvert.SerializeObject(data) ?? "";
-                    var content = new StringContent(dataPost);
-                    // StringContent already carries its own Content-Type. Clearing it first keeps
-                    // the explicit Add from failing as a duplicate.
+                    if (action == AnorCheckActionEnum.Create)
+                    {
+                        actionURL = act_create;
+                    }
+                    else
+                    {
+                        actionURL = act_set_fiscal;
+                    }
+                    // When data is null it serializes to the text "null", so the body is never
+                    // empty.
+                    string saveData = JsonConvert.SerializeObject(data) ?? "";
+                    var content = new StringContent(saveData);
+                    // Content-Type is replaced with a bare "application/json" with no charset
+                    // parameter, which StringContent would otherwise add.
                     content.Headers.Clear();
-                    content.Headers.Add("Content-Type".escape(), "application/json".escape());
-                    content.Headers.Add("Cashbox-Signature".escape(), cashbox_signature);
-                    // The signature is masked in the log, but the request body is written in full.
-                    if (debug) File.AppendAllText(Setting.app_dir + "/AnorCheckPayment_SendRequest.POST.txt".escape(), "==== RQ === \n\nCashbox-Signature: ".escape() + "***" + "\n\n ".escape() + dataPost + "\n\n !!!!!!!!!!!!!!!!!!!!\n\n".escape());
-                    httpResponse = httpClient.PostAsync(httpAct, content).Result;
+                    content.Headers.Add("Content-Type", "application/json");
+                    client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", auth);
+                    if (isDebug)
+                    {
+                        File.AppendAllText(Setting.app_dir + "Debug\\OFDSendRequests.txt", "<newquery>=" + saveData + "\n");
+                    }
+                    response = client.PostAsync(actionURL, content).Result;
                 }
                 else
                 {
-                    httpClient.DefaultRequestHeaders.Accept.Clear();
-                    httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json".escape()));
-                    httpClient.DefaultRequestHeaders.Add("Cashbox-Signature".escape(), cashbox_signature);
-
-                    // Cancel and Status pass the payment id as data. It is formatted into the URL
-                    // path.
+                    client.DefaultRequestHeaders.Accept.Clear();
+                    client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                    client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", auth);
                     if (action == AnorCheckActionEnum.Cancel)
                     {
-                        string httpAct = string.Format(act_cancel,data);
-                        httpResponse = httpClient.DeleteAsync(httpAct).Result;
+                        // data is the payment id string; it is formatted into "payment_id={0}"
+                        // without any URL escaping.
+                        actionURL = string.Format(act_cancel, data);
+                        response = client.DeleteAsync(actionURL).Result;
                     }
                     else if (action == AnorCheckActionEnum.Status)
                     {
-                        string httpAct = string.Format(act_status_get, data);
-                        httpResponse = httpClient.GetAsync(httpAct).Result;
+                        actionURL = string.Format(act_status_get, data);
+                        response = client.GetAsync(actionURL).Result;
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception error)
             {
                 ErrorNo = 705740;
-                ErrorDescription = ex.Message;
+                ErrorDescription = error.Message;
                 return null;
             }
-
-            // Only exactly 200 counts as success. Any other code, including other 2xx codes,
-            // returns null with 705740.
-            if (httpResponse.StatusCode != System.Net.HttpStatusCode.OK)
+            //
+            if (response.StatusCode != HttpStatusCode.OK)
             {
                 ErrorNo = 705740;
-                ErrorDescription = string.Format("A status code other than 200: {0}".escape(), httpResponse.StatusCode);
+                ErrorDescription = string.Format("StatusCode={0}", response.StatusCode);
                 return null;
             }
-
-            string resp = "";
+            //
+            string jsonString = "";
             try
             {
-                resp = httpResponse.Content.ReadAsStringAsync().Result;
-                if (debug) File.AppendAllText(Setting.app_dir + "/AnorCheckPayment_SendRequest.POST.txt".escape(), "==== RS ===\n\n".escape() + resp + "\n\n !!!!!!!!!!!!!!!!!!!!\n\n".escape());
-            } 
-            catch (Exception ex)
-            {
-                ErrorNo = 705740;
-                ErrorDescription = ex.Message;
-                return null;
-            }
-
-            try
-            {
-                // A body of "null" leaves response null. The next line then throws, and the catch
-                // turns it into 705740.
-                var response = JsonConvert.DeserializeObject<AnorCheckGoResponse>(resp);
-                // Blank error codes are normalised to "" so ToInt gets a defined value. Callers
-                // rely on this before re-checking error_code.
-                if (String.IsNullOrWhiteSpace(response.error_code)) response.error_code = "";
-                if (response.error_code.ToInt() != 0)
+                jsonString = response.Content.ReadAsStringAsync().Result;
+                if (isDebug)
                 {
+                    File.AppendAllText(Setting.app_dir + "Debug\\OFDSendRequests.txt", "<newquery>" + jsonString + "\n");
+                }
+            }
+            catch (Exception error)
+            {
+                ErrorNo = 705740;
+                ErrorDescription = error.Message;
+                return null;
+            }
+            //
+            try
+            {
+                AnorCheckGoResponse responseData = JsonConvert.DeserializeObject<AnorCheckGoResponse>(jsonString);
+                // A missing or blank error_code is normalised to "" so that ToInt gives 0 for it,
+                // and it is treated as success.
+                if (string.IsNullOrWhiteSpace(responseData.error_code)) responseData.error_code = "";
+                if (System.StringExtension.ToInt(responseData.error_code) != 0)
+                {
+                    // 705741 marks an error reported by the service in its response body, while
+                    // 705740 covers transport, HTTP and parse failures.
                     ErrorNo = 705741;
-                    ErrorDescription = response.error_code + " --- ".escape() + response.error_note;
+                    ErrorDescription = responseData.error_code + ": " + responseData.error_note;
                     return null;
                 }
-                return response;
+                return responseData;
             }
-            catch (Exception ex)
+            catch (Exception error)
             {
                 ErrorNo = 705740;
-                ErrorDescription = ex.Message;
+                ErrorDescription = error.Message;
                 return null;
             }
         }
-
+        //
         public string GetId()
         {
-            return ofd_id;
+            return this.ofd_id;
         }
-
-        //создание транзакции платежа
-        public PaymentSystemPayment PaymentAdd(PaymentSystemPaymentAdd model)
+        //
+        public PaymentSystemPaymentResponse PaymentAdd(PaymentSystemPaymentAdd model)
         {
             ClearErrorInfo();
-            AnorCheckPaymentAdd request = new AnorCheckPaymentAdd()
+            AnorCheckPaymentAdd send = new AnorCheckPaymentAdd()
             {
                 amount = model.amount,
                 otp_data = model.token,
                 transaction_id = model.transaction_id
             };
-            AnorCheckGoResponse res = SendRequest(request, AnorCheckActionEnum.Create);
-            // SendRequest has already filtered service errors. The checks below only guard against
-            // a null result.
+            AnorCheckGoResponse response = SendRequest(send, AnorCheckActionEnum.Create);
+            // SendRequest returns null only together with a nonzero ErrorNo, so the null and
+            // error_code checks below repeat checks it has already made.
             if (ErrorNo != 0) return null;
-            if (res == null)
+            if (response == null)
             {
                 ErrorNo = 705741;
-                ErrorDescription = "Anor Check Payment Null response.".escape();
+                ErrorDescription = "Empty response!";
                 return null;
             }
-            if (res.error_code.ToInt() != 0)
+            if (System.StringExtension.ToInt(response.error_code) != 0)
             {
                 ErrorNo = 705741;
-                ErrorDescription = res.error_code + " --- ".escape() + res.error_note;
+                ErrorDescription = response.error_code + ": " + response.error_note;
                 return null;
             }
-
-            PaymentSystemPayment result = new PaymentSystemPayment()
+            PaymentSystemPaymentResponse payment = new PaymentSystemPaymentResponse();
+            //
+            payment.id = response.payment_id;
+            // 4 matches the ofd_id set in the constructor; both have to change together.
+            payment.paymentsystem_id = 4; //AnorCheckPersistent
+            payment.phone = (response.phone_number != null) ? response.phone_number : "";
+            //-1, 0, 1, 2, 3
+            int status = System.StringExtension.ToInt(response.payment_status);
+            if (status == 0)
             {
-                id = res.payment_id,
-                payment_system_id = (int)PaymentSystemsEnum.AnorCheck,
-                phone = res.phone_number ?? ""
-            };
-            // Service codes map as 0 Paid, 1 Undelivered, 2 Successful, 3 Canceled, -1 Error. Any
-            // other code leaves status as PaymentSystemPayment initialises it.
-            int payment_status = res.payment_status.ToInt();
-            if ((payment_status == 0))
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Paid;
+                payment.system_status = 0; //Created          
+                payment.status = PaymentSystemsPaymentStatusEnum.Created;
             }
-            else if ((payment_status == 1))
+            else if (status == 1)
             {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Undelivered;
+                payment.system_status = 1; //Processing          
+                payment.status = PaymentSystemsPaymentStatusEnum.Processing;
             }
-            else if ((payment_status == 2))
+            else if (status == 2)
             {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Successful;
+                payment.system_status = 2; //Paid          
+                payment.status = PaymentSystemsPaymentStatusEnum.Paid;
             }
-            else if ((payment_status == 3))
+            else if (status == 3)
             {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Canceled;
+                payment.system_status = 3; //Canceled
+                payment.status = PaymentSystemsPaymentStatusEnum.Canceled;
             }
-            else if ((payment_status == -1))
+            else if (status == -1)
             {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Error;
+                payment.system_status = -1; //Error 
+                payment.status = PaymentSystemsPaymentStatusEnum.Error;
             }
-            return result;
+            //
+            return payment;
         }
-
-        //отмена транзакции платежа
-        public PaymentSystemPayment PaymentCancel(string id)
+        //
+        public PaymentSystemPaymentResponse PaymentCancel(string id)
         {
             ClearErrorInfo();
-
-            AnorCheckGoResponse res = SendRequest(id, AnorCheckActionEnum.Cancel);
+            AnorCheckGoResponse response = SendRequest(id, AnorCheckActionEnum.Cancel);
             if (ErrorNo != 0) return null;
-            if (res == null)
+            if (response == null)
             {
                 ErrorNo = 705741;
-                ErrorDescription = "Anor Check Payment Null response.".escape();
+                ErrorDescription = "Empty response!";
                 return null;
             }
-            if (String.IsNullOrWhiteSpace(res.error_code)) res.error_code = "";
-            if ((res.error_code.ToInt() != 0))
+            if (string.IsNullOrWhiteSpace(response.error_code)) response.error_code = "";
+            if (System.StringExtension.ToInt(response.error_code) != 0)
             {
-                // Cancel rejections from this check use 705731. Rejections caught inside
-                // SendRequest still come back as 705741.
+                // Cancel failures use 705731, which differs from the 705741 used by the other
+                // calls, so callers can tell a rejected cancel apart.
                 ErrorNo = 705731;
-                ErrorDescription = res.error_code + " --- ".escape() + res.error_note;
+                ErrorDescription = response.error_code + ": " + response.error_note;
                 return null;
             }
-
-            // The status is set to Canceled from the request succeeding alone. payment_status in
-            // the response is not read.
-            PaymentSystemPayment result = new PaymentSystemPayment()
-            {
-                id = id,
-                payment_system_id = (int)PaymentSystemsEnum.AnorCheck,
-                status = (int)PaymentSystemsPaymentStatusEnum.Canceled
-            };
-           
-            return result;
+            //
+            PaymentSystemPaymentResponse payment = new PaymentSystemPaymentResponse();
+            // The cancel response is not read for a status; a successful reply is taken to mean
+            // Canceled (3).
+            payment.id = id;
+            payment.paymentsystem_id = 4; //AnorCheckPersistent
+            payment.status = PaymentSystemsPaymentStatusEnum.Canceled;
+            payment.system_status = 3; //Canceled
+            //
+            return payment;
         }
-
-        //получить статус транзакции платежа
-        public PaymentSystemPayment PaymentStatusGet(string id)
+        //
+        public PaymentSystemPaymentResponse PaymentStatusGet(string id)
         {
             ClearErrorInfo();
-
-            AnorCheckGoResponse res = SendRequest(id, AnorCheckActionEnum.Status);
+            AnorCheckGoResponse response = SendRequest(id, AnorCheckActionEnum.Status);
             if (ErrorNo != 0) return null;
-            if (res == null)
+            if (response == null)
             {
                 ErrorNo = 705741;
-                ErrorDescription = "Anor Check Payment Null response.".escape();
+                ErrorDescription = "Empty response!";
                 return null;
             }
-            if (String.IsNullOrWhiteSpace(res.error_code)) res.error_code = "";
-            if ((res.error_code.ToInt() != 0))
+            if (string.IsNullOrWhiteSpace(response.error_code)) response.error_code = "";
+            if (System.StringExtension.ToInt(response.error_code) != 0)
             {
                 ErrorNo = 705741;
-                ErrorDescription = res.error_code + " --- ".escape() + res.error_note;
+                ErrorDescription = response.error_code + ": " + response.error_note;
                 return null;
             }
-
-            PaymentSystemPayment result = new PaymentSystemPayment()
+            //
+            PaymentSystemPaymentResponse payment = new PaymentSystemPaymentResponse();
+            //
+            payment.id = id;
+            payment.paymentsystem_id = 4; //AnorCheckPersistent
+            //-1, 0, 1, 2, 3
+            int status = System.StringExtension.ToInt(response.payment_status);
+            if (status == 0)
             {
-                id = id,
-                payment_system_id = (int)PaymentSystemsEnum.AnorCheck
-            };
-
-            int payment_status = res.payment_status.ToInt();
-            if ((payment_status == 0))
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Paid;
+                payment.system_status = 0; //Created          
+                payment.status = PaymentSystemsPaymentStatusEnum.Created;
             }
-            else if ((payment_status == 1))
+            else if (status == 1)
             {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Undelivered;
+                payment.system_status = 1; //Processing          
+                payment.status = PaymentSystemsPaymentStatusEnum.Processing;
             }
-            else if ((payment_status == 2))
+            else if (status == 2)
             {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Successful;
+                payment.system_status = 2; //Paid          
+                payment.status = PaymentSystemsPaymentStatusEnum.Paid;
             }
-            else if ((payment_status == 3))
+            else if (status == 3)
             {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Canceled;
+                payment.system_status = 3; //Canceled
+                payment.status = PaymentSystemsPaymentStatusEnum.Canceled;
             }
-            else if ((payment_status == -1))
+            else if (status == -1)
             {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Error;
+                payment.system_status = -1; //Error 
+                payment.status = PaymentSystemsPaymentStatusEnum.Error;
             }
-
-            return result;
+            //
+            return payment;
         }
-
-        /// <summary>
-        /// Only the transaction id and the receipt URL are sent. Returns true exactly when
-        /// SendRequest recorded no error.
-        /// </summary>
+        //
         public bool SetFicalData(string id, long rec_id, string date, string fs, string url)
         {
-            AnorCheckSetFiscalData request = new AnorCheckSetFiscalData()
+            // Only the transaction id and the receipt link are sent; rec_id, date and fs are
+            // accepted for the interface but are not used here.
+            AnorCheckSetFiscalData send = new AnorCheckSetFiscalData()
             {
                 transaction_id = id,
                 qrcode = url
             };
-            AnorCheckGoResponse res = SendRequest(request, AnorCheckActionEnum.SetFiscalData);
+            // The method does not clear errors itself; SendRequest resets ErrorNo, so a failure
+            // left over from an earlier call does not make this return false.
+            AnorCheckGoResponse response = SendRequest(send, AnorCheckActionEnum.SetFiscalData);
             if (ErrorNo != 0) return false;
             return true;
         }
-
+        //
         public bool CheckEnabled()
         {
-            // Any configured value that converts to a non-zero int enables the service.
-            if (Setting.GetSysConfig("payment_system_anor_enabled".escape()).ToInt() == 0) return false;
+            // A missing or non-numeric setting counts as 0 here, which disables the system.
+            if (Setting.GetSysConfig("system_enabled").ToInt() == 0)
+            {
+                return false;
+            }
             return true;
         }
     }

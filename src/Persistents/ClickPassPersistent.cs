@@ -1,298 +1,267 @@
-using System;
-using System.Data.SQLite;
-using System.IO;
-using System.Net;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Security.Cryptography;
 using Newtonsoft.Json;
 using ZenviLor.Global.Settings;
 using ZenviLor.Interfaces;
 using ZenviLor.Models;
-using static ZenviLor.Models.VCR;
-
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
 namespace ZenviLor.Persistents
 {
     /// <summary>
-    /// Connector for ClickPass. It signs each request with the merchant_user_id, service_id and
-    /// secret_key system config values and maps the replies onto PaymentSystemPayment. Every public
-    /// call reports failure through ErrorNo and ErrorDescription and returns null or false.
+    /// Connector for one mobile payment service, identified by the ofd_id "click". Every public
+    /// call clears the error state first, and callers learn of failure from ErrorNo being non-zero
+    /// and a null or false result.
     /// </summary>
     public class ClickPassPersistent : PaymentSystemsBasePersistent, IPaymentSystemsInterface
     {
-        private string act_create { get; set; } = "/api/v1/external/payment/create";
-        private string act_confirm { get; set; } = "/api/v1/external/payment/confirm";
-        private string act_cancel { get; set; } = "/api/fiscal/v1/external/payment/{0}/{1}/cancel";
-        private string act_status_get { get; set; } = "/api/fiscal/v1/external/payment/{0}/{1}/status/get";
-        private string act_set_fiscal { get; set; } = "/api/v1/external/set_fiscal_data";
-        public ClickPassPersistent() {
-            ofd_id = "0202000100";
+        private string act_create { get; } = "api/v2/payment/pre_apply";
+        private string act_confirm { get; } = "api/v2/payment/apply";
+        private string act_cancel { get; } = "api/v2/payment/{0}/reverse/{1}";
+        private string act_status_get { get; } = "api/v2/payment/info/{0}/{1}";
+        private string act_set_fiscal { get; } = "api/v2/payment/set_fiscal_data";
+
+        public ClickPassPersistent() : base()
+        {
+            ofd_id = "click";
         }
+        /// <summary>
+        /// Returns null on any failure, with ErrorNo set to 705720 for transport, status or parse
+        /// errors and 705721 when the service reports a non-zero error_code. The action value, not
+        /// the method string, picks the HTTP verb: Create, Confirm and SetFiscalData POST a JSON
+        /// body, Cancel sends DELETE and Status sends GET.
+        /// </summary>
         private ClickPassResponse SendRequest(string method, object data, ClickPassActionEnum action)
         {
-            // Clearing the error first means a non-zero ErrorNo after the call always comes from
-            // this request. Callers test ErrorNo rather than the returned object.
             ClearErrorInfo();
-
-            // A new client is made for each call, so the Authorization header added to
-            // DefaultRequestHeaders below never builds up across requests.
             HttpClient client = new HttpClient();
-            // This is a process-wide setting, so it also applies to every other
-            // ServicePointManager connection in the app.
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            client.BaseAddress = new Uri("https://app.clickpass.uz");
-
-            var merchant_id = Setting.GetSysConfig("merchant_id");
-            var merchant_user_id = Setting.GetSysConfig("merchant_user_id").ToInt();
-            var service_id = Setting.GetSysConfig("service_id").ToInt();
-            var secret_key = Setting.GetSysConfig("secret_key");
-
-            // The timestamp is set 10 seconds ahead of the clock. The same string is both signed
-            // and sent in the header, so the two must come from this one value. Example: a clock
-            // at 1000 s gives "1010".
-            var timestamp = (new CurrentTimeStampPersistent().GetCurrentUnixTime() + 10).ToString();
-            var sign = timestamp.SHA1Hash(secret_key); 
-            // The header format is merchant_user_id:sign:timestamp.
-            var authorization_header_value = $"{merchant_user_id}:{sign}:{timestamp}";
-
+            // Sets the process-wide protocol for every ServicePoint, so this affects other HTTP
+            // traffic in the application too.
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
+            client.BaseAddress = new Uri("https://api.click.uz/"); 
+            Setting.GetSysConfig("ps_click_merchant_user_id");
+            string digest = Setting.GetSysConfig("ps_click_secret_key");
+            int service_id = Setting.GetSysConfig("ps_click_service_id").ToInt();
+            int merchant_id = Setting.GetSysConfig("ps_click_merchant_id").ToInt();
+            // The timestamp is shifted ten seconds ahead of local time. For example, a local time
+            // of 1700000000 is sent as "1700000010".
+            string timestamp = (new CurrentTimeStampPersistent().GetCurrentUnixTime()+10).ToString();
+            // The Auth header has the form "merchant_id:hash:timestamp", where the hash is built
+            // from the timestamp with the secret key. The same timestamp string must appear in
+            // both places.
+            string header_auth = string.Format("{0}:{1}:{2}", merchant_id, timestamp.SHA1Hash(digest), timestamp);
             client.Timeout = new TimeSpan(0, 0, 30);
-
-            var is_test = Directory.Exists(Setting.app_dir + @"\Debug");
+            bool isDebug = Directory.Exists(Setting.app_dir + "Debug");
             HttpResponseMessage response = new HttpResponseMessage();
             try
             {
-                // Every action sends Authorization on the client's default headers. Cancel and
-                // Status have no body.
                 if (action == ClickPassActionEnum.Create || action == ClickPassActionEnum.Confirm || action == ClickPassActionEnum.SetFiscalData)
                 {
-                    StringContent data_json = new StringContent(JsonConvert.SerializeObject(data) ?? "");
-                    data_json.Headers.Clear();
-                    data_json.Headers.Add("Content-Type", "application/json");
-                    client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", authorization_header_value);
-
-                    // .Result blocks until the reply arrives or the 30-second timeout passes. A
-                    // timeout or network failure ends up in the catch below.
-                    response = client.PostAsync(method, data_json).Result;
+                    HttpContent content = new StringContent(JsonConvert.SerializeObject(data) ?? string.Empty);
+                    // The default text/plain; charset header is removed so that only
+                    // application/json is sent alongside the Auth header.
+                    content.Headers.Clear();
+                    content.Headers.Add("Content-Type", "application/json");
+                    content.Headers.Add("Auth", header_auth);
+                    response = client.PostAsync(method, content).Result;
                 }
                 else
                 {
-                    // Add an Accept header for JSON format
                     client.DefaultRequestHeaders.Accept.Clear();
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                    client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", authorization_header_value);
-                    if (action == ClickPassActionEnum.Cancel)
-                    {
-                        response = client.DeleteAsync(method).Result;
-                    }
-                    else if (action == ClickPassActionEnum.Status)
-                    {
-                        response = client.GetAsync(method).Result;
-                    }
+                    client.DefaultRequestHeaders.Add("Auth", header_auth);
+                    if (action == ClickPassActionEnum.Cancel) { response = client.DeleteAsync(method).Result; }
+                    else if (action == ClickPassActionEnum.Status) { response = client.GetAsync(method).Result; }
                 }
             }
-            catch (Exception er)
+            catch (Exception ex)
             {
                 ErrorNo = 705720;
-                ErrorDescription = er.Message;
-
+                ErrorDescription = ex.Message;
                 return null;
             }
-
-            // Only 200 counts as success. Any other status, including other 2xx codes, is reported
-            // as 705720 and the body is not read.
-            if (response.StatusCode != HttpStatusCode.OK)
+            // Any status other than 200 counts as a failure, including other 2xx codes.
+            if (response.StatusCode != System.Net.HttpStatusCode.OK)
             {
                 ErrorNo = 705720;
-                ErrorDescription = $"Error code : {response.StatusCode}";
+                ErrorDescription = string.Format("Неверный код ответа: {0}", response.StatusCode);
                 return null;
             }
-
-            string responseString;
-            
-            responseString = "";
+            string resultJson = string.Empty;
             try
             {
-                responseString = response.Content.ReadAsStringAsync().Result;
+                resultJson = response.Content.ReadAsStringAsync().Result;
             }
-            catch (Exception er)
+            catch (Exception ex)
             {
                 ErrorNo = 705720;
-                ErrorDescription = er.Message;
-
+                ErrorDescription = ex.Message;
                 return null;
             }
-
             try
             {
-                // An empty body deserializes to null, and the error_code access then throws into
-                // the catch, so it is also reported as 705720. Only a reply with a non-success
-                // error_code gets 705721.
-                var result = JsonConvert.DeserializeObject<ClickPassResponse>(responseString);
-                if (result.error_code != (int)ClickPassResponseCodeEnum.Success)
-                {                   
+                ClickPassResponse resp = JsonConvert.DeserializeObject<ClickPassResponse>(resultJson);
+                // A JSON body of "null" deserializes to null, so resp.error_code throws here and
+                // is reported as 705720 by the catch below.
+                if(resp.error_code != 0)
+                {
                     ErrorNo = 705721;
-                    ErrorDescription = $"Error: {result.error_code}, {result.error_note}";
-                    
+                    ErrorDescription = string.Format("Код ошибки: {0}, {1}", resp.error_code, resp.error_note);
                     return null;
                 }
-
-                return result;
+                return resp;
             }
-            catch (Exception er)
+            catch (Exception ex)
             {
                 ErrorNo = 705720;
-                ErrorDescription = er.Message;
-
+                ErrorDescription = ex.Message;
                 return null;
             }
-
         }
-
         public string GetId()
         {
             return ofd_id;
         }
-
-        public PaymentSystemPayment PaymentAdd(PaymentSystemPaymentAdd model)
+        /// <summary>
+        /// model.amount is in minor units and is converted to the main unit with two decimals, so
+        /// 12345 becomes 123.45. When the service answers with confirm_mode set, a second apply
+        /// call is required, and the status is taken from that confirmation. The phone number still
+        /// comes from the first response.
+        /// </summary>
+        public PaymentSystemPaymentResponse PaymentAdd(PaymentSystemPaymentAdd model)
         {
             ClearErrorInfo();
-
-            // model.amount is divided by 100 and rounded to two decimals, e.g. 1250050 becomes
-            // 12500.50.
-            var payment = new ClickPassPaymentAdd() {
-                amount = Math.Round((decimal)model.amount / 100,2), 
-                otp_data = model.token,
-                service_id = Setting.GetSysConfig("service_id").ToInt(),
-                transaction_id = ""
-            };
-            var response = SendRequest(act_create, payment, ClickPassActionEnum.Create);
-            // SendRequest returns null on every failure, so ErrorNo must be checked before
-            // response is used.
-            if (ErrorNo != 0)
-                return null;
-
-            PaymentSystemPayment result = null;
-            // This stays 0 when no confirmation runs, and the mapping below then sets the status
-            // from that 0. A value that matches none of the three states leaves status at its
-            // default.
-            int payment_status = 0;
-            if (!response.confirm_mode)
+            ClickPassPaymentAdd clickPassPaymentAdd = new ClickPassPaymentAdd
             {
-                result = new PaymentSystemPayment() {
-                    id = response.payment_id.ToString(),
-                    payment_system_id = (int)PaymentSystemsEnum.ClickPass,
-                    phone = response.phone_number
+                amount = Math.Round(((decimal)model.amount / 100), 2),
+                otp_data = model.token,
+                service_id = Setting.GetSysConfig("ps_click_service_id").ToInt(),
+                transaction_id = string.Empty
+            };
+            ClickPassResponse clickPassResponse = SendRequest(act_create, clickPassPaymentAdd, ClickPassActionEnum.Create);
+            if (ErrorNo != 0) { return null; }
+            PaymentSystemPaymentResponse result = null;
+            // payment_status.Value and payment_id.Value throw if the service omits these fields.
+            if (!clickPassResponse.confirm_mode)
+            {
+                result = new PaymentSystemPaymentResponse
+                {
+                    id = clickPassResponse.payment_id.ToString(),
+                    paymentsystem_id = 2,
+                    phone = clickPassResponse.phone_number,
+                    system_status = clickPassResponse.payment_status.Value
                 };
             }
             else
             {
-                // The create reply must contain payment_id here. Calling .Value on an empty
-                // nullable throws instead of setting ErrorNo.
-                var payment_confirm = new ClickPassPaymentConfrim() {
-                    service_id = Setting.GetSysConfig("service_id").ToInt(),
-                    payment_id = response.payment_id.Value, 
-                };
-                var result_confirm = SendRequest(act_confirm, payment_confirm, ClickPassActionEnum.Confirm);
-                if (ErrorNo != 0)
-                    return null;
-                payment_status = result_confirm.payment_status.Value;
-
-                // The id comes from the confirm reply, but the phone is still taken from the
-                // create reply.
-                result = new PaymentSystemPayment()
+                ClickPassPaymentConfrim conf = new ClickPassPaymentConfrim
                 {
-                    id = result_confirm.payment_id.ToString(),
-                    payment_system_id = (int)PaymentSystemsEnum.ClickPass,
-                    phone = response.phone_number
+                    service_id = Setting.GetSysConfig("ps_click_service_id").ToInt(),
+                    payment_id = clickPassResponse.payment_id.Value
+                };
+                ClickPassResponse confRes = SendRequest(act_confirm, conf, ClickPassActionEnum.Confirm);
+                if (ErrorNo != 0) { return null; }
+                result = new PaymentSystemPaymentResponse
+                {
+                    id = confRes.payment_id.ToString(),
+                    system_status = confRes.payment_status.Value,
+                    paymentsystem_id = 2,
+                    phone = clickPassResponse.phone_number
                 };
             }
-            if (result != null)
+            // Only system_status values 0, 1 and 2 are mapped. Any other code leaves status at its
+            // default value.
+            if(result != null)
             {
-                if(payment_status == (int)ClickPassPaymentStatus.NoNeed)
+                if(result.system_status == 0)
                 {
-                    result.status = (int)PaymentSystemPaymentStatus.Success;
-                }
-                else if (payment_status == (int)ClickPassPaymentStatus.PerformPreAuthorization)
+                    result.status = PaymentSystemsPaymentStatusEnum.Created;
+                }else if(result.system_status == 1)
                 {
-                    result.status = (int)PaymentSystemPaymentStatus.InProgress;
+                    result.status = PaymentSystemsPaymentStatusEnum.Processing;
                 }
-                else if (payment_status == (int)ClickPassPaymentStatus.PerformRefund)
+                else if (result.system_status == 2)
                 {
-                    result.status = (int)PaymentSystemPaymentStatus.Canceled;                   
+                    result.status = PaymentSystemsPaymentStatusEnum.Paid;
                 }
+
             }
             return result;
         }
-
-        public PaymentSystemPayment PaymentCancel(string id)
+        /// <summary>
+        /// On success the result is always reported as Canceled with system_status 0, because
+        /// nothing from the reverse response is read. paymentsystem_id and phone are left unset.
+        /// </summary>
+        public PaymentSystemPaymentResponse PaymentCancel(string id)
         {
             ClearErrorInfo();
-
-            var merchant_user_id = Setting.GetSysConfig("service_id").ToInt();
-            SendRequest(string.Format(act_cancel, merchant_user_id, id), null, ClickPassActionEnum.Cancel);
-            if (ErrorNo != 0)
-                return null;
-
-            // Only SendRequest's error_code check applies here. The reply body is not read
-            // otherwise, and a successful cancel is always reported as CanceledByTimeout.
-            return new PaymentSystemPayment() {
+            int service_id = Setting.GetSysConfig("ps_click_service_id").ToInt();
+            // The route is "api/v2/payment/{service_id}/reverse/{payment_id}".
+            SendRequest(String.Format(act_cancel, service_id, id), null, ClickPassActionEnum.Cancel);
+            if (ErrorNo != 0) { return null; }
+            return new PaymentSystemPaymentResponse
+            {
                 id = id,
-                status = (int)PaymentSystemPaymentStatus.CanceledByTimeout
+                status = PaymentSystemsPaymentStatusEnum.Canceled,
+                system_status = 0
             };
         }
-
-        public PaymentSystemPayment PaymentStatusGet(string id)
+        /// <summary>
+        /// Uses the same 0/1/2 to Created/Processing/Paid mapping as PaymentAdd.
+        /// </summary>
+        public PaymentSystemPaymentResponse PaymentStatusGet(string id)
         {
             ClearErrorInfo();
-
-            var merchant_user_id = Setting.GetSysConfig("service_id").ToInt();
-            var response = SendRequest(string.Format(act_status_get, merchant_user_id, id), null, ClickPassActionEnum.Status);
-            if (ErrorNo != 0)
-                return null;
-
-            var result = new PaymentSystemPayment() {
+            int service_id = Setting.GetSysConfig("ps_click_service_id").ToInt();
+            ClickPassResponse clickPassResponse = SendRequest(String.Format(act_status_get, service_id, id), null, ClickPassActionEnum.Status);
+            if (ErrorNo != 0) { return null; }
+            PaymentSystemPaymentResponse ps = new PaymentSystemPaymentResponse
+            {
                 id = id,
-                payment_system_id = (int)PaymentSystemsEnum.ClickPass,
-                phone = response.phone_number
+                system_status = clickPassResponse.payment_status.Value,
+                paymentsystem_id = 2,
+                phone = clickPassResponse.phone_number
             };
-            int payment_status = response.payment_status.Value;
-            if (payment_status == (int)ClickPassPaymentStatus.NoNeed)
+            if (ps.system_status == 0)
             {
-                result.status = (int)PaymentSystemPaymentStatus.Success;
+                ps.status = PaymentSystemsPaymentStatusEnum.Created;
             }
-            else if (payment_status == (int)ClickPassPaymentStatus.PerformPreAuthorization)
+            else if (ps.system_status == 1)
             {
-                result.status = (int)PaymentSystemPaymentStatus.InProgress;
+                ps.status = PaymentSystemsPaymentStatusEnum.Processing;
             }
-            else if (payment_status == (int)ClickPassPaymentStatus.PerformRefund)
+            else if (ps.system_status == 2)
             {
-                result.status = (int)PaymentSystemPaymentStatus.Canceled;
+                ps.status = PaymentSystemsPaymentStatusEnum.Paid;
             }
-
-            return result;
+            return ps;
         }
-        public bool SetFicalData(string id, long rec_id, string date, string fs,string url)
+        /// <summary>
+        /// Only id and url are sent; rec_id, date and fs are ignored. Unlike the other public
+        /// methods, this one does not call ClearErrorInfo itself, and relies on SendRequest doing
+        /// so.
+        /// </summary>
+        public bool SetFicalData(string id, long rec_id, string date, string fs, string url)
         {
-            var fd = new ClickPassFiscalData() { 
-                service_id = Setting.GetSysConfig("service_id").ToInt(),
+            ClickPassFiscalData clickPassFiscalData = new ClickPassFiscalData
+            {
+                service_id = Setting.GetSysConfig("ps_click_service_id").ToInt(),
                 payment_id = id.ToInt64(),
                 qrcode = url
             };
-            SendRequest(act_set_fiscal, fd, ClickPassActionEnum.SetFiscalData);
-            if (ErrorNo != 0)
-                return false;
-
+            SendRequest(act_set_fiscal, clickPassFiscalData, ClickPassActionEnum.SetFiscalData);
+            if(ErrorNo != 0) { return false; }
             return true;
         }
-
-        public bool CheckEnabled() {
-            // Any is_enabled value other than 0 keeps the connector on.
-            if (Setting.GetSysConfig("is_enabled").ToInt() == 0)
-                return false;
-
+        /// <summary>
+        /// Any setting value that converts to 0 disables the connector, and every other value
+        /// enables it.
+        /// </summary>
+        public bool CheckEnabled()
+        {
+            int ps_click_enabled = Setting.GetSysConfig("ps_click_enabled").ToInt();
+            if (ps_click_enabled == 0) { return false; }
             return true;
         }
-
     }
-
 }

@@ -1,411 +1,510 @@
-using Newtonsoft.Json;
 using ZenviLor.Global.Settings;
 using ZenviLor.Interfaces;
 using ZenviLor.Models;
 using System;
-using System.Dynamic;
+using System.IO;
+using System.Net;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using System.Text;
 
 namespace ZenviLor.Persistents
 {
     /// <summary>
-    /// Client for the provider's merchant receipt API. Each operation is one POST of a JSON object
-    /// holding a request id, a method name and parameters.
+    /// Handler for payment system code 1. Every remote call goes through SendRequest, and callers
+    /// check ErrorNo right after it. SendRequest never clears ErrorNo, and only PaymentStatusGet
+    /// calls ClearErrorInfo, so the other methods expect a fresh instance, as the dispatcher
+    /// provides.
     /// </summary>
     public class PaymeGoPersistent : PaymentSystemsBasePersistent, IPaymentSystemsInterface
     {
-        private string url { get; } = @"https://api.1987121.payme.uz/host/api/merchant/";
+        //адрес сервера
+        private string url { get; } = "https://v2.payme.uz/api";
+        //название приходного документа
         private string act_create_receipt { get; } = "receipts.create";
+        //название документа оплаты
         private string act_pay_receipt { get; } = "receipts.pay";
-        private string act_sent_fiscal_data { get; } = "receipts.sent_fiscal_data";
+        //передать фискальные данные
+        private string act_sent_fiscal_data { get; } = "receipts.set_fiscal_data";
+        //отменить документ
         private string act_cancel_receipt { get; } = "receipts.cancel";
+        //проверить статус документа
         private string act_get { get; } = "receipts.get";
-        /// <summary>
-        /// GetId returns this ofd_id.
-        /// </summary>
-        public PaymeGoPersistent() { ofd_id = "11011"; }
-        /// <summary>
-        /// Sends one method call and returns the parsed response, or null with ErrorNo set. It sets
-        /// 705701 for an error body or an unreadable 200 body, and 705700 for a non-200 status, a
-        /// transport failure or unparsable JSON. ErrorNo is only ever set here, never cleared, so
-        /// callers that test it afterwards need it at 0 beforehand.
-        /// </summary>
+
+        public PaymeGoPersistent()
+        {
+            // GetId returns this unchanged.
+            ofd_id = "кодOFDуPaymeGo";
+        }
+
+        //отправить запрос
         private PaymeGoResponse SendRequest(object data, string action)
         {
-            // A new client per call with a 60-second timeout. BaseAddress is the full endpoint, so
-            // posting to "" reaches it.
-            HttpClient httpClient = new HttpClient()
+            //настроим соединение
+            //создаем объект HttpClient
+            HttpClient http = new HttpClient() { BaseAddress = new Uri(url), Timeout = new TimeSpan(0, 0, 60) };
+
+            // ServicePointManager is process-wide. This forces TLS 1.2 for every later connection
+            // in the application, not only this client, and it is set again on each request.
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            // This callback is also process-wide. It replaces any callback set elsewhere and
+            // accepts a certificate only when there were no policy errors.
+            ServicePointManager.ServerCertificateValidationCallback = (object sender, X509Certificate certificate, X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors) =>
             {
-                BaseAddress = new Uri(url),
-                Timeout = TimeSpan.FromSeconds(60)
+                return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
             };
-            // This is process-wide: it changes the allowed protocols for every HTTPS connection in
-            // the application, not just this client.
-            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
-            httpClient.DefaultRequestHeaders.Accept.Clear();
+            //устанавливаем заголовок
+            http.DefaultRequestHeaders.Accept.Clear();
 
-            string login = Setting.GetSysConfig("ppc_login");
-            string password = Setting.GetSysConfig("ppc_password");
-            // Credentials are sent as "login:password" in the X-PAYME-APIKEY header, attached to
-            // the content rather than to the client.
-            string userinfopayme = login + ":" + password;
+            //id POS
+            string pos = Setting.GetSysConfig("idTovWarehouse");
+            //ключ аторизации для POS
+            string key = Setting.GetSysConfig("КодОплатысистWebsite");
+            //заголовок X-Auth
+            string xauth = pos + ":" + key;
 
-            // Random request id from 1 to 9999, since the upper bound of Next is exclusive. The
-            // response id is never compared with it.
-            int rnd_id = new Random().Next(1, 10000);
-            PaymeGoRequest m_send = new PaymeGoRequest();
-            m_send.id = rnd_id;
-            m_send.method = action;
-            m_send.parameters = data;
+            //неучитывается при ответе - можно указать любое число
+            var random = new Random();
+            // Random.Next excludes its upper bound, so ids fall in 1..9999. The response id is
+            // never compared, so repeated ids do no harm.
+            int id = random.Next(1, 10000);
 
-            string str_send = JsonConvert.SerializeObject(m_send) ?? "";
-            StringContent content = new StringContent(str_send, Encoding.UTF8);
-            // Cleared so the text/plain Content-Type that StringContent sets by default is
-            // replaced with JSON.
+            //строим тело запроса
+            PaymeGoRequest request = new PaymeGoRequest();
+            // The envelope carries the remote method name (one of the act_* values) and that
+            // method's own parameters.
+            request.id = id;
+            request.method = action;
+            request.parameters = data;
+
+            //сериализуем данные в json
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(request) ?? string.Empty;
+
+            //закодируем данные
+            StringContent content = new StringContent(json, System.Text.Encoding.UTF8);
+            // The StringContent constructor already set Content-Type to text/plain with a UTF-8
+            // charset. That header takes a single value, so it is cleared first; otherwise adding
+            // application/json would throw.
             content.Headers.Clear();
-            content.Headers.Add("Content-Type", "application/json; charset=utf-8");
-            content.Headers.Add("X-PAYME-APIKEY", userinfopayme);
+            content.Headers.Add("Content-Type", "application/json");
+            // X-Auth is "pos:key" built from two config values, e.g. pos 12 and key k give "12:k".
+            content.Headers.Add("X-Auth", xauth);
 
-            HttpResponseMessage response = new HttpResponseMessage();
+            //результат
+            HttpResponseMessage res = new HttpResponseMessage();
 
-            string data0 = "";
-            bool logdir_exist = System.IO.Directory.Exists(Setting.app_dir + Lang.logdir);
+            //ответ
+            string response = string.Empty;
+
+            // Logging happens only when the Logs folder already exists. Setting.app_dir must end
+            // with a separator for this path to land inside it.
+            bool logAllowed = Directory.Exists(Setting.app_dir + "Logs\\");
+            // Transport failures and the 60-second timeout surface here as code 705700. Because
+            // .Result wraps them in AggregateException, that wrapper's message becomes
+            // ErrorDescription.
             try
             {
-                // .Result blocks the calling thread until a response arrives or the timeout fires.
-                response = httpClient.PostAsync("", content).Result;
-                if ((int)response.StatusCode == 200)
+                //отправляем запрос
+                res = http.PostAsync("", content).Result;
+
+                //если получили ответ
+                if (res.StatusCode == HttpStatusCode.OK)
                 {
+                    //читаем ответ
                     try
                     {
-                        data0 = response.Content.ReadAsStringAsync().Result;
+                        // A body that cannot be read gets 705701, the same code as an error
+                        // reported by the service.
+                        response = res.Content.ReadAsStringAsync().Result;
                     }
                     catch (Exception ex)
                     {
-                        this.ErrorNo = 705701;
-                        this.ErrorDescription = ex.Message;
-                        if (logdir_exist)
+                        ErrorNo = 705701;
+                        ErrorDescription = ex.Message;
+
+                        if (logAllowed)
                         {
-                            System.IO.File.AppendAllText(Setting.app_dir + Lang.paymego_logfile, "Exception " + ex.Message + " " + url + ", send " + str_send + Environment.NewLine);
+                            File.AppendAllText(Setting.app_dir + "Logs\\PaymentSystemError.log", "PaymeGo: " + ex.Message + "; url: " + url + ",data: " + json + "\n");
                         }
+
                         return null;
                     }
 
-                    // This is a substring test: any body containing "result" anywhere goes on to
-                    // parse as a success.
-                    if (!data0.Contains(@"result"))
+                    //если нет ошибки
+                    if (!response.Contains(@"""error"""))
                     {
+                        // This branch runs only when the raw text contains no quoted "error" token
+                        // anywhere, including inside string values. The test is on the text, not
+                        // on the parsed JSON.
                         try
                         {
-                            PaymeGoError paymeGoError = new PaymeGoError();
-                            paymeGoError = JsonConvert.DeserializeObject<PaymeGoError>(data0);
-                            this.ErrorNo = 705701;
-                            this.ErrorDescription = String.Format(Lang.PaymegoMsgError, paymeGoError.error.code, paymeGoError.error.message);
-                            if (logdir_exist)
-                            {
-                                System.IO.File.AppendAllText(Setting.app_dir + Lang.paymego_logfile, "Exception " + new Error(this.ErrorNo, this.ErrorDescription).errdescription + " ");
-                            }
-                            return null;
+                            //вернем ответ
+                            return Newtonsoft.Json.JsonConvert.DeserializeObject<PaymeGoResponse>(response);
                         }
                         catch (Exception ex)
                         {
-                            this.ErrorNo = 705700;
-                            this.ErrorDescription = ex.Message;
-                            if (logdir_exist)
+                            // Malformed JSON in a success body maps to 705700.
+                            ErrorNo = 705700;
+                            ErrorDescription = ex.Message;
+
+                            if (logAllowed)
                             {
-                                System.IO.File.AppendAllText(Setting.app_dir + Lang.paymego_logfile, "Exception " + ex.Message + " " + url + ", send " + str_send + Environment.NewLine);
+                                File.AppendAllText(Setting.app_dir + "Logs\\PaymentSystemError.log", "PaymeGo: " + ex.Message + "; url: " + url + ",data: " + json + "\n");
                             }
+
                             return null;
                         }
                     }
 
+                    // If the body has no error object, err.error is null, and the dereference
+                    // below lands in the catch as 705700.
                     try
                     {
-                        return JsonConvert.DeserializeObject<PaymeGoResponse>(data0);
+                        //определим ошибку
+                        PaymeGoError err = new PaymeGoError();
+                        err = Newtonsoft.Json.JsonConvert.DeserializeObject<PaymeGoError>(response);
+
+                        //укажем ошибку
+                        ErrorNo = 705701;
+                        // e.g. code 100 with message "bad" gives "100: bad".
+                        ErrorDescription = err.error.code + ": " + err.error.message;
+
+                        //если нужно залогировать ошибку
+                        if (logAllowed)
+                        {
+                            File.AppendAllText(Setting.app_dir + "Logs\\PaymentSystemError.log", "PaymeGo: " + new Error(ErrorNo, ErrorDescription).errdescription + "; url: ");
+                        }
+                        //вернем
+                        return null;
                     }
                     catch (Exception ex)
                     {
-                        this.ErrorNo = 705700;
-                        this.ErrorDescription = ex.Message;
+                        ErrorNo = 705700;
+                        ErrorDescription = ex.Message;
 
-                        if (logdir_exist)
+                        //если нужно залогировать ошибку
+                        if (logAllowed)
                         {
-                            System.IO.File.AppendAllText(Setting.app_dir + Lang.paymego_logfile, "Exception " + ex.Message + " " + url + ", send " + str_send + Environment.NewLine);
+                            File.AppendAllText(Setting.app_dir + "Logs\\PaymentSystemError.log", "PaymeGo: " + ex.Message + "; url: " + url + ",data: " + json + "\n");
                         }
+
+                        //вернем
                         return null;
                     }
                 }
                 else
                 {
-                    // A non-200 status falls through to the final return null.
-                    this.ErrorNo = 705700;
-                    this.ErrorDescription = String.Format(Lang.PaymegoHTTPError, response.StatusCode);
-                    if (logdir_exist)
+                    //укажем ошибку
+                    ErrorNo = 705700;
+                    // Only 200 counts as an answer. Any other status, other 2xx codes included, is
+                    // a failure whose body is not read. The status name is appended, e.g.
+                    // "InternalServerError".
+                    ErrorDescription = "Не удалось выполнить запрос: " + res.StatusCode;
+
+                    if (logAllowed)
                     {
-                        System.IO.File.AppendAllText(Setting.app_dir + Lang.paymego_logfile, String.Format("Exception {0} {1}, send {2}\r\n", new Error(this.ErrorNo, this.ErrorDescription), url, str_send));
+                        File.AppendAllText(Setting.app_dir + "Logs\\PaymentSystemError.log", string.Format("PaymeGo: {0}; url: {1},data: {2}\n",
+                            new Error(ErrorNo, ErrorDescription), url, json));
                     }
                 }
             }
+            //отловим ошибку
             catch (Exception ex)
             {
-                this.ErrorNo = 705700;
-                this.ErrorDescription = ex.Message;
-                if (logdir_exist)
+                //укажем ошибку
+                ErrorNo = 705700;
+                ErrorDescription = ex.Message;
+
+
+                if (logAllowed)
                 {
-                    System.IO.File.AppendAllText(Setting.app_dir + Lang.paymego_logfile, String.Format("Exception {0} {1}, send {2}\r\n", new Error(this.ErrorNo, this.ErrorDescription), url, str_send));
+                    File.AppendAllText(Setting.app_dir + "Logs\\PaymentSystemError.log", string.Format("PaymeGo: {0}; url: {1},data: {2}\n",
+                        new Error(ErrorNo, ErrorDescription), url, json));
                 }
             }
+
+            //вернем
             return null;
         }
+
+        //получить идентификатор для системы платежей
         public string GetId()
         {
+            // No request is made; the value comes from the constructor.
             return ofd_id;
         }
-        /// <summary>
-        /// Makes two calls: it creates a receipt for the amount, then pays it with the card token.
-        /// The amount is passed through unchanged, in the same units stored locally.
-        /// </summary>
-        public PaymentSystemPayment PaymentAdd(PaymentSystemPaymentAdd model)
+        //добавить платеж
+        public PaymentSystemPaymentResponse PaymentAdd(PaymentSystemPaymentAdd model)
         {
-            PaymeGoReceiptsCreate c_send = new PaymeGoReceiptsCreate()
-            {
-                account = new PaymeGoAccount()
-                {
-                    document = "TD0000000001"
-                },
-                amount = model.amount,
-                detail = null,
-                description = model.description
-            };
-            PaymeGoResponse c_result = SendRequest(c_send, act_create_receipt);
-            if (this.ErrorNo != 0)
-            {
-                return null;
-            }
+            //данные документа
+            PaymeGoReceiptsCreate PaymeGoModel = new PaymeGoReceiptsCreate();
+            //номер устройства самообслуживания
+            PaymeGoModel.account = new PaymeGoAccount();
+            ((PaymeGoAccount)PaymeGoModel.account).document = "33";
+            //сумма платежа в тийинах
+            PaymeGoModel.amount = model.amount;
+            //детализация платежа OFD
+            PaymeGoModel.detail = null;
+            //описание платежа
+            PaymeGoModel.description = model.description;
 
-            PaymeGoReceiptResult c_result_data;
+            //данные запроса
+            PaymeGoResponse response = SendRequest(PaymeGoModel, act_create_receipt);
+            //определим id платежа из ответа
+            if (ErrorNo != 0)
+                return null;
+            //результет создания чека
+            PaymeGoReceiptResult receiptRes;
+
+            //обработаем ответ
             try
             {
-                // The raw result is re-serialized and parsed into the typed receipt.
-                c_result_data = JsonConvert.DeserializeObject<PaymeGoReceiptResult>(c_result.result?.ToString() ?? "");
+                // result is untyped, so its JSON text is parsed again into the typed receipt. If
+                // the service sent no result, the empty string yields null rather than an
+                // exception.
+                receiptRes = Newtonsoft.Json.JsonConvert.DeserializeObject<PaymeGoReceiptResult>(response.result?.ToString() ?? string.Empty);
             }
+            //отловим ошибку
             catch (Exception ex)
             {
-                this.ErrorNo = 705700;
-                this.ErrorDescription = ex.Message;
+                //укажем ошибку
+                ErrorNo = 705700;
+                ErrorDescription = ex.Message;
+                //вернем
                 return null;
             }
 
-            PaymeGoReceiptsPay p_send = new PaymeGoReceiptsPay()
-            {
-                id = c_result_data.receipt._id,
-                token = model.token
-            };
-            PaymeGoResponse p_result = SendRequest(p_send, act_pay_receipt);
-            if (this.ErrorNo != 0)
-            {
+            //метод PaymeGo
+            PaymeGoReceiptsPay payModel = new PaymeGoReceiptsPay();
+            //данные платежа
+            payModel.id = receiptRes.receipt._id;
+            // The pay step needs the _id from the create step, so the two requests must run in
+            // this order. If the pay step fails, the created receipt is left as it is, and with
+            // ErrorNo set the dispatcher writes no local row.
+            payModel.token = model.token;
+
+            //оплатим чек
+            PaymeGoResponse payResponse = SendRequest(payModel, act_pay_receipt);
+            //определим id платежа из ответа
+            if (ErrorNo != 0)
                 return null;
-            }
-            PaymeGoReceiptResult p_result_data;
+            //результет оплаты чека
+            PaymeGoReceiptResult payRes;
+
+            //обработаем ответ
             try
             {
-                p_result_data = JsonConvert.DeserializeObject<PaymeGoReceiptResult>(p_result.result?.ToString() ?? "");
+                payRes = Newtonsoft.Json.JsonConvert.DeserializeObject<PaymeGoReceiptResult>(payResponse.result?.ToString() ?? string.Empty);
             }
+            //отловим ошибку
             catch (Exception ex)
             {
-                this.ErrorNo = 705700;
-                this.ErrorDescription = ex.Message;
+                //укажем ошибку
+                ErrorNo = 705700;
+                ErrorDescription = ex.Message;
+                //вернем
                 return null;
             }
 
-            PaymentSystemPayment result = new PaymentSystemPayment()
-            {
-                id = p_result_data.receipt._id,
-                payment_system_id = (int)PaymentSystemsEnum.PaymeGo,
-                phone = p_result_data.receipt.payer != null ? p_result_data.receipt.payer.phone : "",
-            };
+            //обработчик ответа
+            PaymentSystemPaymentResponse res = new PaymentSystemPaymentResponse();
+            //результат
+            res.id = payRes.receipt._id;
+            // This must stay 1. The dispatcher stores this code in the payment row, and cancel and
+            // fiscal calls route back to this class by it.
+            res.paymentsystem_id = 1;
+            // payer may be absent, and the row then stores an empty phone.
+            res.phone = payRes.receipt.payer != null ? payRes.receipt.payer.phone : string.Empty;
+            // This state mapping is repeated in PaymentCancel and PaymentStatusGet and must be
+            // kept identical: 0 Created; 1, 2, 3 and 30 Processing; 4 Paid; 21 CancelProcessing;
+            // 50 Canceled; 20 Error. Any other state leaves res.status as the constructor left it.
+            res.system_status = payRes.receipt.state;
 
-            // Provider state mapping: 0 becomes NotPaid; 1, 2, 3 and 30 become Paid; 4 becomes
-            // Canceled; 21 becomes Refund; 50 becomes ReFundCancel; 20 becomes Error. Any other
-            // state leaves status unassigned.
-            int status = p_result_data.receipt.state;
-            if (status == 0)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.NotPaid;
-            }
-            else if (status == 1 || status == 2 || status == 3 || status == 30)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Paid;
-            }
-            else if (status == 4)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Canceled;
-            }
-            else if (status == 21)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Refund;
-            }
-            else if (status == 50)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.ReFundCancel;
-            }
-            else if (status == 20)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Error;
-            }
-            return result;
+            //если статус документа = создан
+            if (res.system_status == 0)
+                res.status = PaymentSystemsPaymentStatusEnum.Created;
+            //если статус документа = в процессе
+            if (res.system_status == 1 || res.system_status == 2 || res.system_status == 3 || res.system_status == 30)
+                res.status = PaymentSystemsPaymentStatusEnum.Processing;
+            //если статус документа = оплачен
+            if (res.system_status == 4)
+                res.status = PaymentSystemsPaymentStatusEnum.Paid;
+            //если статус документа = в процессе отмены
+            if (res.system_status == 21)
+                res.status = PaymentSystemsPaymentStatusEnum.CancelProcessing;
+            //если статус документа = отменен
+            if (res.system_status == 50)
+                res.status = PaymentSystemsPaymentStatusEnum.Canceled;
+            //если статус документа = ошибка
+            if (res.system_status == 20)
+                res.status = PaymentSystemsPaymentStatusEnum.Error;
+
+            //вернем
+            return res;
         }
-        /// <summary>
-        /// Cancels by the provider's receipt id and maps the returned state the same way as
-        /// PaymentAdd. ErrorNo is not cleared first, so it relies on a fresh instance.
-        /// </summary>
-        public PaymentSystemPayment PaymentCancel(string id)
+        //отменить платеж
+        public PaymentSystemPaymentResponse PaymentCancel(string id)
         {
-            PaymeGoReceiptId c_send = new PaymeGoReceiptId() { id = id };
-            PaymeGoResponse c_result = SendRequest(c_send, act_cancel_receipt);
-            if (this.ErrorNo != 0)
-            {
-                return null;
-            }
+            //данные документа
+            PaymeGoReceiptId PaymeGoModel = new PaymeGoReceiptId();
+            //id чека
+            PaymeGoModel.id = id;
 
-            PaymeGoReceiptResult c_result_data;
+            //данные запроса
+            PaymeGoResponse response = SendRequest(PaymeGoModel, act_cancel_receipt);
+            //определим id платежа из ответа
+            if (ErrorNo != 0)
+                return null;
+            //результет отмены чека
+            PaymeGoReceiptResult canclRes;
+
+            //обработаем ответ
             try
             {
-                c_result_data = JsonConvert.DeserializeObject<PaymeGoReceiptResult>(c_result.result?.ToString() ?? "");
+                // The dispatcher ignores this method's return value and judges the cancel by
+                // ErrorNo alone.
+                canclRes = Newtonsoft.Json.JsonConvert.DeserializeObject<PaymeGoReceiptResult>(response.result?.ToString() ?? string.Empty);
             }
+            //отловим ошибку
             catch (Exception ex)
             {
-                this.ErrorNo = 705700;
-                this.ErrorDescription = ex.Message;
+                //укажем ошибку
+                ErrorNo = 705700;
+                ErrorDescription = ex.Message;
+                //вернем
                 return null;
             }
 
-            PaymentSystemPayment result = new PaymentSystemPayment()
-            {
-                id = c_result_data.receipt._id
-            };
+            //обработчик ответа
+            PaymentSystemPaymentResponse res = new PaymentSystemPaymentResponse();
+            //результат
+            res.id = canclRes.receipt._id;
+            // Unlike in PaymentAdd, phone and paymentsystem_id are not filled here.
+            res.system_status = canclRes.receipt.state;
 
-            int status = c_result_data.receipt.state;
-            if (status == 0)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.NotPaid;
-            }
-            else if (status == 1 || status == 2 || status == 3 || status == 30)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Paid;
-            }
-            else if (status == 4)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Canceled;
-            }
-            else if (status == 21)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Refund;
-            }
-            else if (status == 50)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.ReFundCancel;
-            }
-            else if (status == 20)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Error;
-            }
-            return result;
+            //если статус документа = создан
+            if (res.system_status == 0)
+                res.status = PaymentSystemsPaymentStatusEnum.Created;
+            //если статус документа = в процессе
+            if (res.system_status == 1 || res.system_status == 2 || res.system_status == 3 || res.system_status == 30)
+                res.status = PaymentSystemsPaymentStatusEnum.Processing;
+            //если статус документа = оплачен
+            if (res.system_status == 4)
+                res.status = PaymentSystemsPaymentStatusEnum.Paid;
+            //если статус документа = в процессе отмены
+            if (res.system_status == 21)
+                res.status = PaymentSystemsPaymentStatusEnum.CancelProcessing;
+            //если статус документа = отменен
+            if (res.system_status == 50)
+                res.status = PaymentSystemsPaymentStatusEnum.Canceled;
+            //если статус документа = ошибка
+            if (res.system_status == 20)
+                res.status = PaymentSystemsPaymentStatusEnum.Error;
+
+            //вернем
+            return res;
         }
-        public PaymentSystemPayment PaymentStatusGet(string id)
+        //узнать статус платежа
+        public PaymentSystemPaymentResponse PaymentStatusGet(string id)
         {
-            // Cleared first, so the instance can be reused across calls.
+            //сбросим ошибки
             ClearErrorInfo();
-            PaymeGoReceiptId c_send = new PaymeGoReceiptId() { id = id };
-            PaymeGoResponse c_result = SendRequest(c_send, act_get);
-            if (this.ErrorNo != 0)
-            {
-                return null;
-            }
 
-            PaymeGoReceiptResult c_result_data;
+            //данные документа
+            PaymeGoReceiptId PaymeGoModel = new PaymeGoReceiptId();
+            //id чека
+            PaymeGoModel.id = id;
+
+            //данные запроса
+            PaymeGoResponse response = SendRequest(PaymeGoModel, act_get);
+            //определим id платежа из ответа
+            if (ErrorNo != 0)
+                return null;
+            //результет проверки чека
+            PaymeGoReceiptResult checkRes;
+
+            //обработаем ответ
             try
             {
-                c_result_data = JsonConvert.DeserializeObject<PaymeGoReceiptResult>(c_result.result?.ToString() ?? "");
+                checkRes = Newtonsoft.Json.JsonConvert.DeserializeObject<PaymeGoReceiptResult>(response.result?.ToString() ?? string.Empty);
             }
+            //отловим ошибку
             catch (Exception ex)
             {
-                this.ErrorNo = 705700;
-                this.ErrorDescription = ex.Message;
+                //укажем ошибку
+                ErrorNo = 705700;
+                ErrorDescription = ex.Message;
+                //вернем
                 return null;
             }
 
-            PaymentSystemPayment result = new PaymentSystemPayment()
-            {
-                id = c_result_data.receipt._id
-            };
-            int status = c_result_data.receipt.state;
-            if (status == 0)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.NotPaid;
-            }
-            else if (status == 1 || status == 2 || status == 3 || status == 30)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Paid;
-            }
-            else if (status == 4)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Canceled;
-            }
-            else if (status == 21)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Refund;
-            }
-            else if (status == 50)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.ReFundCancel;
-            }
-            else if (status == 20)
-            {
-                result.status = (int)PaymentSystemsPaymentStatusEnum.Error;
-            }
-            return result;
+            //обработчик ответа
+            PaymentSystemPaymentResponse res = new PaymentSystemPaymentResponse();
+            //результат
+            res.id = checkRes.receipt._id;
+            res.system_status = checkRes.receipt.state;
+
+            //если статус документа = создан
+            if (res.system_status == 0)
+                res.status = PaymentSystemsPaymentStatusEnum.Created;
+            //если статус документа = в процессе
+            if (res.system_status == 1 || res.system_status == 2 || res.system_status == 3 || res.system_status == 30)
+                res.status = PaymentSystemsPaymentStatusEnum.Processing;
+            //если статус документа = оплачен
+            if (res.system_status == 4)
+                res.status = PaymentSystemsPaymentStatusEnum.Paid;
+            //если статус документа = в процессе отмены
+            if (res.system_status == 21)
+                res.status = PaymentSystemsPaymentStatusEnum.CancelProcessing;
+            //если статус документа = отменен
+            if (res.system_status == 50)
+                res.status = PaymentSystemsPaymentStatusEnum.Canceled;
+            //если статус документа = ошибка
+            if (res.system_status == 20)
+                res.status = PaymentSystemsPaymentStatusEnum.Error;
+
+            //вернем
+            return res;
         }
-        /// <summary>
-        /// Sends the fiscal details for a provider receipt id. The result depends only on ErrorNo;
-        /// the response body is not inspected.
-        /// </summary>
+        //установить фискальные данные для чека
         public bool SetFicalData(string id, long rec_id, string date, string fs, string url)
         {
-            PaymeGoFiscalParams p_send = new PaymeGoFiscalParams()
-            {
-                id = id,
-                fiscal_data = new PaymeGoFiscalData()
-                {
-                    receipt_id = rec_id,
-                    qr_code_url = url,
-                    date = date,
-                    fiscal_sign = fs
-                }
-            };
-            SendRequest(p_send, act_sent_fiscal_data);
+            //параметры фискальных данных
+            //метод PaymeGo
+            PaymeGoFiscalParams paramsModel = new PaymeGoFiscalParams();
+            // id is the service's receipt _id, which the dispatcher passes as payment_id for this
+            // system.
+            paramsModel.id = id;
+            paramsModel.fiscal_data = new PaymeGoFiscalData();
+            // rec_id comes from the local receipt's seq. The dispatcher has already formatted date
+            // as yyyy-MM-dd HH:mm:ss.
+            paramsModel.fiscal_data.receipt_id = rec_id;
+            paramsModel.fiscal_data.qr_code_url = url;
+            paramsModel.fiscal_data.date = date;
+            // The returned bool only mirrors ErrorNo, and the dispatcher reads ErrorNo alone.
+            paramsModel.fiscal_data.fiscal_sign = fs;
 
-            if (this.ErrorNo != 0)
-            {
+            //данные запроса
+            PaymeGoResponse response = SendRequest(paramsModel, act_sent_fiscal_data);
+            //определим id платежа из ответа
+            if (ErrorNo != 0)
                 return false;
-            }
 
+            //нет ошибок
             return true;
         }
 
-        /// <summary>
-        /// Enabled unless the ppc_enabled setting reads as 0.
-        /// </summary>
+        //определим платежная система подключена
         public bool CheckEnabled()
         {
-            if (Setting.GetSysConfig("ppc_enabled").ToInt() == 0)
+            //если платежная система не активна
+            if (Setting.GetSysConfig("idTovPrBase").ToInt() == 0)
             {
+                // The handler counts as disabled when config idTovPrBase converts to 0. The
+                // dispatcher then reports 704038 without calling the service.
                 return false;
             }
+
+            //вернем
             return true;
         }
     }

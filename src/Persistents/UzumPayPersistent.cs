@@ -1,405 +1,343 @@
-using System;
-using System.IO;
-using System.Net;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
 using Newtonsoft.Json;
 using ZenviLor.Global.Settings;
 using ZenviLor.Interfaces;
 using ZenviLor.Models;
-using static ZenviLor.Models.VCR;
-
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
 namespace ZenviLor.Persistents
 {
     /// <summary>
-    /// Connector for Uzum Pay. Every action, including status lookup and cancel, is sent as a POST
-    /// through SendRequest and signed from the api_key and merchant_id system config values.
+    /// Connector for the second service, identified by the ofd_id "uzum". Every request is a POST
+    /// with a JSON body to the base url plus an action path. The action string decides whether the
+    /// reply is parsed as a payment response or as a base response.
     /// </summary>
     public class UzumPayPersistent : PaymentSystemsBasePersistent, IPaymentSystemsInterface
     {
-        public string url { get; } = "https://checkout-api.uzumbank.uz";
-        private string act_payment { get; set; } = "/payment";
-        private string act_cancel { get; set; } = "/payment/cancel";
-        private string act_status_get { get; set; } = "/payment";
-        private string act_set_fiscal { get; set; } = "/payment/fiscalize";
+        public string url { get; } = "https://merchanti-rso.payme.uz/";
+        private string act_payment { get; } = "EWeb/api/v1/payment";
+        private string act_cancel { get; } = "EWeb/api/v1/cancel";
+        private string act_status_get { get; } = "EWeb/api/v1/status";
+        private string act_set_fiscal { get; } = "EWeb/api/v1/set_fiscal_data";
         public UzumPayPersistent()
         {
-            ofd_id = "102202001";
+            ofd_id = "uzum";
         }
         /// <summary>
-        /// Returns an UzumPayPaymentResponse for act_payment and act_status_get, an
-        /// UzumPayBaseResponse for the other actions, or null. The caller must cast the dynamic
-        /// result to the type that matches the action it passed.
+        /// Unlike the other connector, this method does not clear the error state, so each public
+        /// caller clears it first. Read failures set ErrorNo to 705731, while HTTP, status and
+        /// parse failures set 705730. Any non-200 status or exception returns null. When the Debug
+        /// folder exists, the request body and any error are appended to text files under Debug.
         /// </summary>
-        private dynamic SendRequest(object data, string action)
+        private object SendRequest(object data, string action)
         {
-            var is_test = Directory.Exists(Setting.app_dir + @"\Debug");
-            HttpClient client = new HttpClient();
-
-            // The full endpoint path goes into BaseAddress and the post is sent to "", so each
-            // action needs its own client.
-            client.BaseAddress = new Uri(url + action);
-            client.Timeout = new TimeSpan(0, 0, 60);
-
-            // This is a process-wide setting. It affects every ServicePointManager connection in
-            // the app, not just this client.
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-
-            client.DefaultRequestHeaders.Accept.Clear();
-            var api_key = Setting.GetSysConfig("api_key");
-            var merchant_user_id = Setting.GetSysConfig("merchant_user_id");
-            var merchant_id = Setting.GetSysConfig("merchant_id");
-
-            // A millisecond timestamp taken 3 seconds behind the clock, e.g. 1000 s gives
-            // "997000". The same string is hashed together with api_key and repeated in the
-            // header, so both must come from this one value.
-            var timestamp = ((new CurrentTimeStampPersistent().GetCurrentUnixTime() - 3)*1000).ToString();
-            var data_for_secret_key = timestamp + api_key;
-            // api_key enters the hash only as part of the hashed text, not as the key argument.
-            data_for_secret_key = data_for_secret_key.SHA1Hash("");
-
-            // The header format is merchant_id:hash:timestamp.
-            var authorization_value = merchant_id + ":" + data_for_secret_key + ":" + timestamp;
-
-            client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", authorization_value);
-            client.DefaultRequestHeaders.TryAddWithoutValidation("Accept", "application/json");
-
-            var data_string = JsonConvert.SerializeObject(data) ?? "";
-            
-            var data_json = new StringContent(data_string, Encoding.UTF8);
-            data_json.Headers.Clear();
-            data_json.Headers.ContentType = new MediaTypeHeaderValue("application/json") { CharSet = "utf-8" };
-
-            HttpResponseMessage response = new HttpResponseMessage();
-            // Debug logging turns on whenever a Debug folder exists under app_dir. Each request
-            // and each failure is then appended to UzumPayPaymentRequest.txt, including the
-            // payload.
-            if (is_test)
+            bool isDebug = Directory.Exists(Setting.app_dir + "Debug");
+            HttpClient client = new HttpClient
             {
-                File.AppendAllText(Setting.app_dir + @"\Debug\UzumPayPaymentRequest.txt"
-                    , "\r\n" + merchant_id + "\r\n\r\n" + url + "\r\n\r\n" + data_string
-                     + "\r\n----------------------------------------------------------------------------\r\n"
-                );
+                BaseAddress = new Uri(url + action),
+                Timeout = new TimeSpan(0, 0, 60)
+            };
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
+            client.DefaultRequestHeaders.Accept.Clear();
+            Setting.GetSysConfig("ps_uzum_merch_id");
+            string ps_uzum_secret_key = Setting.GetSysConfig("ps_uzum_secret_key");
+            string ps_uzum_login = Setting.GetSysConfig("ps_uzum_login");
+            // The timestamp is in milliseconds and shifted three seconds back. For example,
+            // 1700000000 seconds becomes "1699999997000". The hash covers that string joined with
+            // the secret key, and the same string ends the header "login:hash:timestamp".
+            string nowtime = ((new CurrentTimeStampPersistent().GetCurrentUnixTime() - 3) * 1000).ToString();
+            string param = nowtime + ps_uzum_secret_key;
+            param = param.SHA1Hash(string.Empty);
+            string authorization = ps_uzum_login + ":" + param + ":" + nowtime;
+            client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", authorization);
+            // TryAddWithoutValidation returns false for content headers on request defaults, so
+            // this call has no effect. The Content-Type header actually sent is the one set on the
+            // content below.
+            client.DefaultRequestHeaders.TryAddWithoutValidation("Content-Type", "application/json");
+            string data_j = JsonConvert.SerializeObject(data) ?? string.Empty;
+            HttpContent content = new StringContent(data_j, Encoding.UTF8);
+            content.Headers.Clear();
+            content.Headers.Add("Content-Type", "application/json");
+            HttpResponseMessage response = new HttpResponseMessage();
+            string resultJson = string.Empty;
+            if (isDebug)
+            {
+                File.AppendAllText(Setting.app_dir + "Debug\\debug_uzumpay.txt", "\nSendRequest\nUrl: " + url + "\nReq body: " + data_j + "\n");
             }
-            var responseString = "";
             try
             {
-                // .Result blocks until the reply arrives or the 60-second timeout passes. A
-                // timeout or connection failure ends up in the outer catch as 705730.
-                response = client.PostAsync("", data_json).Result;
-                if (response.StatusCode == HttpStatusCode.OK)
+                response = client.PostAsync(string.Empty, content).Result;
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     try
                     {
-                        responseString = response.Content.ReadAsStringAsync().Result;
+                        resultJson = response.Content.ReadAsStringAsync().Result;
                     }
-                    catch (Exception er)
+                    catch (Exception ex)
                     {
-                        // A body that cannot be read is reported as 705731. HTTP and parse
-                        // failures use 705730.
                         ErrorNo = 705731;
-                        ErrorDescription = er.Message;
-
-                        if (is_test)
+                        ErrorDescription = ex.Message;
+                        if (isDebug)
                         {
-                            File.AppendAllText(Setting.app_dir + @"\Debug\UzumPayPaymentRequest.txt"
-                                    , "\r\n ReadResponseStreamError \r\n" + er.Message + "\r\n\r\n" + url + "\r\n\r\n" + data_string
-                                     + "\r\n----------------------------------------------------------------------------\r\n"
-                                );
+                            File.AppendAllText(Setting.app_dir + "Debug\\errors_uzumpay.txt", "Error: " + ex.Message + "\nUrl: " + url + "\nReq body: " + data_j + "\n");
                         }
-
                         return null;
                     }
-
                     try
                     {
-                        // act_payment and act_status_get are the same "/payment" path, so either
-                        // comparison selects the payment reply type.
+                        // This comparison only works because callers pass the same act_* property
+                        // values. Any other action string is parsed as a base response.
                         if (action == act_payment || action == act_status_get)
                         {
-                            // An empty body deserializes to null and is returned as null without
-                            // setting ErrorNo. This is why callers check for null separately.
-                            return JsonConvert.DeserializeObject<UzumPayPaymentResponse>(responseString);
+                            return JsonConvert.DeserializeObject<UzumPayPaymentResponse>(resultJson);
                         }
-                        else
-                        {
-                            return JsonConvert.DeserializeObject<UzumPayBaseResponse>(responseString);
-                        }
+                        return JsonConvert.DeserializeObject<UzumPayBaseResponse>(resultJson);
                     }
-                    catch (Exception er)
+                    catch (Exception ex)
                     {
                         ErrorNo = 705730;
-                        ErrorDescription = er.Message;
-
-                        if (is_test)
+                        ErrorDescription = ex.Message;
+                        if (isDebug)
                         {
-                            File.AppendAllText(Setting.app_dir + @"\Debug\UzumPayPaymentRequest.txt"
-                                    , "\r\n --- JsonConvertError \r\n" + er.Message + "\r\n\r\n" + url + "\r\n\r\n" + data_string
-                                     + "\r\n----------------------------------------------------------------------------\r\n"
-                                );
+                            File.AppendAllText(Setting.app_dir + "Debug\\errors_uzumpay.txt", "Error: " + ex.Message + "\nUrl: " + url + "\nReq body: " + data_j + "\n");
                         }
                         return null;
                     }
                 }
                 else
                 {
-                    // A non-200 reply sets the error and then falls through to the final return
-                    // null.
                     ErrorNo = 705730;
-                    ErrorDescription = $"Ошибка: {response.StatusCode}";
-                    if (is_test)
+                    ErrorDescription = string.Format("Неверный код ответа: {0}", response.StatusCode);
+                    if (isDebug)
                     {
-                        File.AppendAllText(Setting.app_dir + @"\Debug\UzumPayPaymentRequest.txt"
-                        , "\r\n --- HttpError \r\n" + new Error(ErrorNo, ErrorDescription).errdescription + "\r\n\r\n" + url + "\r\n\r\n" + data_string
-                         + "\r\n----------------------------------------------------------------------------\r\n"
-                    );
+                        File.AppendAllText(Setting.app_dir + "Debug\\errors_uzumpay.txt", "Error: " + new Error(ErrorNo, ErrorDescription).errdescription + "\nUrl: " + url + "\nReq body: " + data_j + "\n");
                     }
                 }
             }
-            catch (Exception er)
+            catch (Exception ex)
             {
                 ErrorNo = 705730;
-                ErrorDescription = er.Message;
-                if (is_test)
+                ErrorDescription = ex.Message;
+                if (isDebug)
                 {
-                    File.AppendAllText(Setting.app_dir + @"\Debug\UzumPayPaymentRequest.txt"
-                    ,
-                    $"\r\n --- ConnectionError \r\n {new Error(ErrorNo, ErrorDescription)} \r\n\r\n {url} \r\n\r\n {data_string}"
-                         + "\r\n----------------------------------------------------------------------------\r\n"
-                );
+                    File.AppendAllText(Setting.app_dir + "Debug\\errors_uzumpay.txt", $"Error: {new Error(ErrorNo, ErrorDescription)}\nUrl: {url}\nReq body: {data_j}\n");
                 }
             }
-
             return null;
         }
-
         public string GetId()
         {
             return ofd_id;
         }
-
-        public PaymentSystemPayment PaymentAdd(PaymentSystemPaymentAdd model)
+        /// <summary>
+        /// Unlike the other connector, the amount is passed through unchanged. Each call generates
+        /// a new transaction_id, so retrying the same payment produces a separate transaction.
+        /// </summary>
+        public PaymentSystemPaymentResponse PaymentAdd(PaymentSystemPaymentAdd model)
         {
             ClearErrorInfo();
-
-            // The amount is sent unchanged, in the same units as model.amount. A new
-            // transaction_id is generated on every call, so a repeated attempt is sent as a
-            // different transaction.
-            var payment = new UzumPayPaymentAdd() { 
-                amount = model.amount, 
-                otp_data = model.token, 
-                service_id = Setting.GetSysConfig("service_id").ToInt(),
+            UzumPayPaymentAdd uzumPayPaymentAdd = new UzumPayPaymentAdd
+            {
+                amount = model.amount,
+                otp_data = model.token,
+                service_id = Setting.GetSysConfig("ps_uzum_service_id").ToInt(),
                 transaction_id = Guid.NewGuid().ToString(),
-                cashbox_code = "CASHBOX_CODE_PLACEHOLDER"
+                cashbox_code = "qwert"
             };
-
-            var result_request = SendRequest(payment, act_payment);
-            if (ErrorNo != 0)
-                return null;
-
-            // A 200 reply with an empty body comes back as null while ErrorNo is still 0, so that
-            // case is caught here.
-            if (result_request == null)
+            object uzumPayPaymentResponse = SendRequest(uzumPayPaymentAdd, act_payment);
+            if (ErrorNo != 0) { return null; }
+            // A null response, or a reply of the wrong type, is reported as 705731 before the
+            // service error_code is checked.
+            object uzumPayPaymentResponse2 = uzumPayPaymentResponse as UzumPayPaymentResponse;
+            if (!(uzumPayPaymentResponse2 is UzumPayPaymentResponse))
             {
                 ErrorNo = 705731;
-                ErrorDescription = "Ошибка в структуре ответа UzumPay";
+                ErrorDescription = "Неверный тип данных";
                 return null;
             }
-
-            // With act_payment, SendRequest only ever returns an UzumPayPaymentResponse, which is
-            // what this cast expects.
-            var result = (UzumPayPaymentResponse)result_request;
-            if (result.error_code != 0)
+            if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).error_code != 0)
             {
                 ErrorNo = 705731;
-                ErrorDescription = $"Ошибка UzumPay: {result.error_code}, {result.error_message}";
-
+                ErrorDescription = string.Format("Код ошибки: {0}, {1}", ((UzumPayPaymentResponse)uzumPayPaymentResponse2).error_code, ((UzumPayPaymentResponse)uzumPayPaymentResponse2).error_message);
                 return null;
             }
-
-            var ModelResult = new PaymentSystemPayment();
-
-            ModelResult.id = result.payment_id.ToString();
-            ModelResult.payment_system_id = (int)PaymentSystemsEnum.UzumPay;
-            // A missing phone number becomes an empty string.
-            ModelResult.phone = result.client_phone_number ?? "";
-            // payment_status is compared with the enum member names as exact, case-sensitive
-            // strings. An unmatched or missing value leaves status at its default.
-            if (result.payment_status == UzumPayPaymentStatusEnum.Authenticated.ToString())
+            PaymentSystemPaymentResponse ps = new PaymentSystemPaymentResponse
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.Success;
-            }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Pending.ToString())
+                id = ((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_id.ToString(),
+                paymentsystem_id = 3,
+                phone = ((UzumPayPaymentResponse)uzumPayPaymentResponse2).client_phone_number ?? string.Empty
+            };
+            // Provider status strings are mapped to local codes: PAID is 0, ERROR is -1,
+            // PROCESSING is 1, CANCELED is 2, PARTIAL_CANCEL is 3 and HOLD is 4. Any other string
+            // leaves both status fields at their defaults.
+            if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "PAID")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.InProgress;
+                ps.system_status = 0;
+                ps.status = PaymentSystemsPaymentStatusEnum.Paid;
             }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Requested.ToString())
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "ERROR")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.InProgress;
+                ps.system_status = -1;
+                ps.status = PaymentSystemsPaymentStatusEnum.Error;
             }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Cancelled.ToString())
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "PROCESSING")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.Canceled;
+                ps.system_status = 1;
+                ps.status = PaymentSystemsPaymentStatusEnum.Processing;
             }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Error.ToString())
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "CANCELED")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.CanceledConfirm;
+                ps.system_status = 2;
+                ps.status = PaymentSystemsPaymentStatusEnum.Canceled;
             }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Refunded.ToString())
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "PARTIAL_CANCEL")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.CanceledByTimeout;
+                ps.system_status = 3;
+                ps.status = PaymentSystemsPaymentStatusEnum.PartialCancel;
             }
-
-            return ModelResult;
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "HOLD")
+            {
+                ps.system_status = 4;
+                ps.status = PaymentSystemsPaymentStatusEnum.Hold;
+            }
+            return ps;
         }
 
-        public PaymentSystemPayment PaymentCancel(string id)
+        /// <summary>
+        /// Only error_code is checked, and success is always reported as Canceled with
+        /// system_status 0.
+        /// </summary>
+        public PaymentSystemPaymentResponse PaymentCancel(string id)
         {
             ClearErrorInfo();
-
-            var payment = new UzumPayPaymentCancel()
+            UzumPayPaymentCancel uzumPayPaymentCancel = new UzumPayPaymentCancel
             {
                 payment_id = id,
-                service_id = Setting.GetSysConfig("service_id").ToInt()
+                service_id = Setting.GetSysConfig("ps_uzum_service_id").ToInt()
             };
-
-            var result_request = SendRequest(payment, act_cancel);
-            if (ErrorNo != 0)
-                return null;
-
-            if (result_request == null)
+            object uzumPayBaseResponse = SendRequest(uzumPayPaymentCancel, act_cancel);
+            if (ErrorNo != 0) { return null; }
+            object uzumPayBaseResponse2 = uzumPayBaseResponse as UzumPayBaseResponse;
+            if (!(uzumPayBaseResponse2 is UzumPayBaseResponse))
             {
                 ErrorNo = 705731;
-                ErrorDescription = "Ошибка в структуре ответа UzumPay";
+                ErrorDescription = "Неверный тип данных";
                 return null;
             }
-
-            // Cancel replies are deserialized as UzumPayBaseResponse, so only error_code and
-            // error_message are available here.
-            var result = (UzumPayBaseResponse)result_request;
-            if (result.error_code != 0)
+            if (((UzumPayBaseResponse)uzumPayBaseResponse2).error_code != 0)
             {
                 ErrorNo = 705731;
-                ErrorDescription = $"Ошибка UzumPay: {result.error_code}, {result.error_message}";
-
+                ErrorDescription = string.Format("Код ошибки: {0}, {1}", ((UzumPayBaseResponse)uzumPayBaseResponse2).error_code, ((UzumPayBaseResponse)uzumPayBaseResponse2).error_message);
                 return null;
             }
-
-            // The cancel reply carries no payment state, so success is always reported as
-            // CanceledByTimeout.
-            return new PaymentSystemPayment() {
+            return new PaymentSystemPaymentResponse
+            {
                 id = id,
-                status = (int)PaymentSystemPaymentStatus.CanceledByTimeout
+                status = PaymentSystemsPaymentStatusEnum.Canceled,
+                system_status = 0
             };
         }
-
-        public PaymentSystemPayment PaymentStatusGet(string id)
+        /// <summary>
+        /// Uses the same string mapping as PaymentAdd. Here phone may be null, whereas PaymentAdd
+        /// substitutes an empty string.
+        /// </summary>
+        public PaymentSystemPaymentResponse PaymentStatusGet(string id)
         {
             ClearErrorInfo();
-
-            var payment = new UzumPayPaymentStatusGet()
+            UzumPayPaymentStatusGet uzumPayPaymentStatusGet = new UzumPayPaymentStatusGet
             {
-                service_id = Setting.GetSysConfig("service_id").ToInt(),
+                service_id = Setting.GetSysConfig("ps_uzum_service_id").ToInt(),
                 payment_id = id
             };
-
-            var result_request = SendRequest(payment, act_payment);
-            if (ErrorNo != 0)
-                return null;
-
-            if (result_request == null)
+            object uzumPayPaymentResponse = SendRequest(uzumPayPaymentStatusGet, act_status_get);
+            if (ErrorNo != 0) { return null; }
+            object uzumPayPaymentResponse2 = uzumPayPaymentResponse as UzumPayPaymentResponse;
+            if (!(uzumPayPaymentResponse2 is UzumPayPaymentResponse))
             {
                 ErrorNo = 705731;
-                ErrorDescription = "Ошибка в структуре ответа UzumPay";
+                ErrorDescription = "Неверный тип данных";
                 return null;
             }
-
-            // With act_payment, SendRequest returns an UzumPayPaymentResponse, which matches this
-            // cast.
-            var result = (UzumPayPaymentResponse)result_request;
-            if (result.error_code != 0)
+            if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).error_code != 0)
             {
                 ErrorNo = 705731;
-                ErrorDescription = $"Ошибка UzumPay: {result.error_code}, {result.error_message}";
-
+                ErrorDescription = string.Format("Код ошибки: {0}, {1}", ((UzumPayPaymentResponse)uzumPayPaymentResponse2).error_code, ((UzumPayPaymentResponse)uzumPayPaymentResponse2).error_message);
                 return null;
             }
-
-            var ModelResult = new PaymentSystemPayment();
-            ModelResult.id = id;
-            ModelResult.payment_system_id = (int)PaymentSystemsEnum.UzumPay;
-            ModelResult.phone = result.client_phone_number;
-            // The status strings are matched the same way as in PaymentAdd. An unmatched value
-            // leaves status at its default.
-            if (result.payment_status == UzumPayPaymentStatusEnum.Authenticated.ToString())
+            PaymentSystemPaymentResponse ps = new PaymentSystemPaymentResponse
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.Success;
-            }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Pending.ToString())
+                id = id,
+                paymentsystem_id = 3,
+                phone = ((UzumPayPaymentResponse)uzumPayPaymentResponse2).client_phone_number
+            };
+            if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "PAID")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.InProgress;
+                ps.system_status = 0;
+                ps.status = PaymentSystemsPaymentStatusEnum.Paid;
             }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Requested.ToString())
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "ERROR")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.InProgress;
+                ps.system_status = -1;
+                ps.status = PaymentSystemsPaymentStatusEnum.Error;
             }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Cancelled.ToString())
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "PROCESSING")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.Canceled;
+                ps.system_status = 1;
+                ps.status = PaymentSystemsPaymentStatusEnum.Processing;
             }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Error.ToString())
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "CANCELED")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.CanceledConfirm;
+                ps.system_status = 2;
+                ps.status = PaymentSystemsPaymentStatusEnum.Canceled;
             }
-            else if (result.payment_status == UzumPayPaymentStatusEnum.Refunded.ToString())
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "PARTIAL_CANCEL")
             {
-                ModelResult.status = (int)PaymentSystemPaymentStatus.CanceledByTimeout;
+                ps.system_status = 3;
+                ps.status = PaymentSystemsPaymentStatusEnum.PartialCancel;
             }
-
-            return ModelResult;
+            else if (((UzumPayPaymentResponse)uzumPayPaymentResponse2).payment_status == "HOLD")
+            {
+                ps.system_status = 4;
+                ps.status = PaymentSystemsPaymentStatusEnum.Hold;
+            }
+            return ps;
         }
-
-        public bool SetFicalData(string id, long rec_id, string date, string fs,string url)
+        /// <summary>
+        /// Only id and url are sent. A body with a non-zero error_code is reported as 705731 and
+        /// returns false.
+        /// </summary>
+        public bool SetFicalData(string id, long rec_id, string date, string fs, string url)
         {
             ClearErrorInfo();
-
-            var payment = new UzumPaySetFiscalData()
+            UzumPaySetFiscalData uzumPaySetFiscalData = new UzumPaySetFiscalData
             {
                 payment_id = id,
                 fiscal_url = url
             };
-            var result_request = SendRequest(payment, act_set_fiscal);
-            if (ErrorNo != 0)
-                return false;
-
-            if (result_request == null)
+            object uzumPayBaseResponse = SendRequest(uzumPaySetFiscalData, act_set_fiscal);
+            if (ErrorNo != 0) { return false; }
+            if (uzumPayBaseResponse is UzumPayBaseResponse && ((UzumPayBaseResponse)uzumPayBaseResponse).error_code != 0)
             {
                 ErrorNo = 705731;
-                ErrorDescription = "Ошибка в структуре ответа UzumPay";
+                ErrorDescription = string.Format("Код ошибки: {0}, {1}", ((UzumPayBaseResponse)uzumPayBaseResponse).error_code, ((UzumPayBaseResponse)uzumPayBaseResponse).error_message);
                 return false;
             }
-
-            var result = (UzumPayBaseResponse)result_request;
-            if (result.error_code != 0)
-            {
-                ErrorNo = 705731;
-                ErrorDescription = $"Ошибка UzumPay: {result.error_code}, {result.error_message}";
-                return false;
-            }
-
             return true;
         }
-
+        /// <summary>
+        /// Any setting value that converts to 0 disables the connector, and every other value
+        /// enables it.
+        /// </summary>
         public bool CheckEnabled()
         {
-            // Any is_enabled value other than 0 keeps the connector on.
-            if (Setting.GetSysConfig("is_enabled").ToInt() == 0)
+            int ps_uzum_enabled = Setting.GetSysConfig("ps_uzum_enabled").ToInt();
+            if (ps_uzum_enabled == 0)
+            {
                 return false;
-
+            }
             return true;
         }
-
-
     }
 }
