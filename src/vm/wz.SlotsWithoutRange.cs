@@ -2,7 +2,7 @@ namespace vm
 {
 internal partial class wz
 {
-    // Slots that built files call and the first commit gives no byte range for: each takes the end of the last known range before it as its offset, and 0 as its length.
+    // Slots that built files call and that no known byte range covers: each takes the end of the last known range before it as its offset, and 0 as its length.
     public static string dq()
     {
         return abq[397] ?? (abr(397, 6858, 0));
@@ -20,7 +20,7 @@ internal partial class wz
         return abq[740] ?? (abr(740, 6858, 0));
     }
 
-    // Slots that built files call and the first commit gives no byte range for: each takes the end of the last known range before it as its offset, and 0 as its length.
+    // Slots that built files call and that no known byte range covers: each takes the end of the last known range before it as its offset, and 0 as its length.
     public static string kN()
     {
         return abq[1118] ?? (abr(1118, 27730, 0));

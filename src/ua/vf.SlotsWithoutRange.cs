@@ -2,7 +2,7 @@ namespace ua
 {
 	internal partial class vf
 	{
-		// Slots that built files call and the first commit gives no byte range for: each takes the end of the last known range before it as its offset, and 0 as its length.
+		// Slots that built files call and that no known byte range covers: each takes the end of the last known range before it as its offset, and 0 as its length.
 		public static string dh()
 		{
 			return vf.zc[379] ?? vf.zd(379, 6711, 0);
@@ -38,7 +38,7 @@ namespace ua
 			return vf.zc[719] ?? vf.zd(719, 6711, 0);
 		}
 
-		// Slots that built files call and the first commit gives no byte range for: each takes the end of the last known range before it as its offset, and 0 as its length.
+		// Slots that built files call and that no known byte range covers: each takes the end of the last known range before it as its offset, and 0 as its length.
 		public static string kV()
 		{
 			return vf.zc[1134] ?? vf.zd(1134, 26838, 0);
