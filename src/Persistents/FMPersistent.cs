@@ -159,7 +159,7 @@ namespace ZenviLor.Persistents
                             break;
                         default:
                             this.ErrorNo = 704000;
-                            this.ErrorDescription = string.Format("Код: {0}\nСообщение: {1}", (object)recvModel.error.code, (object)recvModel.error.message);
+                            this.ErrorDescription = string.Format("Код: {0}\nСообщение: {1}", recvModel.error.code, recvModel.error.message);
                             break;
                     }
                     return null;
@@ -183,37 +183,37 @@ namespace ZenviLor.Persistents
 
         #region API
         public FM_GetInfo GetInfo() {
-            Recv_Model response = this.SendRequest((object) null, FM_MethodsEnum.Api_GetInfo);
-            return this.ErrorNo != 0 ? (FM_GetInfo) null : JsonConvert.DeserializeObject<FM_GetInfo>(response.result.ToString());
+            Recv_Model response = this.SendRequest(null, FM_MethodsEnum.Api_GetInfo);
+            return this.ErrorNo != 0 ? null : JsonConvert.DeserializeObject<FM_GetInfo>(response.result.ToString());
         }
 
         public FM_FiscalMemoryInfo GetFiscalMemoryInfo() {
-            Recv_Model response = this.SendRequest((object) null, FM_MethodsEnum.Api_GetInfo);
-            return this.ErrorNo != 0 ? (FM_FiscalMemoryInfo) null : JsonConvert.DeserializeObject<FM_FiscalMemoryInfo>(response.result.ToString());
+            Recv_Model response = this.SendRequest(null, FM_MethodsEnum.Api_GetInfo);
+            return this.ErrorNo != 0 ? null : JsonConvert.DeserializeObject<FM_FiscalMemoryInfo>(response.result.ToString());
         }
 
         public long GetZReportCount() {
-            Recv_Model response = this.SendRequest((object) null, FM_MethodsEnum.Api_GetZReportCount);
+            Recv_Model response = this.SendRequest(null, FM_MethodsEnum.Api_GetZReportCount);
             return this.ErrorNo != 0 ? 0L : JsonConvert.DeserializeObject<Recv_Result_GetZReportCount>(response.result.ToString()).Count;
         }
 
         public FM_ZReport_Open_Close OpenZReportWithoutSave() {
             this.ClearErrorInfo();
-            DateTime from1899_today = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds((double) (ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds));
+            DateTime from1899_today = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds);
             string _timestamp = from1899_today.ToString("yyyy-MM-ddTHH:mm:ssZ");
-            this.SendRequest((object) new FM_Parametrs_Session() {
+            this.SendRequest(new FM_Parametrs_Session() {
                 Time = _timestamp
             }, FM_MethodsEnum.Api_OpenZReport);
             if (this.ErrorNo != 0)
-                return (FM_ZReport_Open_Close) null;
+                return null;
             new PrintPresistent().PrintZReportOpen(this.GetZReport());
             long id = this.GetZReportCount() + 1L;
-            return new FM_ZReport_Open_Close(){id = id, open_time = _timestamp, close_time = (string) null};
+            return new FM_ZReport_Open_Close(){id = id, open_time = _timestamp, close_time = null};
         }
 
         public FM_ZReport_Open_Close OpenZReport() {
             PrinterStatusEnum printerstatus = PrinterPersistent.IsPrinterOnline("");
-            if ((long)printerstatus == (long)PrinterStatusEnum.NoDevice) {
+            if (printerstatus == PrinterStatusEnum.NoDevice) {
                 this.ErrorNo = 704016;
                 return null;
             }
@@ -226,22 +226,22 @@ namespace ZenviLor.Persistents
             };
             DataTable _zreport = db.Select();
             if (_zreport != null && _zreport.Rows.Count == 1) {
-                if ((long)_zreport.Rows[0].Field<long>(0) == 0L) {
+                if (_zreport.Rows[0].Field<long>(0) == 0L) {
                     this.ClearErrorInfo();
-                    DateTime from1899_today = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds((double) (ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds));
+                    DateTime from1899_today = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds);
                     string _timestamp = from1899_today.ToString("yyyy-MM-ddTHH:mm:ssZ");
-                    this.SendRequest((object) new FM_Parametrs_Session() {
+                    this.SendRequest(new FM_Parametrs_Session() {
                         Time = _timestamp
                     }, FM_MethodsEnum.Api_OpenZReport);
                     if (this.ErrorNo == 0) {
                         long id = this.GetZReportCount();
-                        string hash = StringExtension.MD5Hash(string.Format("{0}{1}{2}", (object)id, (object)_timestamp, (object)HashPersistent.data_key));
+                        string hash = StringExtension.MD5Hash(string.Format("{0}{1}{2}", id, _timestamp, HashPersistent.data_key));
                         if (db.StartTransact()) {
-                            db.SQL = string.Format("UPDATE {0} SET is_open = 1, v1 = {1}, v2 = '{2}', v3 = '{3}' WHERE id = {4};\r\n\r\n", (object)tbl_zreport, (object)id, (object)_timestamp, (object)hash, _zreport.Rows[0]["id"]);
+                            db.SQL = string.Format("UPDATE {0} SET is_open = 1, v1 = {1}, v2 = '{2}', v3 = '{3}' WHERE id = {4};\r\n\r\n", tbl_zreport, id, _timestamp, hash, _zreport.Rows[0]["id"]);
                             db.Execute();
                             if (db.Commit()) {
                                 new PrintPresistent().PrintZReportOpenById(id);
-                                return new FM_ZReport_Open_Close(){id = id, open_time = _timestamp, close_time = (string) null};
+                                return new FM_ZReport_Open_Close(){id = id, open_time = _timestamp, close_time = null};
                             }
                             this.ErrorNo = db.ErrorNo;
                             this.ErrorDescription = db.ErrorDescription;
@@ -263,7 +263,7 @@ namespace ZenviLor.Persistents
 
         public FM_ZReport_Open_Close CloseZReport() {
             PrinterStatusEnum printerstatus = PrinterPersistent.IsPrinterOnline("");
-            if ((long)printerstatus == (long)PrinterStatusEnum.NoDevice) {
+            if (printerstatus == PrinterStatusEnum.NoDevice) {
                 this.ErrorNo = 704016;
                 return null;
             }
@@ -276,19 +276,19 @@ namespace ZenviLor.Persistents
             };
             DataTable _zreport = db.Select();
             if (_zreport != null && _zreport.Rows.Count == 1) {
-                if ((long)_zreport.Rows[0].Field<long>(0) == 1L) {
+                if (_zreport.Rows[0].Field<long>(0) == 1L) {
                     this.ClearErrorInfo();
                     ZReport currentZReport = new ZReportPersistent().GetCurrent();
-                    DateTime from1899_today = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds((double) (ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds));
+                    DateTime from1899_today = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds);
                     string _timestamp = from1899_today.ToString(Setting.t_date_format);
-                    this.SendRequest((object) new FM_Parametrs_Session() {
+                    this.SendRequest(new FM_Parametrs_Session() {
                         Time = _timestamp
                     }, FM_MethodsEnum.Api_CloseZReport);
                     if (this.ErrorNo == 0) {
                         FM_ReportInfo zReportById = this.GetZReportById(currentZReport.id);
-                        string hash = StringExtension.MD5Hash(string.Format("{0}{1}{2}{3}", (object) currentZReport.id, (object) currentZReport.date_open, (object) _timestamp, (object) HashPersistent.data_key));
+                        string hash = StringExtension.MD5Hash(string.Format("{0}{1}{2}{3}", currentZReport.id, currentZReport.date_open, _timestamp, HashPersistent.data_key));
                         if (db.StartTransact()) {
-                            db.SQL = string.Format("UPDATE {0} SET is_open = 2, close_time = '{1}', v2 = '{2}' WHERE id = {3};\r\n\r\n", (object) tbl_zreport, (object) _timestamp, (object) hash, (object) currentZReport.id);
+                            db.SQL = string.Format("UPDATE {0} SET is_open = 2, close_time = '{1}', v2 = '{2}' WHERE id = {3};\r\n\r\n", tbl_zreport, _timestamp, hash, currentZReport.id);
                             db.Execute();
                             if (db.Commit()) {
                                 new PrintPresistent().PrintZReportClose(zReportById);
@@ -313,23 +313,23 @@ namespace ZenviLor.Persistents
         }
 
         public FM_ZReport_Open_Close CloseZReportWithOutSave() {
-            DateTime from1899_today = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds((double) (ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds));
+            DateTime from1899_today = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(ServerTime.lastMilliseconds + ServerTime.timeSinceLastValue.ElapsedMilliseconds);
             string _timestamp = from1899_today.ToString(Setting.t_date_format);
             FM_ReportInfo zReport = this.GetZReportById(0L);
             if (this.ErrorNo != 0 || zReport == null)
-                return (FM_ZReport_Open_Close) null;
-            this.SendRequest((object) new FM_Parametrs_Session() {
+                return null;
+            this.SendRequest(new FM_Parametrs_Session() {
                 Time = _timestamp
             }, FM_MethodsEnum.Api_CloseZReport);
             if (this.ErrorNo != 0)
-                return (FM_ZReport_Open_Close) null;
+                return null;
             new PrintPresistent().PrintZReportClose(zReport);
             return new FM_ZReport_Open_Close(){id = zReport.Number, open_time = zReport.OpenTime, close_time = zReport.CloseTime};
         }
 
         public FM_ReportInfo GetZReportById(long id = 0) {
             FM_MethodsEnum method_name = FM_MethodsEnum.Api_GetZReportInfo;
-            FM_Parametrs_Session_Number parameters = (FM_Parametrs_Session_Number) null;
+            FM_Parametrs_Session_Number parameters = null;
             if (id == 0L) {
                 ZReport currentZReport = new ZReportPersistent().GetCurrent();
                 if (currentZReport != null) {
@@ -340,7 +340,7 @@ namespace ZenviLor.Persistents
                 method_name = FM_MethodsEnum.Api_GetZReportInfoByNumber;
                 parameters = new FM_Parametrs_Session_Number(){Number = id};
             }
-            Recv_Model response = this.SendRequest((object) parameters, method_name);
+            Recv_Model response = this.SendRequest(parameters, method_name);
             FM_ReportInfo _zReport;
             if (this.ErrorNo == 0) {
                 try {
@@ -348,7 +348,7 @@ namespace ZenviLor.Persistents
                 } catch (Exception ex) {
                     this.ErrorNo = 706000;
                     this.ErrorDescription = ex.Message + ex.InnerException?.Message;
-                    _zReport = (FM_ReportInfo) null;
+                    _zReport = null;
                 }
             } else
                 return null;
@@ -357,15 +357,15 @@ namespace ZenviLor.Persistents
 
         public FM_ReportInfo GetZReport() {
             FM_MethodsEnum method_name = FM_MethodsEnum.Api_GetZReportInfo;
-            Recv_Model response = this.SendRequest((object) null, method_name);
-            return this.ErrorNo != 0 ? (FM_ReportInfo) null : JsonConvert.DeserializeObject<FM_ReportInfo>(response.result.ToString());
+            Recv_Model response = this.SendRequest(null, method_name);
+            return this.ErrorNo != 0 ? null : JsonConvert.DeserializeObject<FM_ReportInfo>(response.result.ToString());
         }
 
         public void AddReceiptCorrection(ZenviLor.Models.FM_Client.Receipt model) {
             ReceiptPersistent objReceipt = new ReceiptPersistent();
             ReceiptModel receiptModel = objReceipt.Check(model);
             if (objReceipt.ErrorNo == 0) {
-                Recv_Model response = this.SendRequest((object) new Send_Parameters_Receipt(){Receipt = receiptModel.fm_receipt}, FM_MethodsEnum.Api_SendSaleReceipt);
+                Recv_Model response = this.SendRequest(new Send_Parameters_Receipt(){Receipt = receiptModel.fm_receipt}, FM_MethodsEnum.Api_SendSaleReceipt);
                 if (this.ErrorNo != 0)
                     return;
                 Recv_Result_SaleReceipt result = JsonConvert.DeserializeObject<Recv_Result_SaleReceipt>(response.result.ToString());
@@ -373,9 +373,9 @@ namespace ZenviLor.Persistents
                 receiptModel.print_receipt.terminal_id = result.TerminalID;
                 receiptModel.print_receipt.qr_code_url = result.QRCodeURL;
                 receiptModel.print_receipt.fiscal_sign = result.FiscalSign;
-                string str1 = JsonConvert.SerializeObject((object)receiptModel.client_receipt);
-                string str2 = JsonConvert.SerializeObject((object)receiptModel.fm_receipt);
-                string str3 = JsonConvert.SerializeObject((object)receiptModel.print_receipt);
+                string str1 = JsonConvert.SerializeObject(receiptModel.client_receipt);
+                string str2 = JsonConvert.SerializeObject(receiptModel.fm_receipt);
+                string str3 = JsonConvert.SerializeObject(receiptModel.print_receipt);
                 new PrintPresistent().PrintReceipt(receiptModel.print_receipt);
             } else {
                 this.ErrorNo = objReceipt.ErrorNo;
@@ -385,13 +385,13 @@ namespace ZenviLor.Persistents
 
         public ReceiptInfoAPI AddReceiptSale(ZenviLor.Models.FM_Client.Receipt model) {
             PrinterStatusEnum printerstatus = PrinterPersistent.IsPrinterOnline("");
-            if ((long) printerstatus == (long) PrinterStatusEnum.NoDevice) {
+            if (printerstatus == PrinterStatusEnum.NoDevice) {
                 this.ErrorNo = 704016;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             if (printerstatus == PrinterStatusEnum.OffLine) {
                 this.ErrorNo = 705020;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             if (PrinterPersistent.IsComPrinter) {
                 PrintPresistent print = new PrintPresistent();
@@ -399,7 +399,7 @@ namespace ZenviLor.Persistents
                 if (print.ErrorNo != 0) {
                     this.ErrorNo = print.ErrorNo;
                     this.ErrorDescription = print.ErrorDescription;
-                    return (ReceiptInfoAPI) null;
+                    return null;
                 }
             }
             long id = 0L;
@@ -408,22 +408,22 @@ namespace ZenviLor.Persistents
             if (objZReport.ErrorNo != 0) {
                 this.ErrorNo = objZReport.ErrorNo;
                 this.ErrorDescription = objZReport.ErrorDescription;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             ZReport zReport = objZReport.GetCurrent();
             if (objZReport.ErrorNo != 0) {
                 this.ErrorNo = objZReport.ErrorNo;
                 this.ErrorDescription = objZReport.ErrorDescription;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             if (zReport == null) {
                 if (Setting.GetSysConfig("OPEN_ZREP_AUTO") != "1") {
                     this.ErrorNo = 704101;
-                    return (ReceiptInfoAPI) null;
+                    return null;
                 }
                 FM_ZReport_Open_Close zReportOpenClose = this.OpenZReport();
                 if (zReportOpenClose == null)
-                    return (ReceiptInfoAPI) null;
+                    return null;
                 id = zReportOpenClose.id;
                 Thread.Sleep(1500);
             } else
@@ -435,11 +435,11 @@ namespace ZenviLor.Persistents
             if (objReceipt.ErrorNo != 0) {
                 this.ErrorNo = objReceipt.ErrorNo;
                 this.ErrorDescription = objReceipt.ErrorDescription;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
-            Recv_Model response = this.SendRequest((object) new Send_Parameters_Receipt(){Receipt = receiptModel.fm_receipt}, FM_MethodsEnum.Api_SendSaleReceipt);
+            Recv_Model response = this.SendRequest(new Send_Parameters_Receipt(){Receipt = receiptModel.fm_receipt}, FM_MethodsEnum.Api_SendSaleReceipt);
             if (this.ErrorNo != 0)
-                return (ReceiptInfoAPI) null;
+                return null;
             Recv_Result_SaleReceipt result = JsonConvert.DeserializeObject<Recv_Result_SaleReceipt>(response.result.ToString());
             string guid = Guid.NewGuid().ToString();
             receiptModel.print_receipt.terminal_id = result.TerminalID;
@@ -447,12 +447,12 @@ namespace ZenviLor.Persistents
             receiptModel.print_receipt.fiscal_sign = result.FiscalSign;
             receiptModel.print_receipt.seq = result.ReceiptSeq;
             DBConnect db = new DBConnect(null);
-            string str4 = JsonConvert.SerializeObject((object) receiptModel.client_receipt);
-            string str5 = JsonConvert.SerializeObject((object) receiptModel.fm_receipt);
-            string str6 = JsonConvert.SerializeObject((object) receiptModel.print_receipt);
-            string s = string.Format("{0}{1}{2}{3}{4}", (object) guid, (object) id, (object) str4, (object) str5, (object) str6);
-            string hash = StringExtension.MD5Hash(s + result.QRCodeURL + result.FiscalSign + result.ReceiptSeq + result.TerminalID + receiptModel.fm_receipt.Time + (string) HashPersistent.data_key);
-            db.SQL = "INSERT INTO " + tbl_receipt + " (guid, zreport, data_receipt, data_receipt_fm, data_receipt_print\r\n               ,v1, v2, v3, v4, v5, tstamp, v6)\r\n            VALUES " + string.Format("('{0}', '{1}', '{2}', '{3}', '{4}'\r\n                ,'{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{11}');\r\n\r\n", (object) guid, (object) id, (object) receiptModel.print_receipt.type_int, (object) StringExtension.EscapeStr(str4), (object) StringExtension.EscapeStr(str5), (object) StringExtension.EscapeStr(str6), (object) StringExtension.EscapeStr(result.QRCodeURL), (object) StringExtension.EscapeStr(result.FiscalSign), (object) result.ReceiptSeq, (object) StringExtension.EscapeStr(result.TerminalID), (object) receiptModel.fm_receipt.Time, (object) hash);
+            string str4 = JsonConvert.SerializeObject(receiptModel.client_receipt);
+            string str5 = JsonConvert.SerializeObject(receiptModel.fm_receipt);
+            string str6 = JsonConvert.SerializeObject(receiptModel.print_receipt);
+            string s = string.Format("{0}{1}{2}{3}{4}", guid, id, str4, str5, str6);
+            string hash = StringExtension.MD5Hash(s + result.QRCodeURL + result.FiscalSign + result.ReceiptSeq + result.TerminalID + receiptModel.fm_receipt.Time + HashPersistent.data_key);
+            db.SQL = "INSERT INTO " + tbl_receipt + " (guid, zreport, data_receipt, data_receipt_fm, data_receipt_print\r\n               ,v1, v2, v3, v4, v5, tstamp, v6)\r\n            VALUES " + string.Format("('{0}', '{1}', '{2}', '{3}', '{4}'\r\n                ,'{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{11}');\r\n\r\n", guid, id, receiptModel.print_receipt.type_int, StringExtension.EscapeStr(str4), StringExtension.EscapeStr(str5), StringExtension.EscapeStr(str6), StringExtension.EscapeStr(result.QRCodeURL), StringExtension.EscapeStr(result.FiscalSign), result.ReceiptSeq, StringExtension.EscapeStr(result.TerminalID), receiptModel.fm_receipt.Time, hash);
             if (db.StartTransact()) {
                 db.Execute();
                 if (db.ErrorNo == 0) {
@@ -468,26 +468,26 @@ namespace ZenviLor.Persistents
                     }
                     this.ErrorNo = db.ErrorNo;
                     this.ErrorDescription = db.ErrorDescription;
-                    return (ReceiptInfoAPI) null;
+                    return null;
                 }
                 this.ErrorNo = db.ErrorNo;
                 this.ErrorDescription = db.ErrorDescription;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             this.ErrorNo = db.ErrorNo;
             this.ErrorDescription = db.ErrorDescription;
-            return (ReceiptInfoAPI) null;
+            return null;
         }
 
         public ReceiptInfoAPI AddReceiptRefund(ZenviLor.Models.FM_Client.ReceiptRefund model) {
             PrinterStatusEnum printerstatus = PrinterPersistent.IsPrinterOnline("");
-            if ((long) printerstatus == (long) PrinterStatusEnum.NoDevice) {
+            if (printerstatus == PrinterStatusEnum.NoDevice) {
                 this.ErrorNo = 704016;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             if (printerstatus == PrinterStatusEnum.OffLine) {
                 this.ErrorNo = 705020;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             if (PrinterPersistent.IsComPrinter) {
                 PrintPresistent print = new PrintPresistent();
@@ -495,7 +495,7 @@ namespace ZenviLor.Persistents
                 if (print.ErrorNo != 0) {
                     this.ErrorNo = print.ErrorNo;
                     this.ErrorDescription = print.ErrorDescription;
-                    return (ReceiptInfoAPI) null;
+                    return null;
                 }
             }
             long id = 0L;
@@ -504,22 +504,22 @@ namespace ZenviLor.Persistents
             if (objZReport.ErrorNo != 0) {
                 this.ErrorNo = objZReport.ErrorNo;
                 this.ErrorDescription = objZReport.ErrorDescription;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             ZReport zReport = objZReport.GetCurrent();
             if (objZReport.ErrorNo != 0) {
                 this.ErrorNo = objZReport.ErrorNo;
                 this.ErrorDescription = objZReport.ErrorDescription;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             if (zReport == null) {
                 if (Setting.GetSysConfig("OPEN_ZREP_AUTO") != "1") {
                     this.ErrorNo = 704101;
-                    return (ReceiptInfoAPI) null;
+                    return null;
                 }
                 FM_ZReport_Open_Close zReportOpenClose = this.OpenZReport();
                 if (zReportOpenClose == null)
-                    return (ReceiptInfoAPI) null;
+                    return null;
                 id = zReportOpenClose.id;
                 Thread.Sleep(1500);
             } else
@@ -531,7 +531,7 @@ namespace ZenviLor.Persistents
             if (objReceipt.ErrorNo != 0) {
                 this.ErrorNo = objReceipt.ErrorNo;
                 this.ErrorDescription = objReceipt.ErrorDescription;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             ZenviLor.Models.FM.ReceiptRefund receiptFM = new ZenviLor.Models.FM.ReceiptRefund(receiptModel.fm_receipt);
             if (model.refund_info != null) {
@@ -553,9 +553,9 @@ namespace ZenviLor.Persistents
                     }
                 }
             }
-            Recv_Model response = this.SendRequest((object) new Send_Parameters_Receipt(){Receipt = receiptFM}, FM_MethodsEnum.Api_SendRefundReceipt);
+            Recv_Model response = this.SendRequest(new Send_Parameters_Receipt(){Receipt = receiptFM}, FM_MethodsEnum.Api_SendRefundReceipt);
             if (this.ErrorNo != 0)
-                return (ReceiptInfoAPI) null;
+                return null;
             Recv_Result_SaleReceipt result = JsonConvert.DeserializeObject<Recv_Result_SaleReceipt>(response.result.ToString());
             string guid = Guid.NewGuid().ToString();
             receiptModel.print_receipt.terminal_id = result.TerminalID;
@@ -564,12 +564,12 @@ namespace ZenviLor.Persistents
             receiptModel.print_receipt.seq = result.ReceiptSeq;
             receiptModel.print_receipt.is_return = true;
             DBConnect db = new DBConnect(null);
-            string str1 = JsonConvert.SerializeObject((object) receiptModel.client_receipt);
-            string str2 = JsonConvert.SerializeObject((object)receiptFM);
-            string str3 = JsonConvert.SerializeObject((object) receiptModel.print_receipt);
-            string s = string.Format("{0}{1}{2}{3}{4}", (object) guid, (object) id, (object) str1, (object) str2, (object) str3);
-            string hash = StringExtension.MD5Hash(s + result.QRCodeURL + result.FiscalSign + result.ReceiptSeq + result.TerminalID + receiptModel.fm_receipt.Time + (string) HashPersistent.data_key);
-            db.SQL = "INSERT INTO " + tbl_receipt + " (guid, zreport, data_receipt, data_receipt_fm, data_receipt_print\r\n               ,v1, v2, v3, v4, v5, tstamp, v6)\r\n            VALUES " + string.Format("('{0}', '{1}', '{2}', '{3}', '{4}'\r\n                ,'{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{11}');\r\n\r\n", (object) guid, (object) id, (object) receiptModel.print_receipt.type_int, (object) StringExtension.EscapeStr(str1), (object) StringExtension.EscapeStr(str2), (object) StringExtension.EscapeStr(str3), (object) StringExtension.EscapeStr(result.QRCodeURL), (object) StringExtension.EscapeStr(result.FiscalSign), (object) result.ReceiptSeq, (object) StringExtension.EscapeStr(result.TerminalID), (object) receiptModel.fm_receipt.Time, (object) hash);
+            string str1 = JsonConvert.SerializeObject(receiptModel.client_receipt);
+            string str2 = JsonConvert.SerializeObject(receiptFM);
+            string str3 = JsonConvert.SerializeObject(receiptModel.print_receipt);
+            string s = string.Format("{0}{1}{2}{3}{4}", guid, id, str1, str2, str3);
+            string hash = StringExtension.MD5Hash(s + result.QRCodeURL + result.FiscalSign + result.ReceiptSeq + result.TerminalID + receiptModel.fm_receipt.Time + HashPersistent.data_key);
+            db.SQL = "INSERT INTO " + tbl_receipt + " (guid, zreport, data_receipt, data_receipt_fm, data_receipt_print\r\n               ,v1, v2, v3, v4, v5, tstamp, v6)\r\n            VALUES " + string.Format("('{0}', '{1}', '{2}', '{3}', '{4}'\r\n                ,'{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{11}');\r\n\r\n", guid, id, receiptModel.print_receipt.type_int, StringExtension.EscapeStr(str1), StringExtension.EscapeStr(str2), StringExtension.EscapeStr(str3), StringExtension.EscapeStr(result.QRCodeURL), StringExtension.EscapeStr(result.FiscalSign), result.ReceiptSeq, StringExtension.EscapeStr(result.TerminalID), receiptModel.fm_receipt.Time, hash);
             if (db.StartTransact()) {
                 db.Execute();
                 if (db.ErrorNo == 0) {
@@ -579,26 +579,26 @@ namespace ZenviLor.Persistents
                     }
                     this.ErrorNo = db.ErrorNo;
                     this.ErrorDescription = db.ErrorDescription;
-                    return (ReceiptInfoAPI) null;
+                    return null;
                 }
                 this.ErrorNo = db.ErrorNo;
                 this.ErrorDescription = db.ErrorDescription;
-                return (ReceiptInfoAPI) null;
+                return null;
             }
             this.ErrorNo = db.ErrorNo;
             this.ErrorDescription = db.ErrorDescription;
-            return (ReceiptInfoAPI) null;
+            return null;
         }
 
         public ReceiptId AddAdvanceReceipt(ZenviLor.Models.FM_Client.Receipt model) {
             PrinterStatusEnum printerstatus = PrinterPersistent.IsPrinterOnline("");
-            if ((long) printerstatus == (long) PrinterStatusEnum.NoDevice) {
+            if (printerstatus == PrinterStatusEnum.NoDevice) {
                 this.ErrorNo = 704016;
-                return (ReceiptId) null;
+                return null;
             }
             if (printerstatus == PrinterStatusEnum.OffLine) {
                 this.ErrorNo = 705020;
-                return (ReceiptId) null;
+                return null;
             }
             if (PrinterPersistent.IsComPrinter) {
                 PrintPresistent print = new PrintPresistent();
@@ -606,12 +606,12 @@ namespace ZenviLor.Persistents
                 if (print.ErrorNo != 0) {
                     this.ErrorNo = print.ErrorNo;
                     this.ErrorDescription = print.ErrorDescription;
-                    return (ReceiptId) null;
+                    return null;
                 }
             }
             if (StringExtension.ToInt(Setting.GetSysConfig("LICENSE_FN_ALLOW_ADVANCE")) == 0) {
                 this.ErrorNo = 704039;
-                return (ReceiptId) null;
+                return null;
             }
             long id = 0L;
             ZReportPersistent objZReport = new ZReportPersistent();
@@ -619,22 +619,22 @@ namespace ZenviLor.Persistents
             if (objZReport.ErrorNo != 0) {
                 this.ErrorNo = objZReport.ErrorNo;
                 this.ErrorDescription = objZReport.ErrorDescription;
-                return (ReceiptId) null;
+                return null;
             }
             ZReport zReport = objZReport.GetCurrent();
             if (objZReport.ErrorNo != 0) {
                 this.ErrorNo = objZReport.ErrorNo;
                 this.ErrorDescription = objZReport.ErrorDescription;
-                return (ReceiptId) null;
+                return null;
             }
             if (zReport == null) {
                 if (Setting.GetSysConfig("OPEN_ZREP_AUTO") != "1") {
                     this.ErrorNo = 704101;
-                    return (ReceiptId) null;
+                    return null;
                 }
                 FM_ZReport_Open_Close zReportOpenClose = this.OpenZReport();
                 if (zReportOpenClose == null)
-                    return (ReceiptId) null;
+                    return null;
                 id = zReportOpenClose.id;
                 Thread.Sleep(1500);
             } else
@@ -646,22 +646,22 @@ namespace ZenviLor.Persistents
             if (objReceipt.ErrorNo != 0) {
                 this.ErrorNo = objReceipt.ErrorNo;
                 this.ErrorDescription = objReceipt.ErrorDescription;
-                return (ReceiptId) null;
+                return null;
             }
-            Recv_Model response = this.SendRequest((object) new Send_Parameters_Receipt(){Receipt = receiptModel.fm_receipt}, FM_MethodsEnum.Api_SendAdvanceReceipt);
+            Recv_Model response = this.SendRequest(new Send_Parameters_Receipt(){Receipt = receiptModel.fm_receipt}, FM_MethodsEnum.Api_SendAdvanceReceipt);
             if (this.ErrorNo != 0)
-                return (ReceiptId) null;
+                return null;
             Recv_Result_AdvanceReceipt result = JsonConvert.DeserializeObject<Recv_Result_AdvanceReceipt>(response.result.ToString());
             string guid = Guid.NewGuid().ToString();
             receiptModel.print_receipt.terminal_id = result.TerminalID;
             receiptModel.print_receipt.type_int = 1;
             DBConnect db = new DBConnect(null);
-            string str1 = JsonConvert.SerializeObject((object) receiptModel.client_receipt);
-            string str2 = JsonConvert.SerializeObject((object) receiptModel.fm_receipt);
-            string str3 = JsonConvert.SerializeObject((object) receiptModel.print_receipt);
-            string s = string.Format("{0}{1}{2}{3}{4}", (object) guid, (object) id, (object) str1, (object) str2, (object) str3);
-            string hash = StringExtension.MD5Hash(s + result.TerminalID + receiptModel.fm_receipt.Time + (string) HashPersistent.data_key);
-            db.SQL = "INSERT INTO " + tbl_receipt + " (guid, zreport, data_receipt, data_receipt_fm, data_receipt_print\r\n                ,v2, v4, tstamp, v7)\r\n            VALUES " + string.Format("('{0}', '{1}', '{2}', '{3}', '{4}',\r\n                '{5}', '{6}', '{7}', '{8}');\r\n\r\n", (object) guid, (object) id, (object) receiptModel.print_receipt.type_int, (object) StringExtension.EscapeStr(str1), (object) StringExtension.EscapeStr(str2), (object) StringExtension.EscapeStr(str3), (object) StringExtension.EscapeStr(result.TerminalID), (object) receiptModel.fm_receipt.Time, (object) hash);
+            string str1 = JsonConvert.SerializeObject(receiptModel.client_receipt);
+            string str2 = JsonConvert.SerializeObject(receiptModel.fm_receipt);
+            string str3 = JsonConvert.SerializeObject(receiptModel.print_receipt);
+            string s = string.Format("{0}{1}{2}{3}{4}", guid, id, str1, str2, str3);
+            string hash = StringExtension.MD5Hash(s + result.TerminalID + receiptModel.fm_receipt.Time + HashPersistent.data_key);
+            db.SQL = "INSERT INTO " + tbl_receipt + " (guid, zreport, data_receipt, data_receipt_fm, data_receipt_print\r\n                ,v2, v4, tstamp, v7)\r\n            VALUES " + string.Format("('{0}', '{1}', '{2}', '{3}', '{4}',\r\n                '{5}', '{6}', '{7}', '{8}');\r\n\r\n", guid, id, receiptModel.print_receipt.type_int, StringExtension.EscapeStr(str1), StringExtension.EscapeStr(str2), StringExtension.EscapeStr(str3), StringExtension.EscapeStr(result.TerminalID), receiptModel.fm_receipt.Time, hash);
             if (db.StartTransact()) {
                 db.Execute();
                 if (db.ErrorNo == 0) {
@@ -671,26 +671,26 @@ namespace ZenviLor.Persistents
                     }
                     this.ErrorNo = db.ErrorNo;
                     this.ErrorDescription = db.ErrorDescription;
-                    return (ReceiptId) null;
+                    return null;
                 }
                 this.ErrorNo = db.ErrorNo;
                 this.ErrorDescription = db.ErrorDescription;
-                return (ReceiptId) null;
+                return null;
             }
             this.ErrorNo = db.ErrorNo;
             this.ErrorDescription = db.ErrorDescription;
-            return (ReceiptId) null;
+            return null;
         }
 
         public ReceiptId AddCreditReceipt(ZenviLor.Models.FM_Client.Receipt model) {
             PrinterStatusEnum printerstatus = PrinterPersistent.IsPrinterOnline("");
-            if ((long) printerstatus == (long) PrinterStatusEnum.NoDevice) {
+            if (printerstatus == PrinterStatusEnum.NoDevice) {
                 this.ErrorNo = 704016;
-                return (ReceiptId) null;
+                return null;
             }
             if (printerstatus == PrinterStatusEnum.OffLine) {
                 this.ErrorNo = 705020;
-                return (ReceiptId) null;
+                return null;
             }
             if (PrinterPersistent.IsComPrinter) {
                 PrintPresistent print = new PrintPresistent();
@@ -698,12 +698,12 @@ namespace ZenviLor.Persistents
                 if (print.ErrorNo != 0) {
                     this.ErrorNo = print.ErrorNo;
                     this.ErrorDescription = print.ErrorDescription;
-                    return (ReceiptId) null;
+                    return null;
                 }
             }
             if (StringExtension.ToInt(Setting.GetSysConfig("LICENSE_FN_ALLOW_ADVANCE")) == 0) {
                 this.ErrorNo = 704039;
-                return (ReceiptId) null;
+                return null;
             }
             long id = 0L;
             ZReportPersistent objZReport = new ZReportPersistent();
@@ -711,22 +711,22 @@ namespace ZenviLor.Persistents
             if (objZReport.ErrorNo != 0) {
                 this.ErrorNo = objZReport.ErrorNo;
                 this.ErrorDescription = objZReport.ErrorDescription;
-                return (ReceiptId) null;
+                return null;
             }
             ZReport zReport = objZReport.GetCurrent();
             if (objZReport.ErrorNo != 0) {
                 this.ErrorNo = objZReport.ErrorNo;
                 this.ErrorDescription = objZReport.ErrorDescription;
-                return (ReceiptId) null;
+                return null;
             }
             if (zReport == null) {
                 if (Setting.GetSysConfig("OPEN_ZREP_AUTO") != "1") {
                     this.ErrorNo = 704101;
-                    return (ReceiptId) null;
+                    return null;
                 }
                 FM_ZReport_Open_Close zReportOpenClose = this.OpenZReport();
                 if (zReportOpenClose == null)
-                    return (ReceiptId) null;
+                    return null;
                 id = zReportOpenClose.id;
                 Thread.Sleep(1500);
             } else
@@ -738,22 +738,22 @@ namespace ZenviLor.Persistents
             if (objReceipt.ErrorNo != 0) {
                 this.ErrorNo = objReceipt.ErrorNo;
                 this.ErrorDescription = objReceipt.ErrorDescription;
-                return (ReceiptId) null;
+                return null;
             }
-            Recv_Model response = this.SendRequest((object) new Send_Parameters_Receipt(){Receipt = receiptModel.fm_receipt}, FM_MethodsEnum.Api_SendCreditReceipt);
+            Recv_Model response = this.SendRequest(new Send_Parameters_Receipt(){Receipt = receiptModel.fm_receipt}, FM_MethodsEnum.Api_SendCreditReceipt);
             if (this.ErrorNo != 0)
-                return (ReceiptId) null;
+                return null;
             Recv_Result_CreditReceipt result = JsonConvert.DeserializeObject<Recv_Result_CreditReceipt>(response.result.ToString());
             string guid = Guid.NewGuid().ToString();
             receiptModel.print_receipt.terminal_id = result.TerminalID;
             receiptModel.print_receipt.type_int = 2;
             DBConnect db = new DBConnect(null);
-            string str1 = JsonConvert.SerializeObject((object) receiptModel.client_receipt);
-            string str2 = JsonConvert.SerializeObject((object) receiptModel.fm_receipt);
-            string str3 = JsonConvert.SerializeObject((object) receiptModel.print_receipt);
-            string s = string.Format("{0}{1}{2}{3}{4}", (object) guid, (object) id, (object) str1, (object) str2, (object) str3);
-            string hash = StringExtension.MD5Hash(s + result.TerminalID + receiptModel.fm_receipt.Time + (string) HashPersistent.data_key);
-            db.SQL = "INSERT INTO " + tbl_receipt + " (guid, zreport, data_receipt, data_receipt_fm, data_receipt_print\r\n                ,v2, v4, tstamp, v7)\r\n            VALUES " + string.Format("('{0}', '{1}', '{2}', '{3}', '{4}',\r\n                '{5}', '{6}', '{7}', '{8}');\r\n\r\n", (object) guid, (object) id, (object) receiptModel.print_receipt.type_int, (object) StringExtension.EscapeStr(str1), (object) StringExtension.EscapeStr(str2), (object) StringExtension.EscapeStr(str3), (object) StringExtension.EscapeStr(result.TerminalID), (object) receiptModel.fm_receipt.Time, (object) hash);
+            string str1 = JsonConvert.SerializeObject(receiptModel.client_receipt);
+            string str2 = JsonConvert.SerializeObject(receiptModel.fm_receipt);
+            string str3 = JsonConvert.SerializeObject(receiptModel.print_receipt);
+            string s = string.Format("{0}{1}{2}{3}{4}", guid, id, str1, str2, str3);
+            string hash = StringExtension.MD5Hash(s + result.TerminalID + receiptModel.fm_receipt.Time + HashPersistent.data_key);
+            db.SQL = "INSERT INTO " + tbl_receipt + " (guid, zreport, data_receipt, data_receipt_fm, data_receipt_print\r\n                ,v2, v4, tstamp, v7)\r\n            VALUES " + string.Format("('{0}', '{1}', '{2}', '{3}', '{4}',\r\n                '{5}', '{6}', '{7}', '{8}');\r\n\r\n", guid, id, receiptModel.print_receipt.type_int, StringExtension.EscapeStr(str1), StringExtension.EscapeStr(str2), StringExtension.EscapeStr(str3), StringExtension.EscapeStr(result.TerminalID), receiptModel.fm_receipt.Time, hash);
             if (db.StartTransact()) {
                 db.Execute();
                 if (db.ErrorNo == 0) {
@@ -763,36 +763,36 @@ namespace ZenviLor.Persistents
                     }
                     this.ErrorNo = db.ErrorNo;
                     this.ErrorDescription = db.ErrorDescription;
-                    return (ReceiptId) null;
+                    return null;
                 }
                 this.ErrorNo = db.ErrorNo;
                 this.ErrorDescription = db.ErrorDescription;
-                return (ReceiptId) null;
+                return null;
             }
             this.ErrorNo = db.ErrorNo;
             this.ErrorDescription = db.ErrorDescription;
-            return (ReceiptId) null;
+            return null;
         }
 
         public string GetAsk() {
-            Recv_Model response = this.SendRequest((object) null, FM_MethodsEnum.Api_Ack);
-            return this.ErrorNo != 0 ? new Error(this.ErrorNo, this.ErrorDescription).errdescription : JsonConvert.SerializeObject((object)response);
+            Recv_Model response = this.SendRequest(null, FM_MethodsEnum.Api_Ack);
+            return this.ErrorNo != 0 ? new Error(this.ErrorNo, this.ErrorDescription).errdescription : JsonConvert.SerializeObject(response);
         }
 
         public string GetAskCount() {
             this.ClearErrorInfo();
-            Recv_Model response = this.SendRequest((object) null, FM_MethodsEnum.Api_GetAckCount);
-            return this.ErrorNo != 0 ? new Error(this.ErrorNo, this.ErrorDescription).errdescription : JsonConvert.SerializeObject((object)response);
+            Recv_Model response = this.SendRequest(null, FM_MethodsEnum.Api_GetAckCount);
+            return this.ErrorNo != 0 ? new Error(this.ErrorNo, this.ErrorDescription).errdescription : JsonConvert.SerializeObject(response);
         }
 
         public string SendReceipt() {
-            Recv_Model response = this.SendRequest((object) null, FM_MethodsEnum.Api_SendReceipt);
-            return this.ErrorNo != 0 ? new Error(this.ErrorNo, this.ErrorDescription).errdescription : JsonConvert.SerializeObject((object)response);
+            Recv_Model response = this.SendRequest(null, FM_MethodsEnum.Api_SendReceipt);
+            return this.ErrorNo != 0 ? new Error(this.ErrorNo, this.ErrorDescription).errdescription : JsonConvert.SerializeObject(response);
         }
 
         public FM_Ping Ping() {
-            Recv_Model response = this.SendRequest((object) null, FM_MethodsEnum.Api_Ping);
-            return this.ErrorNo != 0 ? (FM_Ping) null : JsonConvert.DeserializeObject<FM_Ping>(response.result.ToString());
+            Recv_Model response = this.SendRequest(null, FM_MethodsEnum.Api_Ping);
+            return this.ErrorNo != 0 ? null : JsonConvert.DeserializeObject<FM_Ping>(response.result.ToString());
         }
         #endregion
     }
