@@ -79,7 +79,7 @@ namespace ZenviLor {
             }
             catch (Exception) {
                 Enabled = true;
-                var _   = MessageBox.Show(new Error(706000, bU()).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(new Error(706000, bU()).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -141,13 +141,13 @@ namespace ZenviLor {
                 if (string.IsNullOrWhiteSpace(txtPaymeId.Text)) {
                     // The error text is built from the field's label, so the message names the
                     // field.
-                    var _ = MessageBox.Show(new Error(701005, lblPaymeID.Text).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(new Error(701005, lblPaymeID.Text).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtPaymeId.Focus();
                     return;
                 }
 
                 if (string.IsNullOrWhiteSpace(txtPaymeKey.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblPaymeKey.Text).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(new Error(701005, lblPaymeKey.Text).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtPaymeKey.Focus();
                     return;
                 }
@@ -178,7 +178,7 @@ namespace ZenviLor {
                 #region Проверка на правильности полей
 
                 if (string.IsNullOrWhiteSpace(txtClickMerchantId.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblClickMerchantId.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701005, lblClickMerchantId.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtClickMerchantId.Focus();
                     return;
@@ -186,37 +186,37 @@ namespace ZenviLor {
                 // The blank check comes first, so only non-empty text reaches the digit check.
                 // 701006 reports characters that are not digits.
                 if (!txtClickMerchantId.Text.Trim().OnlyNumbersChars()) {
-                    var _ = MessageBox.Show(new Error(701006, lblClickMerchantId.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701006, lblClickMerchantId.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtClickMerchantId.Focus();
                     return;
                 }
                 if (string.IsNullOrWhiteSpace(txtClickKey.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblClickKey.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701005, lblClickKey.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtClickKey.Focus();
                     return;
                 }
                 if (string.IsNullOrWhiteSpace(txtClickServiceId.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblClickServiceId.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701005, lblClickServiceId.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtClickServiceId.Focus();
                     return;
                 }
                 if (!txtClickServiceId.Text.Trim().OnlyNumbersChars()) {
-                    var _ = MessageBox.Show(new Error(701006, lblClickServiceId.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701006, lblClickServiceId.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtClickServiceId.Focus();
                     return;
                 }
                 if (string.IsNullOrWhiteSpace(txtClickUserId.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblClickUserId.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701005, lblClickUserId.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtClickUserId.Focus();
                     return;
                 }
                 if (!txtClickUserId.Text.Trim().OnlyNumbersChars()) {
-                    var _ = MessageBox.Show(new Error(701006, lblClickUserId.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701006, lblClickUserId.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtClickUserId.Focus();
                     return;
@@ -282,7 +282,7 @@ namespace ZenviLor {
             if (view.error == null) {
                 view.ShowDialog(this);
             } else {
-                var _ = MessageBox.Show(view.error.description, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(view.error.description, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -301,7 +301,7 @@ namespace ZenviLor {
             var rp = new ReceiptPersistent();
             rp.Duplicate(receipt_doc_no);
             if (rp.ErrorNo != 0) {
-                var _ = MessageBox.Show(new Error(rp.ErrorNo, rp.ErrorDescription).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(new Error(rp.ErrorNo, rp.ErrorDescription).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void btnUzumSave_Click(object sender, EventArgs e) {
@@ -311,49 +311,49 @@ namespace ZenviLor {
                 #region Проверка на правильности полей
 
                 if (string.IsNullOrWhiteSpace(txtUzumMerchantId.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblUzumMerchantId.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701005, lblUzumMerchantId.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtUzumMerchantId.Focus();
                     return;
                 }
 
                 if (!txtUzumMerchantId.Text.Trim().OnlyNumbersChars()) {
-                    var _ = MessageBox.Show(new Error(701006, lblUzumMerchantId.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701006, lblUzumMerchantId.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtUzumMerchantId.Focus();
                     return;
                 }
 
                 if (string.IsNullOrWhiteSpace(txtUzumSecretKey.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblUzumSecretKey.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701005, lblUzumSecretKey.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtUzumSecretKey.Focus();
                     return;
                 }
 
                 if (string.IsNullOrWhiteSpace(txtUzumServiceID.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblUzumServiceID.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701005, lblUzumServiceID.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtUzumServiceID.Focus();
                     return;
                 }
 
                 if (!txtUzumServiceID.Text.Trim().OnlyNumbersChars()) {
-                    var _ = MessageBox.Show(new Error(701006, lblUzumServiceID.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701006, lblUzumServiceID.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtUzumServiceID.Focus();
                     return;
                 }
 
                 if (string.IsNullOrWhiteSpace(txtUzumUserID.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblUzumUserID.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701005, lblUzumUserID.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtUzumUserID.Focus();
                     return;
                 }
 
                 if (!txtUzumUserID.Text.Trim().OnlyNumbersChars()) {
-                    var _ = MessageBox.Show(new Error(701006, lblUzumUserID.Text).errdescription, j(), MessageBoxButtons.OK,
+                    MessageBox.Show(new Error(701006, lblUzumUserID.Text).errdescription, j(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     txtUzumUserID.Focus();
                     return;
@@ -392,7 +392,7 @@ namespace ZenviLor {
                     });
 
                     if (psp.ErrorNo != 0) {
-                        var _ = MessageBox.Show(new Error(psp.ErrorNo, psp.ErrorDescription).errdescription, j(), MessageBoxButtons.OK,
+                        MessageBox.Show(new Error(psp.ErrorNo, psp.ErrorDescription).errdescription, j(), MessageBoxButtons.OK,
                                                 MessageBoxIcon.Error);
                     }
                 }
@@ -415,7 +415,7 @@ namespace ZenviLor {
             });
 
             if (psp.ErrorNo != 0) {
-                var _ = MessageBox.Show(new Error(psp.ErrorNo, psp.ErrorDescription).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(new Error(psp.ErrorNo, psp.ErrorDescription).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -580,12 +580,12 @@ namespace ZenviLor {
 
             if (chk_anorgo_enable.Checked) {
                 if (string.IsNullOrWhiteSpace(txtAnorGoBranchId.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblAnorGoBranchID.Text).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(new Error(701005, lblAnorGoBranchID.Text).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtAnorGoBranchId.Focus();
                     return;
                 }
                 if (string.IsNullOrWhiteSpace(txtAnorGoKey.Text)) {
-                    var _ = MessageBox.Show(new Error(701005, lblAnorGoKey.Text).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(new Error(701005, lblAnorGoKey.Text).errdescription, j(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtAnorGoKey.Focus();
                     return;
                 }
