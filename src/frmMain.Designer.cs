@@ -2316,7 +2316,7 @@ namespace ZenviLor
             this.chk_ingenico_enable.TabIndex = 0;
             this.chk_ingenico_enable.Text = "Включить";
             this.chk_ingenico_enable.UseVisualStyleBackColor = true;
-            this.chk_ingenico_enable.CheckedChanged += new System.EventHandler(this.chk_arcus_enable_CheckedChanged);
+            this.chk_ingenico_enable.CheckedChanged += new System.EventHandler(this.chk_ingenico_enable_CheckedChanged);
             // 
             // lblIngenicoIniPath
             // 

@@ -656,7 +656,7 @@ namespace ZenviLor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void chk_arcus_enable_CheckedChanged(object sender, EventArgs e)
+        private void chk_ingenico_enable_CheckedChanged(object sender, EventArgs e)
         {
             
            btn_ingenico_path.Enabled = chk_ingenico_enable.Checked;
