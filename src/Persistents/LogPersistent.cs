@@ -37,21 +37,24 @@ namespace ZenviLor.Persistents
             {
                 db.Execute();
                 var lastId = db.GetLastInsertId();
-                var hash_value = string.Format("{0}|{1}|{2}|{3}"
-                    , lastId
-                    , ct.ToString(Setting.t_date_format)
-                    , description
-                    , HashPersistent.data_key
-                );
 
                 db.SQL = string.Format(
                     "UPDATE `fiscal_log` SET `data_hash`='{0}' WHERE `id`={1};",
-                    hash_value.MD5Hash(),
+                    DataHash(lastId, ct.ToString(Setting.t_date_format), description),
                     lastId
                 );
                 db.Execute();
                 db.Commit();
             }
+        }
+
+        /// <summary>
+        /// The row hash that AddLog stores and CheckHashData verifies: MD5 of id, time,
+        /// description and data_key joined by '|'.
+        /// </summary>
+        private static string DataHash(object id, string action_datetime, object description)
+        {
+            return string.Format("{0}|{1}|{2}|{3}", id, action_datetime, description, HashPersistent.data_key).MD5Hash();
         }
 
         public static bool CheckHashData()
@@ -66,13 +69,8 @@ namespace ZenviLor.Persistents
                 foreach (DataRow row in tab.Rows)
                 {
                     var dt = row["action_datetime"];
-                    var hash_value = string.Format("{0}|{1}|{2}|{3}"
-                        , row["id"]
-                        , dt is DateTime ? ((DateTime)dt).ToString(Setting.t_date_format) : dt.ToString()
-                        , row["description"]
-                        , HashPersistent.data_key
-                    );
-                    if (hash_value.MD5Hash() != row["data_hash"].ToString())
+                    var action_datetime = dt is DateTime ? ((DateTime)dt).ToString(Setting.t_date_format) : dt.ToString();
+                    if (DataHash(row["id"], action_datetime, row["description"]) != row["data_hash"].ToString())
                     {
                         res = false;
                         break;
