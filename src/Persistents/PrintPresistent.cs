@@ -47,8 +47,7 @@ namespace ZenviLor.Persistents
         private int paper_width_px { get; set; }
         /// <summary>
         /// Vertical cursor in pixels. Each drawn block adds its height plus the block's interval,
-        /// so blocks stack in template order. Clear does not reset it, so a second job on the same
-        /// instance starts below where the first one ended.
+        /// so blocks stack in template order. Clear resets it, so each job starts at the top.
         /// </summary>
         private int interval_inc { get; set; }
         private int margin_left { get; set; }
@@ -57,8 +56,7 @@ namespace ZenviLor.Persistents
         private Receipt receipt { get; set; }
 
         /// <summary>
-        /// Resets per-job state before a new template is loaded. It leaves interval_inc and receipt
-        /// unchanged.
+        /// Resets per-job state before a new template is loaded. It leaves receipt unchanged.
         /// </summary>
         private void Clear()
         {
@@ -69,6 +67,7 @@ namespace ZenviLor.Persistents
             image = null;
             margin_left = 0;
             margin_right = 0;
+            interval_inc = 0;
 
             ClearErrorInfo();
         }
@@ -762,9 +761,8 @@ namespace ZenviLor.Persistents
 
         /// <summary>
         /// Loads the template for the receipt type: 0 is sale, 1 is advance, anything else is
-        /// credit. It then fills the placeholder values and prints. Template download errors stay
-        /// on the TemplatePersistent instance, so this object's ErrorNo stays 0 after a download
-        /// error.
+        /// credit. It then fills the placeholder values and prints. A template download error is
+        /// copied to this object's ErrorNo.
         /// </summary>
         public void PrintReceipt(Receipt receipt)
         {
@@ -788,6 +786,8 @@ namespace ZenviLor.Persistents
 
             if (tempPersistent.ErrorNo != 0)
             {
+                this.ErrorNo = tempPersistent.ErrorNo;
+                this.ErrorDescription = tempPersistent.ErrorDescription;
                 return;
             }
             image = _image;
@@ -943,6 +943,8 @@ namespace ZenviLor.Persistents
             string _template = tempPersistent.GetTemplate(TemplateType.ZReportOpen, ref _image);
             if (tempPersistent.ErrorNo != ErrorEnum.OK)
             {
+                this.ErrorNo = tempPersistent.ErrorNo;
+                this.ErrorDescription = tempPersistent.ErrorDescription;
                 return;
             }
             image = _image;
@@ -1017,6 +1019,8 @@ namespace ZenviLor.Persistents
             string _template = tempPersistent.GetTemplate(TemplateType.ZReportClose, ref _image);
             if (tempPersistent.ErrorNo != ErrorEnum.OK)
             {
+                this.ErrorNo = tempPersistent.ErrorNo;
+                this.ErrorDescription = tempPersistent.ErrorDescription;
                 return;
             }
             image = _image;
@@ -1066,12 +1070,11 @@ namespace ZenviLor.Persistents
         }
         /// <summary>
         /// Prints free text through a one-block slip template at 8 pt, centred, using the default
-        /// margins of a new PrintTemplateSlip. Clear is not called, so the variables left from an
-        /// earlier job remain, and a second call on the same instance throws on the duplicate key.
+        /// margins of a new PrintTemplateSlip. Clear runs first, as for the other jobs.
         /// </summary>
         public void PrintText(string text)
         {
-            this.ClearErrorInfo();
+            Clear();
             PrintTemplateSlip template = new PrintTemplateSlip();
             PrintTemplateParams param = new PrintTemplateParams
             {
