@@ -11,6 +11,7 @@ namespace ZenviLor
         public const string AnorBank = "AnorCheck";
         public const string noname = "";
         public const string notpaid = "NEW";
+        public const string paid = "APPROVED";
         public const string payment_canceled = "DECLINED";
         public const string payment_refund_canceled = "REFUND DECLINED";
         public const string logdir = "Logs\\";

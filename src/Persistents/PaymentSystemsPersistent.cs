@@ -76,10 +76,14 @@ namespace ZenviLor.Persistents
                     }
 
                     int status = Convert.ToInt32(row.Field<object>("status"));
-                    // Only Canceled and ReFundCancel have their own label. Any other status keeps
-                    // this default.
+                    // Only Paid, Canceled and ReFundCancel have their own label. Any other status
+                    // keeps this default.
                     string payment_status = Lang.notpaid;
-                    if (status == (int)PaymentSystemsPaymentStatusEnum.Canceled)
+                    if (status == (int)PaymentSystemsPaymentStatusEnum.Paid)
+                    {
+                        payment_status = Lang.paid;
+                    }
+                    else if (status == (int)PaymentSystemsPaymentStatusEnum.Canceled)
                     {
                         payment_status = Lang.payment_canceled;
                     }
@@ -207,6 +211,11 @@ namespace ZenviLor.Persistents
                 this.ErrorDescription = dbConnect.ErrorDescription;
                 dbConnect.RollBack();
             }
+            else
+            {
+                this.ErrorNo = dbConnect.ErrorNo;
+                this.ErrorDescription = dbConnect.ErrorDescription;
+            }
         }
         /// <summary>
         /// Same transaction shape as SetReceiptId, changing only the status column.
@@ -229,6 +238,11 @@ namespace ZenviLor.Persistents
                 this.ErrorNo = dbConnect.ErrorNo;
                 this.ErrorDescription = dbConnect.ErrorDescription;
                 dbConnect.RollBack();
+            }
+            else
+            {
+                this.ErrorNo = dbConnect.ErrorNo;
+                this.ErrorDescription = dbConnect.ErrorDescription;
             }
         }
 
